@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace QualeNex
+{
+    /// <summary>
+    /// Has no members and only groups tween definitions.
+    /// </summary>
+    public class TweenDefine
+    {
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class UVRoll : MonoBehaviour
+{
+    public float xSpeed;
+    public float ySpeed;
+    public int mat_index = 1;
+
+    private Vector2 offset;
+    private Material mat;
+
+    void Start()
+    {
+        offset = Vector2.zero;
+        Renderer renderer = GetComponent<Renderer>();
+        if (renderer)
+        {
+            // renderer.materials returns instanced copies. The default index 1 needs at least two
+            // materials.
+            mat = renderer.materials[mat_index];
+        }
+    }
+
+    void Update()
+    {
+        if (mat)
+        {
+            offset.x += Time.fixedDeltaTime * xSpeed;
+            offset.y += Time.fixedDeltaTime * ySpeed;
+            mat.mainTextureOffset = offset;
+        }
+    }
+
+    void Destroy()
+    {
+        if (mat)
+        {
+            DestroyObject(mat);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+public class View : Base, IView
+{
+	public View()
+	{
+	}
+
+    public virtual void OnMessage(IMessage message)
+    {
+    }
+}
