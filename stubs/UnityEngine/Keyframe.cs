@@ -1,0 +1,16 @@
+// Engine stand-in (plain stand-in for Unity): one key of an AnimationCurve.
+namespace UnityEngine
+{
+    public struct Keyframe
+    {
+        public Keyframe(float time, float value, float inTangent, float outTangent)
+        {
+            this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent;
+        }
+
+        public float time { get; set; }
+        public float value { get; set; }
+        public float inTangent { get; set; }
+        public float outTangent { get; set; }
+    }
+}
