@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks the components AppFacade registers as managers.
+/// </summary>
+public interface IManager
+{
+}
