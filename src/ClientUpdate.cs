@@ -1,7 +1,6 @@
 using System.Collections;
 using BestHTTP;
 using UnityEngine;
-using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -167,7 +166,7 @@ public class ClientUpdate:MonoBehaviour
         showLength = System.Math.Round(fileNeedLength/1024.0f/1024.0f,2);
 
 
-        if(showLength>0)
+        if(needUpdateFileList.Count>0)
         {
             StartGameView.Instance.InitDownload("發現新資源("+showLength+"MB)，是否更新？(推薦wifi環境下進行更新)",(obj)=>{
                 //开始下载
@@ -322,7 +321,7 @@ public class ClientUpdate:MonoBehaviour
 
     bool SaveVersion()
     {
-        FileStream localVer = new FileStream(outVerFile, FileMode.Open);
+        FileStream localVer = new FileStream(outVerFile, FileMode.Create);
         StreamWriter vstream = new StreamWriter(localVer);
         vstream.WriteLine(downloadVer[0] + "," + downloadVer[1]);
         vstream.Flush();
@@ -333,7 +332,7 @@ public class ClientUpdate:MonoBehaviour
 
     bool SaveFile()
     {
-        FileStream localFiles = new FileStream(outFile, FileMode.Open);
+        FileStream localFiles = new FileStream(outFile, FileMode.Create);
         StreamWriter sFileWriter = new StreamWriter(localFiles);
         sFileWriter.WriteLine(fileText);
         sFileWriter.Flush();

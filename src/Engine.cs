@@ -5,7 +5,6 @@ using LuaInterface;
 using com.engine.massload;
 using com.engine;
 using System.Collections.Generic;
-using com.game.vo;
 
 public class Engine : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using LuaInterface;
 using com.engine.massload;
-using com.engine.utils;
 
 public class Manager : Base, IManager
 {

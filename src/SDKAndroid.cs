@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization.Json;
 using SimpleJson;
 using UnityEngine;
-using U3D.Thread;
 
 
 /// <summary>

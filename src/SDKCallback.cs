@@ -1,9 +1,7 @@
 using System.Runtime.Serialization.Json;
-using JsonFx.Json;
 using SimpleJson;
 using UnityEngine;
 using LuaFramework;
-using U3D.Thread;
 using System.Security.Cryptography;
 
 

@@ -36,7 +36,7 @@ public class StartAniView {
     public void InitGui()
     {
         assets = new List<UnityEngine.Object>();
-        AssetBundle ab = AssetBundle.LoadFromFile(com.engine.massload.MassLoader.Instance.getAssetBundleLoaderPath("view/startani") + "view/startani.ab");
+        AssetBundle ab = AssetBundle.LoadFromFile(com.engine.massload.MassLoader.Instance.getAssetBundleLoaderPath("view/startani.ab") + "view/startani.ab");
         prefab = ab.LoadAsset("startani") as GameObject;
         assets.Add(ab);
 
@@ -75,7 +75,7 @@ public class StartAniView {
                 {
                     isLoadComplete = true;
                 }
-            }, OnProgress: null, IsHighPriority: false, IsAutoRelease: true, TargetType: null, IsKeepBundle: false, maxTryCount: 200);
+            }, failure: null, cache: false, unloadAB: true, data: null, storeLocal: false, level: 200);
 
             loaderItem.loadAssetSync = true;
             loaderItem.loadSync = true;

@@ -1,18 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using com.game;
-using com.game.Public.Confirm;
-using com.game.Public.Message;
-using com.net;
-using com.game.consts;
-using com.game.module.test;
-using com.ootresponder;
-using com.ootresponder;
-using com.game.module;
 using System.Collections.Generic;
 using SimpleJson;
 using System;
-using com.game.Public;
 using com.engine.massload;
 using LuaFramework;
 
@@ -68,7 +59,7 @@ public class StartGameView  {
     public void InitGui()
     {
         assets = new List<UnityEngine.Object>();
-        AssetBundle ab1 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/atlas/common_v2/atlas_common_v2") + "ui/atlas/common_v2/atlas_common_v2.ab");
+        AssetBundle ab1 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/atlas/common_v2/atlas_common_v2.ab") + "ui/atlas/common_v2/atlas_common_v2.ab");
         AssetBundle ab2;
      
 		// Only case 2 loads the msyh font bundle; every other LanguageVersion, including unknown
@@ -76,20 +67,20 @@ public class StartGameView  {
 		switch (DebugConsts.LanguageVersion)
 		{
 		case 1:
-				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/simple/font/fzcyjt") + "ui/simple/font/fzcyjt.ab");
+				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/simple/font/fzcyjt.ab") + "ui/simple/font/fzcyjt.ab");
 				break;
 		case 2:
-				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/traditional/font/msyh") + "ui/traditional/font/msyh.ab");
+				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/traditional/font/msyh.ab") + "ui/traditional/font/msyh.ab");
 				break;
 		case 3:
-				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/simple/font/fzcyjt") + "ui/simple/font/fzcyjt.ab");
+				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/simple/font/fzcyjt.ab") + "ui/simple/font/fzcyjt.ab");
 				break;
 		default:
-				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/simple/font/fzcyjt") + "ui/simple/font/fzcyjt.ab");
+				ab2 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("ui/simple/font/fzcyjt.ab") + "ui/simple/font/fzcyjt.ab");
 				break;
 		}
 	
-        AssetBundle ab3 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("view/startgame") + "view/startgame.ab");
+        AssetBundle ab3 = AssetBundle.LoadFromFile(MassLoader.Instance.getAssetBundleLoaderPath("view/startgame.ab") + "view/startgame.ab");
         prefab = ab3.LoadAsset("startgame") as GameObject;
         assets.Add(ab1);
         assets.Add(ab2);
