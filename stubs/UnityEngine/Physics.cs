@@ -1,0 +1,296 @@
+// Engine stand-in (plain stand-in for Unity): colliders, Rigidbody, RaycastHit and Physics.Raycast/RaycastAll against the
+// enabled colliders of active scene objects (layer masks, max distance). Box and sphere colliders are hit as the oriented
+// box / sphere their transform gives; capsule, mesh and character controllers as their world bounds.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        internal Collider m_Collider;
+
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Collider collider { get { return m_Collider; } }
+        public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
+        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
+    }
+
+    public class Collider : Component
+    {
+        [SerializeField] bool m_Enabled = true;
+        [SerializeField] bool m_IsTrigger;
+
+        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+        public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
+        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
+
+        /// <summary>The world-space box around the collider.</summary>
+        public virtual Bounds bounds
+        {
+            get { return new Bounds(transform.position, Abs(transform.lossyScale)); }
+        }
+
+        internal static Vector3 Abs(Vector3 v) { return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)); }
+
+        /// <summary>Hit distance along the (unit) ray, or false.</summary>
+        internal virtual bool Intersect(Ray ray, out float distance, out Vector3 normal)
+        {
+            Bounds b = bounds;
+            return SlabTest(ray.origin, ray.direction, b.min, b.max, out distance, out normal);
+        }
+
+        internal static bool SlabTest(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance, out Vector3 normal)
+        {
+            float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
+            normal = Vector3.zero;
+            distance = 0f;
+            Vector3 nmin = Vector3.zero;
+            for (int i = 0; i < 3; i++)
+            {
+                float oi = o[i], di = d[i], lo = min[i], hi = max[i];
+                if (Math.Abs(di) < 1e-12f)
+                {
+                    if (oi < lo || oi > hi) return false;
+                    continue;
+                }
+                float t1 = (lo - oi) / di, t2 = (hi - oi) / di;
+                float sign = -1f;
+                if (t1 > t2) { float tt = t1; t1 = t2; t2 = tt; sign = 1f; }
+                if (t1 > tmin)
+                {
+                    tmin = t1;
+                    nmin = Vector3.zero;
+                    nmin[i] = sign;
+                }
+                tmax = Math.Min(tmax, t2);
+                if (tmin > tmax) return false;
+            }
+            if (tmax < 0f) return false;
+            if (tmin < 0f) { distance = 0f; normal = -d; }
+            else { distance = tmin; normal = nmin; }
+            return true;
+        }
+    }
+
+    public class BoxCollider : Collider
+    {
+        [SerializeField] Vector3 m_Center = Vector3.zero;
+        [SerializeField] Vector3 m_Size = Vector3.one;
+
+        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
+        public Vector3 size { get { return m_Size; } set { m_Size = value; } }
+
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 h = m_Size * 0.5f;
+                Bounds b = new Bounds(transform.TransformPoint(m_Center), Vector3.zero);
+                for (int i = 0; i < 8; i++)
+                    b.Encapsulate(transform.TransformPoint(m_Center + new Vector3((i & 1) != 0 ? h.x : -h.x, (i & 2) != 0 ? h.y : -h.y, (i & 4) != 0 ? h.z : -h.z)));
+                return b;
+            }
+        }
+
+        internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
+        {
+            Vector3 lo = transform.InverseTransformPoint(ray.origin);
+            Vector3 ld = transform.InverseTransformDirection(ray.direction);
+            Vector3 s = transform.lossyScale;
+            ld = new Vector3(s.x != 0f ? ld.x / s.x : 0f, s.y != 0f ? ld.y / s.y : 0f, s.z != 0f ? ld.z / s.z : 0f);
+            Vector3 h = Abs(m_Size) * 0.5f;
+            float t;
+            Vector3 n;
+            distance = 0f;
+            normal = Vector3.zero;
+            if (!SlabTest(lo, ld, m_Center - h, m_Center + h, out t, out n)) return false;
+            Vector3 hitWorld = transform.TransformPoint(lo + ld * t);
+            distance = Vector3.Distance(ray.origin, hitWorld);
+            normal = transform.TransformDirection(n).normalized;
+            return true;
+        }
+    }
+
+    public class SphereCollider : Collider
+    {
+        [SerializeField] Vector3 m_Center = Vector3.zero;
+        [SerializeField] float m_Radius = 0.5f;
+
+        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
+        public float radius { get { return m_Radius; } set { m_Radius = value; } }
+
+        float WorldRadius
+        {
+            get
+            {
+                Vector3 s = Abs(transform.lossyScale);
+                return m_Radius * Math.Max(s.x, Math.Max(s.y, s.z));
+            }
+        }
+
+        public override Bounds bounds
+        {
+            get { float r = WorldRadius; return new Bounds(transform.TransformPoint(m_Center), new Vector3(2 * r, 2 * r, 2 * r)); }
+        }
+
+        internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
+        {
+            Vector3 c = transform.TransformPoint(m_Center);
+            float r = WorldRadius;
+            Vector3 oc = ray.origin - c;
+            float b = Vector3.Dot(oc, ray.direction);
+            float cc = Vector3.Dot(oc, oc) - r * r;
+            float disc = b * b - cc;
+            distance = 0f;
+            normal = Vector3.zero;
+            if (disc < 0f) return false;
+            float sq = (float)Math.Sqrt(disc);
+            float t = -b - sq;
+            if (t < 0f) t = cc <= 0f ? 0f : -b + sq;
+            if (t < 0f) return false;
+            distance = t;
+            normal = t == 0f ? -ray.direction : (ray.origin + ray.direction * t - c).normalized;
+            return true;
+        }
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        [SerializeField] Vector3 m_Center = Vector3.zero;
+        [SerializeField] float m_Radius = 0.5f;
+        [SerializeField] float m_Height = 2f;
+        [SerializeField] int m_Direction = 1;
+
+        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
+        public float radius { get { return m_Radius; } set { m_Radius = value; } }
+        public float height { get { return m_Height; } set { m_Height = value; } }
+        public int direction { get { return m_Direction; } set { m_Direction = value; } }
+
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 size = new Vector3(2 * m_Radius, 2 * m_Radius, 2 * m_Radius);
+                size[m_Direction] = Math.Max(m_Height, 2 * m_Radius);
+                return new Bounds(transform.TransformPoint(m_Center), Vector3.Scale(size, Abs(transform.lossyScale)));
+            }
+        }
+    }
+
+    public class MeshCollider : Collider
+    {
+        [SerializeField] Mesh m_Mesh;
+
+        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
+
+        public override Bounds bounds
+        {
+            get
+            {
+                Mesh m = m_Mesh;
+                if (m == null)
+                {
+                    MeshFilter mf = GetComponent<MeshFilter>();
+                    if (mf != null) m = mf.sharedMesh;
+                }
+                if (m == null || m.vertices.Length == 0) return base.bounds;
+                Bounds b = new Bounds(transform.TransformPoint(m.vertices[0]), Vector3.zero);
+                foreach (Vector3 v in m.vertices) b.Encapsulate(transform.TransformPoint(v));
+                return b;
+            }
+        }
+    }
+
+    public class CharacterController : Collider
+    {
+        [SerializeField] Vector3 m_Center = Vector3.zero;
+        [SerializeField] float m_Radius = 0.5f;
+        [SerializeField] float m_Height = 2f;
+
+        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
+        public float radius { get { return m_Radius; } set { m_Radius = value; } }
+        public float height { get { return m_Height; } set { m_Height = value; } }
+
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 size = new Vector3(2 * m_Radius, Math.Max(m_Height, 2 * m_Radius), 2 * m_Radius);
+                return new Bounds(transform.TransformPoint(m_Center), Vector3.Scale(size, Abs(transform.lossyScale)));
+            }
+        }
+
+        /// <summary>Moves the transform by the motion (no collision response in the stand-in).</summary>
+        public void Move(Vector3 motion) { transform.position += motion; }
+    }
+
+    public class Rigidbody : Component
+    {
+        [SerializeField] float m_Mass = 1f;
+        [SerializeField] bool m_UseGravity = true;
+        [SerializeField] bool m_IsKinematic;
+        [SerializeField] RigidbodyConstraints m_Constraints;
+
+        public float mass { get { return m_Mass; } set { m_Mass = value; } }
+        public bool useGravity { get { return m_UseGravity; } set { m_UseGravity = value; } }
+        public bool isKinematic { get { return m_IsKinematic; } set { m_IsKinematic = value; } }
+        public RigidbodyConstraints constraints { get { return m_Constraints; } set { m_Constraints = value; } }
+        public Vector3 velocity { get; set; }
+    }
+
+    public static class Physics
+    {
+        public const int DefaultRaycastLayers = -5;
+
+        public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h, float.PositiveInfinity, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            RaycastHit[] all = RaycastAll(ray, maxDistance, layerMask);
+            hitInfo = default(RaycastHit);
+            if (all.Length == 0) return false;
+            hitInfo = all[0];
+            foreach (RaycastHit h in all) if (h.distance < hitInfo.distance) hitInfo = h;
+            return true;
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, float.PositiveInfinity, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, maxDistance, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask); }
+
+        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers); }
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return RaycastAll(new Ray(origin, direction), maxDistance, DefaultRaycastLayers); }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask); }
+
+        /// <summary>Every hit within maxDistance, in the order the colliders were made (not sorted, as in Unity).</summary>
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            Ray r = new Ray(ray.origin, ray.direction);
+            if (r.direction == Vector3.zero) return hits.ToArray();
+            foreach (GameObject go in EngineHost.SceneObjects())
+            {
+                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
+                foreach (Component c in go.components)
+                {
+                    Collider col = c as Collider;
+                    if (col == null || col.destroyed || !col.enabled) continue;
+                    float d;
+                    Vector3 n;
+                    if (!col.Intersect(r, out d, out n) || d > maxDistance) continue;
+                    RaycastHit h = new RaycastHit { point = r.origin + r.direction * d, normal = n, distance = d };
+                    h.m_Collider = col;
+                    hits.Add(h);
+                }
+            }
+            return hits.ToArray();
+        }
+    }
+}

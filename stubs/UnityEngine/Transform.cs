@@ -1,0 +1,266 @@
+// Engine stand-in (plain stand-in for Unity): Transform: the hierarchy and local/world position, rotation and scale.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal readonly List<Transform> children = new List<Transform>();
+        Transform parentField;
+        Vector3 localPos = Vector3.zero;
+        Quaternion localRot = Quaternion.identity;
+        Vector3 localScl = Vector3.one;
+
+        internal Transform() { }
+
+        // ---- hierarchy ----
+
+        public Transform parent
+        {
+            get { return parentField; }
+            set { SetParent(value, true); }
+        }
+
+        public void SetParent(Transform p) { SetParent(p, true); }
+
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            SetParentNoActivate(p, worldPositionStays);
+            EngineHost.RefreshActive(gameObject);
+        }
+
+        internal void SetParentNoActivate(Transform p, bool worldPositionStays)
+        {
+            if (p == parentField) return;
+            for (Transform t = p; t != null; t = t.parentField)
+                if (t == this) { Debug.LogError("A transform can't be its own ancestor."); return; }
+            Vector3 wp = position;
+            Quaternion wr = rotation;
+            Vector3 ws = lossyScale;
+            SceneData oldScene = gameObject.scene;
+            if (parentField != null) parentField.children.Remove(this);
+            parentField = null;
+            if (p != null) AttachChild(p);
+            else gameObject.sceneField = oldScene;
+            if (worldPositionStays)
+            {
+                position = wp;
+                rotation = wr;
+                Vector3 ps = parentField != null ? parentField.lossyScale : Vector3.one;
+                localScl = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+            }
+        }
+
+        static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
+
+        internal void AttachChild(Transform p)
+        {
+            parentField = p;
+            p.children.Add(this);
+            gameObject.sceneField = null;
+        }
+
+        internal void CopyLocal(Transform src)
+        {
+            localPos = src.localPos;
+            localRot = src.localRot;
+            localScl = src.localScl;
+        }
+
+        public Transform root
+        {
+            get
+            {
+                Transform t = this;
+                while (t.parentField != null) t = t.parentField;
+                return t;
+            }
+        }
+
+        public int childCount { get { return children.Count; } }
+
+        public Transform GetChild(int index) { return children[index]; }
+
+        public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
+
+        public bool IsChildOf(Transform parent)
+        {
+            for (Transform t = this; t != null; t = t.parentField)
+                if (t == parent) return true;
+            return false;
+        }
+
+        public Transform Find(string n)
+        {
+            Transform cur = this;
+            foreach (string part in n.Split('/'))
+            {
+                Transform next = null;
+                foreach (Transform c in cur.children)
+                    if (c.name == part) { next = c; break; }
+                if (next == null) return null;
+                cur = next;
+            }
+            return cur;
+        }
+
+        public Transform FindChild(string n) { return Find(n); }
+
+        public int GetSiblingIndex() { return parentField != null ? parentField.children.IndexOf(this) : 0; }
+
+        public void SetSiblingIndex(int index)
+        {
+            if (parentField == null) return;
+            List<Transform> list = parentField.children;
+            list.Remove(this);
+            list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
+        }
+
+        public void SetAsFirstSibling() { SetSiblingIndex(0); }
+
+        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+
+        // ---- local values ----
+
+        public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
+
+        public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
+
+        public Vector3 localScale { get { return localScl; } set { localScl = value; } }
+
+        public Vector3 localEulerAngles
+        {
+            get { return localRot.eulerAngles; }
+            set { localRot = Quaternion.Euler(value); }
+        }
+
+        // ---- world values ----
+
+        public Vector3 position
+        {
+            get { return parentField != null ? parentField.TransformPoint(localPos) : localPos; }
+            set { localPos = parentField != null ? parentField.InverseTransformPoint(value) : value; }
+        }
+
+        public Quaternion rotation
+        {
+            get { return parentField != null ? parentField.rotation * localRot : localRot; }
+            set { localRot = parentField != null ? Quaternion.Inverse(parentField.rotation) * value : value; }
+        }
+
+        public Vector3 eulerAngles
+        {
+            get { return rotation.eulerAngles; }
+            set { rotation = Quaternion.Euler(value); }
+        }
+
+        public Vector3 lossyScale
+        {
+            get { return parentField != null ? Vector3.Scale(parentField.lossyScale, localScl) : localScl; }
+        }
+
+        public Vector3 forward
+        {
+            get { return rotation * Vector3.forward; }
+            set { rotation = Quaternion.LookRotation(value); }
+        }
+
+        public Vector3 right { get { return rotation * Vector3.right; } }
+
+        public Vector3 up { get { return rotation * Vector3.up; } }
+
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 m = Matrix4x4.TRS(localPos, localRot, localScl);
+                return parentField != null ? parentField.localToWorldMatrix * m : m;
+            }
+        }
+
+        public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
+
+        // ---- conversions ----
+
+        public Vector3 TransformPoint(Vector3 p)
+        {
+            Vector3 v = localRot * Vector3.Scale(localScl, p) + localPos;
+            return parentField != null ? parentField.TransformPoint(v) : v;
+        }
+
+        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
+
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            Vector3 v = parentField != null ? parentField.InverseTransformPoint(p) : p;
+            v = Quaternion.Inverse(localRot) * (v - localPos);
+            return new Vector3(Div(v.x, localScl.x), Div(v.y, localScl.y), Div(v.z, localScl.z));
+        }
+
+        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
+
+        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+
+        public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
+
+        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
+
+        public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
+
+        // ---- movement ----
+
+        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            if (relativeTo == Space.World) position += translation;
+            else position += TransformDirection(translation);
+        }
+
+        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+
+        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+
+        public void Translate(Vector3 translation, Transform relativeTo)
+        {
+            if (relativeTo != null) position += relativeTo.TransformDirection(translation);
+            else position += translation;
+        }
+
+        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
+
+        public void Rotate(Vector3 eulers, Space relativeTo)
+        {
+            Quaternion q = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self) localRot = localRot * q;
+            else rotation = q * rotation;
+        }
+
+        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
+
+        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
+
+        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
+
+        public void Rotate(Vector3 axis, float angle, Space relativeTo)
+        {
+            if (relativeTo == Space.Self) localRot = localRot * Quaternion.AngleAxis(angle, axis);
+            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+        }
+
+        public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
+
+        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
+
+        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
+
+        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        {
+            Vector3 d = worldPosition - position;
+            if (d.sqrMagnitude < 1e-12f) return;
+            rotation = Quaternion.LookRotation(d, worldUp);
+        }
+    }
+}
