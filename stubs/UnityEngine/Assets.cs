@@ -147,6 +147,7 @@ namespace UnityEngine
         }
 
         public int depth { get; set; }
+        public bool useMipMap { get; set; }
         public RenderTextureFormat format { get; set; }
         public static RenderTexture active { get; set; }
 

@@ -15,9 +15,6 @@ namespace UnityEngine
         public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
 
         public static void LogException(Exception exception) { LogException(exception, null); }
 
@@ -36,12 +33,8 @@ namespace UnityEngine
             Application.RaiseLog(text, "", type);
         }
 
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration, bool depthTest) { }
         public static void Break() { }
     }
 }

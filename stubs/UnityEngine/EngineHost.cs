@@ -7,7 +7,7 @@
 //                                            and platform, Screen, and AndroidJavaClass.StaticAnswers. Starts an empty scene "Main".
 //   EngineHost.Step(deltaTime = 1/30)        one frame: time advances; pending scene loads; pending Starts; FixedUpdate steps
 //                                            (Time.deltaTime is Time.fixedDeltaTime inside) and WaitForFixedUpdate coroutines;
-//                                            Update; due Invokes; coroutines resumed; LateUpdate; OnGUI (Event.current set);
+//                                            Update; due Invokes; coroutines resumed; animations advanced; LateUpdate; OnGUI (Event.current set);
 //                                            WaitForEndOfFrame coroutines; due destroys; Input's Down/Up states cleared.
 //   EngineHost.RunUntil(done, maxFrames = 3000, deltaTime = 1/30)  steps until done() is true (checked before each frame);
 //                                            returns false if maxFrames went by first.
@@ -86,12 +86,23 @@ namespace UnityEngine
             ForEachLive("Update");
             Invoker.Run();
             CoroutineRunner.ResumeFrame();
+            AdvanceAnimations();
             ForEachLive("LateUpdate");
             Event.current = Input.MakeGuiEvent();
             ForEachLive("OnGUI");
             CoroutineRunner.ResumeEndOfFrame();
             RunDestroyQueue();
             Input.EndFrame();
+        }
+
+        static void AdvanceAnimations()
+        {
+            foreach (GameObject go in SceneObjects())
+                foreach (Component c in go.components.ToArray())
+                {
+                    Animation a = c as Animation;
+                    if (a != null && a.liveEnabled) a.Advance(Time.deltaTime);
+                }
         }
 
         public static bool RunUntil(Func<bool> done, int maxFrames = 3000, float deltaTime = 1f / 30f)
@@ -188,6 +199,7 @@ namespace UnityEngine
             bool want = !b.destroyed && b.enabledField && b.gameObject.liveActive && (mb == null || mb.awoken);
             if (want == b.liveEnabled) return;
             b.liveEnabled = want;
+            if (want && b is Animation) ((Animation)b).AutoPlay();
             if (mb == null) return;
             if (want)
             {

@@ -69,6 +69,8 @@ namespace UnityEngine
             EngineHost.QueueDestroy(obj, t);
         }
 
+        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
+
         public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
 
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)

@@ -152,16 +152,8 @@ namespace UnityEngine
         public Vector3[] normals { get { return (Vector3[])norms.Clone(); } set { norms = value != null ? (Vector3[])value.Clone() : new Vector3[0]; } }
         public int vertexCount { get { return verts.Length; } }
 
-        public Bounds bounds
-        {
-            get
-            {
-                if (verts.Length == 0) return new Bounds(Vector3.zero, Vector3.zero);
-                Bounds b = new Bounds(verts[0], Vector3.zero);
-                foreach (Vector3 v in verts) b.Encapsulate(v);
-                return b;
-            }
-        }
+        /// <summary>The box around the vertices, as RecalculateBounds last made it (or as set).</summary>
+        public Bounds bounds { get; set; }
 
         public void Clear()
         {
@@ -172,7 +164,12 @@ namespace UnityEngine
             norms = new Vector3[0];
         }
 
-        public void RecalculateBounds() { }
+        public void RecalculateBounds()
+        {
+            Bounds b = new Bounds(verts.Length > 0 ? verts[0] : Vector3.zero, Vector3.zero);
+            foreach (Vector3 v in verts) b.Encapsulate(v);
+            bounds = b;
+        }
 
         public void RecalculateNormals() { }
 
