@@ -2,15 +2,20 @@
 //
 // Host API:
 //   EngineHost.Reset()                       destroys every object (all scenes, DontDestroyOnLoad ones), coroutines, invokes,
-//                                            loaded bundles; clears PlayerPrefs, Input, Time, Application's records (quitCalled,
-//                                            openedURLs, capturedScreenshots) and AndroidJavaObject.Calls; keeps Application's paths
-//                                            and platform, Screen, and AndroidJavaClass.StaticAnswers. Starts an empty scene "Main".
-//   EngineHost.Step(deltaTime = 1/30)        one frame: time advances; pending scene loads; pending Starts; FixedUpdate steps
-//                                            (Time.deltaTime is Time.fixedDeltaTime inside) and WaitForFixedUpdate coroutines;
-//                                            Update; due Invokes; coroutines resumed; animations advanced; LateUpdate; OnGUI (Event.current set);
-//                                            WaitForEndOfFrame coroutines; due destroys; Input's Down/Up states cleared.
+//                                            loaded bundles; resets lightmaps, render settings, trigger contacts; clears
+//                                            PlayerPrefs, Input, Time, Application's records (quitCalled, openedURLs,
+//                                            capturedScreenshots) and AndroidJavaObject.Calls; keeps Application's paths and
+//                                            platform, Screen, and AndroidJavaClass.StaticAnswers. Starts an empty scene "Main".
+//   EngineHost.Step(deltaTime = 1/30)        one frame: time advances; pending scene loads; pending Starts; the due fixed
+//                                            steps, each: FixedUpdate (Time.deltaTime is Time.fixedDeltaTime inside), the trigger
+//                                            pass (OnTriggerEnter/Stay/Exit), WaitForFixedUpdate coroutines; Update; due Invokes;
+//                                            coroutines resumed; animations advanced; LateUpdate; cameras' OnRenderImage; OnGUI
+//                                            (Event.current set); WaitForEndOfFrame coroutines; due destroys; Input's Down/Up
+//                                            states cleared.
 //   EngineHost.RunUntil(done, maxFrames = 3000, deltaTime = 1/30)  steps until done() is true (checked before each frame);
 //                                            returns false if maxFrames went by first.
+//   EngineHost.ApplicationFocus(bool), EngineHost.ApplicationPause(bool)   send OnApplicationFocus / OnApplicationPause
+//                                            to every live script.
 //   EngineHost.AddBackgroundTask(task)       background work (an HTTP request) that Step gives real time to (up to about one
 //                                            frame's length per frame while it runs), so stepped frames do not outrun it.
 // Exceptions thrown by scripts' messages and coroutines are logged through Debug.LogException and do not stop the loop.
@@ -61,6 +66,8 @@ namespace UnityEngine
             Time.ResetState();
             Event.current = null;
             Application.ResetRecords();
+            Physics.ResetState();
+            RenderSettings.ResetState();
             AndroidJavaObject.Calls.Clear();
         }
 
@@ -78,6 +85,7 @@ namespace UnityEngine
             while (Time.NextFixedStep())
             {
                 ForEachLive("FixedUpdate");
+                Physics.SimulateTriggers();
                 CoroutineRunner.ResumeFixed();
             }
             Time.EndFixedSteps();
@@ -88,6 +96,7 @@ namespace UnityEngine
             CoroutineRunner.ResumeFrame();
             AdvanceAnimations();
             ForEachLive("LateUpdate");
+            RenderCameras();
             Event.current = Input.MakeGuiEvent();
             ForEachLive("OnGUI");
             CoroutineRunner.ResumeEndOfFrame();
@@ -104,6 +113,31 @@ namespace UnityEngine
                     if (a != null && a.liveEnabled) a.Advance(Time.deltaTime);
                 }
         }
+
+        /// <summary>The camera pass: scripts on each enabled camera's object get OnRenderImage(source, destination), the
+        /// source a render texture of the camera's pixel size and the destination its target texture (null: the screen).</summary>
+        static void RenderCameras()
+        {
+            foreach (Camera cam in Camera.allCameras)
+            {
+                RenderTexture source = null;
+                foreach (Component c in cam.gameObject.components.ToArray())
+                {
+                    MonoBehaviour mb = c as MonoBehaviour;
+                    if (mb == null || !mb.liveEnabled || mb.destroyed) continue;
+                    MethodInfo m = Messages.Find(mb.GetType(), "OnRenderImage", 2);
+                    if (m == null) continue;
+                    if (source == null) source = new RenderTexture(cam.pixelWidth, cam.pixelHeight, 24);
+                    Invoke(mb, m, new object[] { source, cam.targetTexture });
+                }
+            }
+        }
+
+        /// <summary>Tells every live script the application gained (true) or lost (false) the focus: OnApplicationFocus.</summary>
+        public static void ApplicationFocus(bool focus) { Broadcast("OnApplicationFocus", focus); }
+
+        /// <summary>Tells every live script the application was paused (true) or resumed (false): OnApplicationPause.</summary>
+        public static void ApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
 
         public static bool RunUntil(Func<bool> done, int maxFrames = 3000, float deltaTime = 1f / 30f)
         {

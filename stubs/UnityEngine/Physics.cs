@@ -1,6 +1,10 @@
 // Engine stand-in (plain stand-in for Unity): colliders, Rigidbody, RaycastHit and Physics.Raycast/RaycastAll against the
 // enabled colliders of active scene objects (layer masks, max distance). Box and sphere colliders are hit as the oriented
 // box / sphere their transform gives; capsule, mesh and character controllers as their world bounds.
+// Triggers: after each FixedUpdate, every pair of enabled colliders of active objects, one of them a trigger and one of them
+// with a Rigidbody (or a CharacterController), whose world bounds overlap gets OnTriggerEnter(other) when the overlap
+// begins, OnTriggerStay(other) while it lasts and OnTriggerExit(other) when it ends with both still enabled; the
+// messages go to both objects (and to the object of the attached Rigidbody), disabled scripts included, as in Unity.
 using System;
 using System.Collections.Generic;
 
@@ -244,6 +248,66 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = -5;
+
+        static Dictionary<long, KeyValuePair<Collider, Collider>> touching = new Dictionary<long, KeyValuePair<Collider, Collider>>();
+
+        internal static void ResetState() { touching.Clear(); }
+
+        static bool Live(Collider c) { return !c.destroyed && c.enabled && c.gameObject.liveActive; }
+
+        static bool HasBody(Collider c) { return c is CharacterController || c.attachedRigidbody != null; }
+
+        static bool Overlap(Bounds a, Bounds b)
+        {
+            Vector3 amin = a.min, amax = a.max, bmin = b.min, bmax = b.max;
+            return amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z;
+        }
+
+        /// <summary>The trigger pass run after each FixedUpdate.</summary>
+        internal static void SimulateTriggers()
+        {
+            List<Collider> all = new List<Collider>();
+            foreach (GameObject go in EngineHost.SceneObjects())
+                foreach (Component c in go.components)
+                    if (c is Collider && Live((Collider)c)) all.Add((Collider)c);
+            Dictionary<long, KeyValuePair<Collider, Collider>> now = new Dictionary<long, KeyValuePair<Collider, Collider>>();
+            for (int i = 0; i < all.Count; i++)
+                for (int j = i + 1; j < all.Count; j++)
+                {
+                    Collider a = all[i], b = all[j];
+                    if (!a.isTrigger && !b.isTrigger) continue;
+                    if (a.gameObject == b.gameObject || !HasBody(a) && !HasBody(b)) continue;
+                    if (!Overlap(a.bounds, b.bounds)) continue;
+                    now[Key(a, b)] = new KeyValuePair<Collider, Collider>(a, b);
+                }
+            Dictionary<long, KeyValuePair<Collider, Collider>> before = touching;
+            touching = now;
+            foreach (KeyValuePair<long, KeyValuePair<Collider, Collider>> kv in now)
+                Notify(kv.Value.Key, kv.Value.Value, before.ContainsKey(kv.Key) ? "OnTriggerStay" : "OnTriggerEnter");
+            foreach (KeyValuePair<long, KeyValuePair<Collider, Collider>> kv in before)
+                if (!now.ContainsKey(kv.Key) && Live(kv.Value.Key) && Live(kv.Value.Value)) Notify(kv.Value.Key, kv.Value.Value, "OnTriggerExit");
+        }
+
+        static long Key(Collider a, Collider b)
+        {
+            long x = a.GetInstanceID(), y = b.GetInstanceID();
+            return x < y ? (x << 32) | (uint)y : (y << 32) | (uint)x;
+        }
+
+        static void Notify(Collider a, Collider b, string message)
+        {
+            Send(a, b, message);
+            Send(b, a, message);
+        }
+
+        static void Send(Collider self, Collider other, string message)
+        {
+            if (self.destroyed || other.destroyed) return;
+            GameObject go = self.gameObject;
+            go.SendHere(message, other);
+            Rigidbody body = self.attachedRigidbody;
+            if (body != null && body.gameObject != go) body.gameObject.SendHere(message, other);
+        }
 
         public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h, float.PositiveInfinity, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }

@@ -50,6 +50,22 @@ namespace UnityEngine
         public static int defaultReflectionResolution { get; set; } = 128;
         public static int reflectionBounces { get; set; } = 1;
         public static float reflectionIntensity { get; set; } = 1f;
+
+        /// <summary>Back to the defaults, with the lightmaps and the batching record (EngineHost.Reset).</summary>
+        internal static void ResetState()
+        {
+            ambientMode = default(Rendering.AmbientMode);
+            ambientLight = default(Color);
+            ambientIntensity = 1f;
+            ambientProbe = default(Rendering.SphericalHarmonicsL2);
+            defaultReflectionMode = default(Rendering.DefaultReflectionMode);
+            defaultReflectionResolution = 128;
+            reflectionBounces = 1;
+            reflectionIntensity = 1f;
+            LightmapSettings.lightmaps = null;
+            LightmapSettings.lightProbes = null;
+            StaticBatchingUtility.combinedRoots.Clear();
+        }
     }
 
     public static class StaticBatchingUtility
