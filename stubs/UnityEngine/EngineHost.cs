@@ -402,17 +402,14 @@ namespace UnityEngine
     /// <summary>Methods found by name on a script's class and its bases (any visibility; the most derived wins).</summary>
     internal static class Messages
     {
-        static readonly Dictionary<string, MethodInfo> cache = new Dictionary<string, MethodInfo>();
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<(Type, string, int), MethodInfo> cache =
+            new System.Collections.Concurrent.ConcurrentDictionary<(Type, string, int), MethodInfo>();
 
         /// <summary>paramCount -1: any parameter count.</summary>
         public static MethodInfo Find(Type type, string name, int paramCount)
         {
-            string key = type.AssemblyQualifiedName + "|" + name + "|" + paramCount;
             MethodInfo found;
-            lock (cache)
-            {
-                if (cache.TryGetValue(key, out found)) return found;
-            }
+            if (cache.TryGetValue((type, name, paramCount), out found)) return found;
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
             {
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -423,7 +420,7 @@ namespace UnityEngine
                     break;
                 }
             }
-            lock (cache) cache[key] = found;
+            cache[(type, name, paramCount)] = found;
             return found;
         }
 

@@ -267,17 +267,24 @@ namespace UnityEngine
         internal static void SimulateTriggers()
         {
             List<Collider> all = new List<Collider>();
+            List<Bounds> boxes = new List<Bounds>();
+            List<bool> bodies = new List<bool>();
             foreach (GameObject go in EngineHost.SceneObjects())
                 foreach (Component c in go.components)
-                    if (c is Collider && Live((Collider)c)) all.Add((Collider)c);
+                    if (c is Collider && Live((Collider)c))
+                    {
+                        all.Add((Collider)c);
+                        boxes.Add(((Collider)c).bounds);
+                        bodies.Add(HasBody((Collider)c));
+                    }
             Dictionary<long, KeyValuePair<Collider, Collider>> now = new Dictionary<long, KeyValuePair<Collider, Collider>>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider a = all[i], b = all[j];
                     if (!a.isTrigger && !b.isTrigger) continue;
-                    if (a.gameObject == b.gameObject || !HasBody(a) && !HasBody(b)) continue;
-                    if (!Overlap(a.bounds, b.bounds)) continue;
+                    if (a.gameObject == b.gameObject || !bodies[i] && !bodies[j]) continue;
+                    if (!Overlap(boxes[i], boxes[j])) continue;
                     now[Key(a, b)] = new KeyValuePair<Collider, Collider>(a, b);
                 }
             Dictionary<long, KeyValuePair<Collider, Collider>> before = touching;
