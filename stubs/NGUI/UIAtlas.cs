@@ -1,0 +1,22 @@
+// NGUI replacement: atlases with their sprite entries, bitmap fonts and the text alignment enum (data only).
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UISpriteData
+{
+    public string name;
+}
+
+public class UIAtlas : MonoBehaviour
+{
+    public List<UISpriteData> spriteList = new List<UISpriteData>();
+
+    public UISpriteData GetSprite(string name) { return spriteList.Find(s => s.name == name); }
+}
+
+public class UIFont : MonoBehaviour { }
+
+public static class NGUIText
+{
+    public enum Alignment { Automatic, Left, Center, Right, Justified }
+}
