@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -27,15 +28,24 @@ public static class TestWorld
     static Process http;
 
     /// <summary>
+    /// Every message logged since the last Reset.
+    /// </summary>
+    public static readonly List<string> Log = new List<string>();
+
+    static TestWorld()
+    {
+        Application.logMessageReceived += (text, stack, type) => Log.Add(text);
+    }
+
+    /// <summary>
     /// Resets everything and writes the server's address into the copied config.txt and
     /// config.json, as the data's owner would.
     /// </summary>
     public static void Reset(string channel = "101")
     {
         EngineHost.Reset();
-        Application.quitCalled = false;
-        Application.openedURLs.Clear();
         AndroidJavaClass.StaticAnswers.Clear();
+        Log.Clear();
         foreach (string dir in new[] { Data, Server, Persistent })
         {
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
@@ -65,19 +75,19 @@ public static class TestWorld
     }
 
     /// <summary>
-    /// Steps frames of 1/30 s, sleeping a little between them so that real downloads can finish,
-    /// until done holds or the time runs out.
+    /// Steps frames of 1/30 s until done holds; false when it never does.
     /// </summary>
-    public static bool Run(Func<bool> done, double seconds = 20)
+    public static bool Run(Func<bool> done, int frames = 3000)
     {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            if (watch.Elapsed.TotalSeconds > seconds) return false;
-            EngineHost.Step(1f / 30f);
-            Thread.Sleep(1);
-        }
-        return true;
+        return EngineHost.RunUntil(done, frames);
+    }
+
+    /// <summary>
+    /// Whether a logged message contains the text.
+    /// </summary>
+    public static bool Logged(string text)
+    {
+        return Log.Exists(line => line.Contains(text));
     }
 
     public static void Frames(int count)
