@@ -31,7 +31,6 @@ namespace UnityEngine
         public float length { get; set; } = 1f;
         public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
 
         public AnimationEvent[] events
         {

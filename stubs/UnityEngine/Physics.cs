@@ -226,9 +226,6 @@ namespace UnityEngine
                 return new Bounds(transform.TransformPoint(m_Center), Vector3.Scale(size, Abs(transform.lossyScale)));
             }
         }
-
-        /// <summary>Moves the transform by the motion (no collision response in the stand-in).</summary>
-        public void Move(Vector3 motion) { transform.position += motion; }
     }
 
     public class Rigidbody : Component

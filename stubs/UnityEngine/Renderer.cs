@@ -141,7 +141,6 @@ namespace UnityEngine
         Vector2[] uvs = new Vector2[0];
         Color[] cols = new Color[0];
         int[] tris = new int[0];
-        Vector3[] norms = new Vector3[0];
 
         public Mesh() { }
 
@@ -149,7 +148,6 @@ namespace UnityEngine
         public Vector2[] uv { get { return (Vector2[])uvs.Clone(); } set { uvs = value != null ? (Vector2[])value.Clone() : new Vector2[0]; } }
         public Color[] colors { get { return (Color[])cols.Clone(); } set { cols = value != null ? (Color[])value.Clone() : new Color[0]; } }
         public int[] triangles { get { return (int[])tris.Clone(); } set { tris = value != null ? (int[])value.Clone() : new int[0]; } }
-        public Vector3[] normals { get { return (Vector3[])norms.Clone(); } set { norms = value != null ? (Vector3[])value.Clone() : new Vector3[0]; } }
         public int vertexCount { get { return verts.Length; } }
 
         /// <summary>The box around the vertices, as RecalculateBounds last made it (or as set).</summary>
@@ -161,7 +159,6 @@ namespace UnityEngine
             uvs = new Vector2[0];
             cols = new Color[0];
             tris = new int[0];
-            norms = new Vector3[0];
         }
 
         public void RecalculateBounds()
@@ -180,7 +177,6 @@ namespace UnityEngine
             m.uvs = (Vector2[])uvs.Clone();
             m.cols = (Color[])cols.Clone();
             m.tris = (int[])tris.Clone();
-            m.norms = (Vector3[])norms.Clone();
             return m;
         }
     }
