@@ -1,6 +1,7 @@
 // Engine stand-in (plain stand-in for Unity): colliders, Rigidbody, RaycastHit and Physics.Raycast/RaycastAll against the
 // enabled colliders of active scene objects (layer masks, max distance). Box and sphere colliders are hit as the oriented
-// box / sphere their transform gives; capsule, mesh and character controllers as their world bounds.
+// box / sphere their transform gives; capsule, mesh and character controllers as their world bounds. As in Unity, a ray
+// does not hit a collider it starts inside, and triggers are hit too.
 // Triggers: after each FixedUpdate, every pair of enabled colliders of active objects, one of them a trigger and one of them
 // with a Rigidbody (or a CharacterController), whose world bounds overlap gets OnTriggerEnter(other) when the overlap
 // begins, OnTriggerStay(other) while it lasts and OnTriggerExit(other) when it ends with both still enabled; the
@@ -72,9 +73,9 @@ namespace UnityEngine
                 tmax = Math.Min(tmax, t2);
                 if (tmin > tmax) return false;
             }
-            if (tmax < 0f) return false;
-            if (tmin < 0f) { distance = 0f; normal = -d; }
-            else { distance = tmin; normal = nmin; }
+            if (tmin < 0f) return false;
+            distance = tmin;
+            normal = nmin;
             return true;
         }
     }
@@ -151,12 +152,10 @@ namespace UnityEngine
             distance = 0f;
             normal = Vector3.zero;
             if (disc < 0f) return false;
-            float sq = (float)Math.Sqrt(disc);
-            float t = -b - sq;
-            if (t < 0f) t = cc <= 0f ? 0f : -b + sq;
-            if (t < 0f) return false;
+            float t = -b - (float)Math.Sqrt(disc);
+            if (cc <= 0f || t < 0f) return false;
             distance = t;
-            normal = t == 0f ? -ray.direction : (ray.origin + ray.direction * t - c).normalized;
+            normal = (ray.origin + ray.direction * t - c).normalized;
             return true;
         }
     }
