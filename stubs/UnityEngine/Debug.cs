@@ -20,7 +20,7 @@ namespace UnityEngine
 
         public static void LogException(Exception exception, Object context)
         {
-            string text = exception.GetType().FullName + ": " + exception.Message;
+            string text = exception.GetType().Name + ": " + exception.Message;
             Console.WriteLine("[Exception] " + text + Environment.NewLine + exception.StackTrace);
             Application.RaiseLog(text, exception.StackTrace ?? "", LogType.Exception);
         }
