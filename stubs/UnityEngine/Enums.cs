@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16
+        OSXEditor = 0, WindowsEditor = 7, Android = 11
     }
 
     public enum Space { World = 0, Self = 1 }
@@ -21,9 +21,9 @@ namespace UnityEngine
 
     public enum TextureFormat { RGB24 = 3, ARGB32 = 5, RGBAHalf = 17 }
 
-    public enum RenderTextureFormat { ARGB32 = 0, ARGBHalf = 2, Default = 7 }
+    public enum RenderTextureFormat { ARGBHalf = 2, Default = 7 }
 
-    public enum RigidbodyConstraints { None = 0, FreezePosition = 14 }
+    public enum RigidbodyConstraints { FreezePosition = 14 }
 
     public enum KeyCode
     {
@@ -32,8 +32,6 @@ namespace UnityEngine
         A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         Delete = 127,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
         Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
     }
 }

@@ -63,14 +63,15 @@ namespace UnityEngine
             Vector3 f = forward.normalized;
             if (f.sqrMagnitude == 0f) return identity;
             Vector3 r = Vector3.Cross(upwards, f);
-            if (r.sqrMagnitude < 1e-12f) r = Vector3.Cross(Math.Abs(f.y) < 0.9f ? Vector3.up : Vector3.forward, f);
+            // Up along forward: keep world up, or for a vertical forward pitch only (right stays +x).
+            if (r.sqrMagnitude < 1e-12f) r = Vector3.Cross(Math.Abs(f.y) < 0.9f ? Vector3.up : f.y > 0f ? Vector3.back : Vector3.forward, f);
             r = r.normalized;
             Vector3 u = Vector3.Cross(f, r);
             return FromBasis(r, u, f);
         }
 
         // Quaternion of the rotation matrix whose columns are r, u, f.
-        internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
+        static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
         {
             float tr = r.x + u.y + f.z;
             Quaternion q;
@@ -97,12 +98,12 @@ namespace UnityEngine
             return Normalize(q);
         }
 
-        public static Quaternion Normalize(Quaternion q)
+        static Quaternion Normalize(Quaternion q)
         {
             float m = (float)Math.Sqrt(Dot(q, q));
             return m < 1e-12f ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
         }
-        public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+        static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         public static Quaternion Inverse(Quaternion q)
         {
             float n = Dot(q, q);

@@ -14,19 +14,12 @@ namespace UnityEngine
         public float y { get { return mY; } set { mY = value; } }
         public float width { get { return mW; } set { mW = value; } }
         public float height { get { return mH; } set { mH = value; } }
-        public Vector2 position { get { return new Vector2(mX, mY); } set { mX = value.x; mY = value.y; } }
-        public Vector2 size { get { return new Vector2(mW, mH); } set { mW = value.x; mH = value.y; } }
-        public Vector2 center => new Vector2(mX + mW / 2f, mY + mH / 2f);
         // Setting a min or max edge keeps the opposite edge in place.
         public float xMin { get { return mX; } set { float xm = xMax; mX = value; mW = xm - mX; } }
         public float yMin { get { return mY; } set { float ym = yMax; mY = value; mH = ym - mY; } }
         public float xMax { get { return mX + mW; } set { mW = value - mX; } }
         public float yMax { get { return mY + mH; } set { mH = value - mY; } }
 
-        public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-
-        public static bool operator ==(Rect a, Rect b) => a.Equals(b);
-        public static bool operator !=(Rect a, Rect b) => !a.Equals(b);
         public bool Equals(Rect o) => mX.Equals(o.mX) && mY.Equals(o.mY) && mW.Equals(o.mW) && mH.Equals(o.mH);
         public override bool Equals(object o) => o is Rect r && Equals(r);
         public override int GetHashCode() => HashCode.Combine(mX, mY, mW, mH);
