@@ -1,7 +1,9 @@
 // NGUI replacement: atlases with their sprite entries, bitmap fonts and the text alignment enum (data only).
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+[Serializable]
 public class UISpriteData
 {
     public string name;

@@ -1,8 +1,10 @@
 // NGUI replacement: the base of widgets and panels: side anchors, alpha and the UIRoot above.
+using System;
 using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour
 {
+    [Serializable]
     public class AnchorPoint
     {
         public Transform target;
