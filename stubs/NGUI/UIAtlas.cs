@@ -12,8 +12,6 @@ public class UISpriteData
 public class UIAtlas : MonoBehaviour
 {
     public List<UISpriteData> spriteList = new List<UISpriteData>();
-
-    public UISpriteData GetSprite(string name) { return spriteList.Find(s => s.name == name); }
 }
 
 public class UIFont : MonoBehaviour { }

@@ -9,7 +9,6 @@ public class UIPanel : UIRect
     public UIDrawCall.Clipping clipping = UIDrawCall.Clipping.None;
     public Vector4 baseClipRegion;
     public Vector2 clipOffset;
-    public int depth;
 
     float mAlpha = 1f;
 

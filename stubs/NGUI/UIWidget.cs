@@ -1,4 +1,4 @@
-// NGUI replacement: widgets (size, color, depth, anchoring) and the sprite, label and texture widgets; nothing is drawn.
+// NGUI replacement: widgets (size, color, anchoring) and the sprite, label and texture widgets; nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,7 +11,6 @@ public class UIWidget : UIRect
     public Color color = Color.white;
     public int width = 100;
     public int height = 100;
-    public int depth;
 
     public override float alpha
     {
