@@ -1,0 +1,33 @@
+// tolua's generated binder, written for the replacement: registers the wraps under their namespaces.
+using LuaInterface;
+
+public static class LuaBinder
+{
+    public static void Bind(LuaState L)
+    {
+        L.BeginModule(null);
+        EventArgsWrap.Register(L);
+        UIFollowTargetWrap.Register(L);
+        UIPopupListWrap.Register(L);
+        L.BeginModule("SimpleJson");
+        SimpleJson_JsonArrayWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("System");
+        L.BeginModule("Collections");
+        L.BeginModule("Generic");
+        System_Collections_Generic_List_UISpriteDataWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("ComponentModel");
+        System_ComponentModel_ComponentWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("Diagnostics");
+        System_Diagnostics_ProcessWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("UnityEngine");
+        UnityEngine_FullScreenMovieScalingModeWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+    }
+}

@@ -1,0 +1,30 @@
+// tolua replacement (on KeraLua's native Lua 5.4): a Lua table read and written from C#.
+using System;
+
+namespace LuaInterface
+{
+    public class LuaTable : LuaBaseRef
+    {
+        public LuaTable(LuaState state, int reference) : base(state, reference) { }
+
+        // Indexing honours the table's metatable (a Lua class's methods), inside a protected call.
+        public object this[string key]
+        {
+            get { return luaState.TableGet(this, key); }
+            set { luaState.TableSet(this, key, value); }
+        }
+
+        public object this[int key]
+        {
+            get { return luaState.TableGet(this, key); }
+            set { luaState.TableSet(this, key, value); }
+        }
+
+        public LuaFunction GetLuaFunction(string name)
+        {
+            return this[name] as LuaFunction;
+        }
+
+        public override string ToString() { return "table"; }
+    }
+}
