@@ -148,9 +148,12 @@ namespace LuaInterface
             return 2;
         }
 
+        // A Lua error met inside the C# call (a callback into Lua) keeps its own message.
         public static int toluaL_exception(IntPtr L, Exception e)
         {
-            return luaL_throw(L, e.Message);
+            Exception inner = e;
+            while (inner.InnerException != null && !(inner is LuaException)) inner = inner.InnerException;
+            return luaL_throw(L, (inner is LuaException ? inner : e).Message);
         }
 
         public static int toluaL_exception(IntPtr L, Exception e, object o)
