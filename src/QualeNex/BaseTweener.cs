@@ -168,7 +168,7 @@ namespace QualeNex
                                 number_limit--;
                                 if(number_limit > 0)
                                 {
-                                    is_plus = !is_plus;
+                                    // A limited loop restarts from the start; only PingPong flips the direction.
                                     cost_time = 0;
                                 }
                                 else
