@@ -25,6 +25,20 @@ namespace LuaFramework
         }
 
         /// <summary>
+        /// Frees what is no longer used: the engine's unused assets, .NET's garbage and Lua's.
+        /// </summary>
+        public static void ClearMemory()
+        {
+            Resources.UnloadUnusedAssets();
+            System.GC.Collect();
+            LuaManager luaMgr = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
+            if (luaMgr != null)
+            {
+                luaMgr.LuaGC();
+            }
+        }
+
+        /// <summary>
         /// Reads "name|md5|..." lines into name to md5; empty lines are skipped.
         /// </summary>
         public static Dictionary<string, string> ToDictionary(string[] lines)

@@ -1,3 +1,4 @@
+#pragma warning disable SYSLIB0011 // MapDataVo.Deserialize reads the map data with BinaryFormatter
 using System;
 using System.IO;
 

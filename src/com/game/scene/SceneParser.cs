@@ -6,7 +6,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Util = LuaFramework.Util;
-using com.game.module.hotUpdate;
 using com.engine.massload;
 using com.engine;
 using LuaInterface;
