@@ -1,7 +1,9 @@
 // NGUI replacement: atlases with their sprite entries, bitmap fonts and the text alignment enum (data only).
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+[Serializable]
 public class UISpriteData
 {
     public string name;
@@ -10,8 +12,6 @@ public class UISpriteData
 public class UIAtlas : MonoBehaviour
 {
     public List<UISpriteData> spriteList = new List<UISpriteData>();
-
-    public UISpriteData GetSprite(string name) { return spriteList.Find(s => s.name == name); }
 }
 
 public class UIFont : MonoBehaviour { }
