@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks View; nothing in the code calls through it.
+/// </summary>
+public interface IView
+{
+}
