@@ -133,12 +133,13 @@ namespace com.engine
 		}
 
 		/// <summary>
-		/// Only PlayerPrefs is emptied; entries already in the cache keep being returned by the
-		/// getters.
+		/// PlayerPrefs and the cache are both emptied, so the getters no longer return the deleted
+		/// values.
 		/// </summary>
 		public static void ClearData()
 		{
 			PlayerPrefs.DeleteAll ();
+			cache.Clear ();
 		}
     }
 }
