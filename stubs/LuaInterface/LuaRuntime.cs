@@ -104,6 +104,14 @@ function R.path(name)
   end
   return v
 end
+-- print writes to the engine's log, as tolua's does.
+function R.print(log)
+  return function(...)
+    local t = {}
+    for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end
+    log(table.concat(t, '\t'))
+  end
+end
 function R.traceback(e) return debug.traceback(tostring(e), 2) end
 function R.searcher(readfile)
   return function(name)

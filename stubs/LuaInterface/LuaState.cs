@@ -52,6 +52,11 @@ namespace LuaInterface
             LuaDLL.lua_newtable(L);
             enumRef = LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX);
 
+            PushRuntime(L, "print");
+            PushFunction(L, Print);
+            LuaDLL.lua_pcall(L, 1, 1, 0);
+            LuaDLL.lua_setglobal(L, "print");
+
             // Built-in behaviour of some kinds of objects: printing, calling a delegate, event += and -=, arrays.
             BeginClass(typeof(object), null);
             RegFunction("__tostring", ToLua.op_ToString);
@@ -136,6 +141,13 @@ namespace LuaInterface
             LuaDLL.lua_pcall(L, 1, 1, 0);
             LuaDLL.lua_pcall(L, 3, 0, 0);
             LuaDLL.lua_settop(L, top);
+        }
+
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int Print(IntPtr L)
+        {
+            Debugger.Log(LuaDLL.lua_tostring(L, 1));
+            return 0;
         }
 
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
