@@ -7,8 +7,13 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         EventArgsWrap.Register(L);
+        ExtendInfoWrap.Register(L);
         UIFollowTargetWrap.Register(L);
+        UIPointTargetWrap.Register(L);
         UIPopupListWrap.Register(L);
+        L.BeginModule("LuaFramework");
+        LuaFramework_LayoutWrap.Register(L);
+        L.EndModule();
         L.BeginModule("SimpleJson");
         SimpleJson_JsonArrayWrap.Register(L);
         L.EndModule();
