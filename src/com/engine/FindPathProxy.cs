@@ -262,7 +262,7 @@ namespace com.engine
 				return pos;
 			}
 			//向下找值 - 以行为单位
-			for (int i = rowIndex - 1; i > 0 && i > rowIndex - around; i--) {
+			for (int i = rowIndex - 1; i >= 0 && i > rowIndex - around; i--) { // row 0 is searched too, as Top reaches the last row
 				//到达上边界時 终止本次循环
 				if (i >= dataVO.tileRow) {
 					break;
@@ -287,7 +287,7 @@ namespace com.engine
 				return pos;
 			}
 			//向左找值 - 以列为单位
-			for (int i = colIndex - 1; i > 0 && i > colIndex - around; i --) {
+			for (int i = colIndex - 1; i >= 0 && i > colIndex - around; i --) { // column 0 is searched too, as Right reaches the last column
 				if (i >= dataVO.tileCol) {
 					break;
 				}
