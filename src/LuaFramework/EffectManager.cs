@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using LuaInterface;
-using com.engine.utils;
 using com.engine.massload;
 
 namespace LuaFramework

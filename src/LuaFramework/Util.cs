@@ -25,6 +25,14 @@ namespace LuaFramework
         }
 
         /// <summary>
+        /// The GameObject of that name in the bundle; null when it holds none.
+        /// </summary>
+        public static GameObject LoadAsset(AssetBundle bundle, string name)
+        {
+            return bundle.LoadAsset<GameObject>(name);
+        }
+
+        /// <summary>
         /// Reads "name|md5|..." lines into name to md5; empty lines are skipped.
         /// </summary>
         public static Dictionary<string, string> ToDictionary(string[] lines)

@@ -59,6 +59,8 @@ namespace QualeNex
             if(is_playing)
             {
                 is_playing = false;
+                // The tween runs on Engine, so removing this component alone would not stop it.
+                Engine.instance.StopCoroutine(tween_routine);
                 Resume();
             }
 	    }

@@ -1,5 +1,6 @@
 // Engine stand-in (plain stand-in for Unity): Event (Event.current for OnGUI, set by EngineHost.Step from Input), GUI and
-// GUILayout (nothing is drawn or recorded: buttons answer false, text fields return their text).
+// GUILayout (nothing is drawn: a button answers true when the left mouse button is released over it, text fields return
+// their text, the last Box's text is kept for the host).
 namespace UnityEngine
 {
     public sealed class Event
@@ -18,14 +19,21 @@ namespace UnityEngine
 
     public static class GUI
     {
-        public static bool Button(Rect position, string text) { return false; }
+        // GUI space has y from the top of the screen, Input's mouse position from the bottom.
+        public static bool Button(Rect position, string text)
+        {
+            Vector3 mouse = Input.mousePosition;
+            return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(mouse.x, Screen.height - mouse.y));
+        }
         public static string TextField(Rect position, string text) { return text; }
         public static void Label(Rect position, string text) { }
     }
 
     public static class GUILayout
     {
-        public static void Box(string text, params GUILayoutOption[] options) { }
+        public static string lastBoxText { get; private set; }
+
+        public static void Box(string text, params GUILayoutOption[] options) { lastBoxText = text; }
     }
 
     public sealed class GUILayoutOption { }
