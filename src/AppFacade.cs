@@ -30,8 +30,6 @@ public class AppFacade
         GameObject go = new GameObject("GameManager");
         Object.DontDestroyOnLoad(go);
         AddManager<LuaManager>(go, "LuaScriptMgr");
-        // PanelManager sets the UI effect root that EffectManager's Awake reads.
-        AddManager<PanelManager>(go, "PanelManager");
         AddManager<EffectManager>(go, "EffectManager");
         AddManager<GameManager>(go, "GameManager");
     }
