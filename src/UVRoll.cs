@@ -31,7 +31,8 @@ public class UVRoll : MonoBehaviour
         }
     }
 
-    void Destroy()
+    // The engine sends OnDestroy (a method named Destroy is never called), so the material copy is destroyed with the object.
+    void OnDestroy()
     {
         if (mat)
         {

@@ -195,7 +195,7 @@ namespace UnityEngine
             foreach (KeyValuePair<Object, Object> kv in new List<KeyValuePair<Object, Object>>(map))
             {
                 Component sc = kv.Key as Component;
-                if (sc != null) CopyFields(sc, (Component)kv.Value, map);
+                if (sc != null && !(sc is Transform)) CopyFields(sc, (Component)kv.Value, map);
             }
             if (parent != null) root.transform.SetParentNoActivate(parent, worldStays);
             if (place)

@@ -1,0 +1,485 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Camera and effects (G1-G18): the transforms, meshes and material values the components compute
+/// over stepped frames; nothing is drawn.
+/// </summary>
+public class EffectTests
+{
+    static void Near(Vector3 expected, Vector3 actual, float eps = 1e-3f)
+    {
+        Assert.True((expected - actual).magnitude < eps, "expected " + expected + ", got " + actual);
+    }
+
+    static void Near(Color expected, Color actual)
+    {
+        Near(new Vector3(expected.r, expected.g, expected.b), new Vector3(actual.r, actual.g, actual.b));
+    }
+
+    static Camera NewCamera(string name)
+    {
+        GameObject go = new GameObject(name);
+        return go.AddComponent<Camera>();
+    }
+
+    static Renderer NewRenderer(string name, Transform parent, string shader)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent);
+        MeshRenderer r = go.AddComponent<MeshRenderer>();
+        r.sharedMaterial = new Material(Shader.Find(shader));
+        return r;
+    }
+
+    [Fact]
+    public void G2_CameraTarget_keeps_45_degrees_at_its_distance_behind_the_sibling_target()
+    {
+        TestWorld.Reset();
+        GameObject rig = new GameObject("Rig");
+        Transform target = new GameObject("Target").transform;
+        target.SetParent(rig.transform);
+        target.position = new Vector3(1, 0, 2);
+        GameObject cam = new GameObject("Camera");
+        cam.transform.SetParent(rig.transform);
+        CameraTarget follow = cam.AddComponent<CameraTarget>();
+        follow.Distance = 10;
+        Assert.Same(target, follow.target);
+        TestWorld.Frames(1);
+        Near(new Vector3(1, 7.0711f, 2 - 7.0711f), cam.transform.position);
+        target.position = new Vector3(-3, 1, 0);
+        TestWorld.Frames(1);
+        Near(new Vector3(-3, 8.0711f, -7.0711f), cam.transform.position);
+        Near(new Vector3(45, 0, 0), cam.transform.eulerAngles);
+    }
+
+    [Fact]
+    public void G4_SameCamera_follows_the_main_camera_every_frame()
+    {
+        TestWorld.Reset();
+        Camera main = NewCamera("Main Camera");
+        main.gameObject.tag = "MainCamera";
+        main.fieldOfView = 50;
+        main.nearClipPlane = 0.5f;
+        main.farClipPlane = 300;
+        main.transform.position = new Vector3(1, 2, 3);
+        Camera copy = NewCamera("Copy");
+        copy.transform.localScale = new Vector3(2, 2, 2);
+        copy.gameObject.AddComponent<SameCamera>();
+        TestWorld.Frames(1);
+        Near(new Vector3(1, 2, 3), copy.transform.position);
+        Near(Vector3.one, copy.transform.localScale);
+        main.transform.rotation = Quaternion.Euler(10, 20, 0);
+        main.orthographic = true;
+        main.fieldOfView = 70;
+        TestWorld.Frames(1);
+        Near(new Vector3(10, 20, 0), copy.transform.eulerAngles);
+        Assert.True(copy.orthographic);
+        Assert.Equal(70, copy.fieldOfView);
+        Assert.Equal(0.5f, copy.nearClipPlane);
+        Assert.Equal(300, copy.farClipPlane);
+    }
+
+    [Fact]
+    public void G5_CatchScreenTexture_captures_file_rect_and_camera_then_ends()
+    {
+        TestWorld.Reset();
+        GameObject go = new GameObject("Capture");
+        CatchScreenTexture capture = go.AddComponent<CatchScreenTexture>();
+        capture.CaptureByUnity("shot.png");
+        Assert.Equal(new[] { "shot.png" }, Application.capturedScreenshots);
+        TestWorld.Frames(1);
+        Assert.Null(go.GetComponent<CatchScreenTexture>());
+
+        capture = go.AddComponent<CatchScreenTexture>();
+        capture.isAutoDestroy = false;
+        List<Texture2D> got = new List<Texture2D>();
+        capture.CaptureByRect(new Rect(10, 20, 100.7f, 50.2f), t => got.Add(t));
+        Assert.Empty(got);
+        TestWorld.Frames(2);
+        Assert.Single(got);
+        Assert.Equal(100, got[0].width);
+        Assert.Equal(50, got[0].height);
+        Assert.False(capture.enabled);
+
+        Camera cam = NewCamera("Cam");
+        capture.enabled = true;
+        capture.isAutoDestroy = true;
+        capture.CaptureByCamera(cam, new Rect(0, 0, 64, 32), t => got.Add(t));
+        TestWorld.Frames(1);
+        Assert.Equal(2, got.Count);
+        Assert.Equal(64, got[1].width);
+        Assert.Equal(32, got[1].height);
+        Assert.Null(cam.targetTexture);
+        Assert.Null(RenderTexture.active);
+        Assert.Null(go.GetComponent<CatchScreenTexture>());
+
+        go.AddComponent<CatchScreenTexture>().CaptureByCamera(cam, new Rect(0, 0, 8, 8), null);
+        TestWorld.Frames(1);
+        Assert.Equal(2, got.Count);
+        Assert.Null(go.GetComponent<CatchScreenTexture>());
+    }
+
+    [Fact]
+    public void G6_post_effects_fade_their_material_values_call_back_and_stop()
+    {
+        TestWorld.Reset();
+        Camera cam = NewCamera("Cam");
+        BattleRadialBlurEffect blur = cam.gameObject.AddComponent<BattleRadialBlurEffect>();
+        ColorEffect tint = cam.gameObject.AddComponent<ColorEffect>();
+        Assert.False(blur.enabled);
+        Assert.False(tint.enabled);
+        blur.strength = 2;
+        blur.centerX = 0.25f;
+        blur.enabled = true;
+        tint.color = Color.red;
+        int calls = 0;
+        tint.callBack = () => calls++;
+        tint.enabled = true;
+        TestWorld.Frames(5);
+        Assert.Equal(1f, blur.material.GetFloat("_fSampleStrength"), 3);
+        Assert.Equal(0.25f, blur.material.GetFloat("_centerX"));
+        Assert.Equal(1f, blur.material.GetFloat("_fSampleDist"));
+        Near(new Color(1, 0.5f, 0.5f), tint.material.GetColor("_Color"));
+        TestWorld.Frames(25);
+        Assert.Equal(2f, blur.material.GetFloat("_fSampleStrength"), 3);
+        Near(Color.red, tint.material.GetColor("_Color"));
+        TestWorld.Frames(25);
+        Assert.Equal(1f, blur.material.GetFloat("_fSampleStrength"), 3);
+        Near(new Color(1, 0.5f, 0.5f), tint.material.GetColor("_Color"));
+        Assert.Equal(0, calls);
+        TestWorld.Frames(6);
+        Assert.False(blur.enabled);
+        Assert.False(tint.enabled);
+        Assert.Equal(1, calls);
+        tint.enabled = true;
+        TestWorld.Frames(70);
+        Assert.Equal(1, calls);
+
+        // RadialBlurEffect: straight to the screen without a renderer; with one, a one-shot copy
+        // of the compressed image into a new material of that renderer.
+        RadialBlurEffect radial = cam.gameObject.AddComponent<RadialBlurEffect>();
+        radial.strength = 3;
+        TestWorld.Frames(1);
+        Assert.Equal(3f, radial.material.GetFloat("_fSampleStrength"));
+        Assert.Equal(0.5f, radial.material.GetFloat("_centerY"));
+        Renderer screen = NewRenderer("Screen", null, "Unlit/Texture");
+        Material shared = screen.sharedMaterial;
+        radial.renderer = screen;
+        radial.compress = 4;
+        radial.isAutoDestory = true;
+        TestWorld.Frames(1);
+        Assert.NotSame(shared, screen.sharedMaterial);
+        Assert.Null(shared.mainTexture);
+        Assert.Equal(Screen.width / 4, screen.sharedMaterial.mainTexture.width);
+        Assert.Equal(Screen.height / 4, screen.sharedMaterial.mainTexture.height);
+        Assert.Null(cam.GetComponent<RadialBlurEffect>());
+    }
+
+    [Fact]
+    public void G7_UIClipper_hands_the_panel_area_to_child_materials_with_clip_shaders()
+    {
+        TestWorld.Reset();
+        UIRoot root = new GameObject("UIRoot").AddComponent<UIRoot>();
+        GameObject panelGo = new GameObject("Panel");
+        panelGo.transform.SetParent(root.transform);
+        panelGo.transform.position = new Vector3(0.5f, 0.25f, 0);
+        UIPanel panel = panelGo.AddComponent<UIPanel>();
+        panel.clipping = UIDrawCall.Clipping.SoftClip;
+        panel.baseClipRegion = new Vector4(0, 0, 200, 100);
+        panel.clipOffset = new Vector2(10, 0);
+        Renderer additive = NewRenderer("Additive", panelGo.transform, "Particles/Additive");
+        Renderer alpha = NewRenderer("Alpha", panelGo.transform, "Particles/Alpha Blended");
+        Renderer other = NewRenderer("Other", panelGo.transform, "Mobile/Diffuse");
+        UIClipper clipper = panelGo.AddComponent<UIClipper>();
+        TestWorld.Frames(1);
+        Vector4 area = new Vector4(0.5f - 90 * 2f / 720, 0.25f - 50 * 2f / 720, 0.5f + 110 * 2f / 720, 0.25f + 50 * 2f / 720);
+        foreach (Renderer r in new[] { additive, alpha, other })
+            Near(area, r.sharedMaterial.GetVector("_Area"));
+        Assert.Equal("Clip/Particles Additive", additive.sharedMaterial.shader.name);
+        Assert.Equal("Clip/Particles Alpha Blended", alpha.sharedMaterial.shader.name);
+        Assert.Equal("Mobile/Diffuse", other.sharedMaterial.shader.name);
+
+        panel.clipOffset = Vector2.zero;
+        TestWorld.Frames(16);
+        Assert.Equal(0.5f - 100 * 2f / 720, additive.sharedMaterial.GetVector("_Area").x, 4);
+        Object.Destroy(clipper);
+        panel.clipOffset = new Vector2(50, 0);
+        TestWorld.Frames(20);
+        Assert.Equal(0.5f - 100 * 2f / 720, additive.sharedMaterial.GetVector("_Area").x, 4);
+
+        // A panel that does not soft-clip refuses in Start and clips nothing.
+        GameObject plain = new GameObject("Plain");
+        plain.transform.SetParent(root.transform);
+        Renderer child = NewRenderer("Child", plain.transform, "Particles/Additive");
+        plain.AddComponent<UIClipper>();
+        TestWorld.Frames(20);
+        Assert.True(TestWorld.Logged("Don't need to clip"));
+        Assert.Equal("Particles/Additive", child.sharedMaterial.shader.name);
+        Assert.Equal(Vector4.zero, child.sharedMaterial.GetVector("_Area"));
+    }
+
+    static void Near(Vector4 expected, Vector4 actual)
+    {
+        Near(new Vector3(expected.x, expected.y, expected.z), new Vector3(actual.x, actual.y, actual.z), 1e-4f);
+        Assert.Equal(expected.w, actual.w, 4);
+    }
+
+    [Fact]
+    public void G12_Rain_splashes_on_the_ground_within_its_limits_and_RainSplash_plays_its_frames()
+    {
+        TestWorld.Reset();
+        GameObject splashGo = new GameObject("Splash");
+        splashGo.SetActive(false);
+        Material sheet = NewRenderer("Sheet", null, "Unlit/Transparent").sharedMaterial;
+        splashGo.AddComponent<MeshRenderer>().sharedMaterial = sheet;
+        RainSplash splash = splashGo.AddComponent<RainSplash>();
+        splash.countX = 2;
+        splash.countY = 2;
+        splash.speed = 10;
+        GameObject finished = null;
+        splash.finishCallback = go => finished = go;
+        List<Vector2> offsets = new List<Vector2>();
+        splashGo.SetActive(true);
+        Material own = splashGo.GetComponent<Renderer>().sharedMaterial;
+        Assert.NotSame(sheet, own);
+        Assert.Equal(new Vector2(0.5f, 0.5f), own.mainTextureScale);
+        for (int i = 0; i < 20 && finished == null; i++)
+        {
+            if (offsets.Count == 0 || offsets[offsets.Count - 1] != own.mainTextureOffset) offsets.Add(own.mainTextureOffset);
+            TestWorld.Frames(1);
+        }
+        Assert.Equal(new[] { new Vector2(0, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0, 0), new Vector2(0.5f, 0) }, offsets);
+        Assert.Same(splashGo, finished);
+        Assert.Equal(Vector2.zero, sheet.mainTextureOffset);
+
+        // Rain: a splash template, a ground whose top is at y 0, at most 3 splashes at a time.
+        GameObject ground = new GameObject("Ground");
+        ground.transform.position = new Vector3(0, -0.5f, 0);
+        ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
+        GameObject rainGo = new GameObject("Rain");
+        rainGo.transform.position = new Vector3(5, 3, 5);
+        rainGo.SetActive(false);
+        Rain rain = rainGo.AddComponent<Rain>();
+        rain.splashTemp = splashGo;
+        rain.range = 2;
+        rain.rate = 10;
+        rain.minPerCount = rain.maxPerCount = 2;
+        rain.limitTotallCount = 3;
+        rain.minSplashTime = rain.maxSplashTime = 0.2f;
+        rain.sizeOffset = 0;
+        rainGo.SetActive(true);
+        Assert.False(splashGo.activeSelf);
+        Transform splashes = GameObject.Find("RainSplashRoot").transform;
+        Assert.Equal(2, splashes.childCount);
+        HashSet<GameObject> finishedOnes = new HashSet<GameObject>();
+        bool reused = false;
+        for (int frame = 0; frame < 45; frame++)
+        {
+            TestWorld.Frames(1);
+            Assert.True(splashes.childCount <= 3);
+            for (int i = 0; i < splashes.childCount; i++)
+            {
+                Transform s = splashes.GetChild(i);
+                Assert.InRange(s.position.x, 3f, 7f);
+                Assert.InRange(s.position.z, 3f, 7f);
+                Assert.Equal(0.1f, s.position.y, 4);
+                Assert.Equal(20f, s.GetComponent<RainSplash>().speed, 3);
+                if (!s.gameObject.activeSelf) finishedOnes.Add(s.gameObject);
+                else if (finishedOnes.Contains(s.gameObject)) reused = true;
+            }
+        }
+        Assert.Equal(3, splashes.childCount);
+        Assert.True(reused);
+
+        // Parameters that cannot work are refused with a warning.
+        GameObject bad = new GameObject("BadRain");
+        bad.SetActive(false);
+        Rain badRain = bad.AddComponent<Rain>();
+        badRain.splashTemp = splashGo;
+        badRain.rate = 0;
+        bad.SetActive(true);
+        Assert.True(TestWorld.Logged("RainSplash组件参数不对"));
+    }
+
+    [Fact]
+    public void G13_EffectCopy_spawns_pooled_copies_by_rule_and_at_random_times()
+    {
+        TestWorld.Reset();
+        GameObject parent = new GameObject("Parent");
+        GameObject fx = new GameObject("fx");
+        fx.transform.SetParent(parent.transform);
+        fx.transform.localPosition = new Vector3(1, 0, 0);
+        GameObject host = new GameObject("Host");
+        host.SetActive(false);
+        EffectCopy copy = host.AddComponent<EffectCopy>();
+        copy.effectObj = fx;
+        copy.duration = 0.5f;
+        copy.totalCopyTimes = 3;
+        copy.perCopyNum = 2;
+        copy.perDestoryTime = 0.3f;
+        copy.rangeX = 2;
+        copy.rangeZ = 4;
+        host.SetActive(true);
+        System.Func<int> active = () =>
+        {
+            int n = 0;
+            for (int i = 0; i < parent.transform.childCount; i++)
+            {
+                Transform c = parent.transform.GetChild(i);
+                if (c.gameObject.activeSelf)
+                {
+                    n++;
+                    Assert.InRange(c.localPosition.x, 0f, 2f);
+                    Assert.InRange(c.localPosition.z, -2f, 2f);
+                }
+            }
+            return n;
+        };
+        Assert.False(fx.activeSelf);
+        Assert.Equal(2, active());
+        TestWorld.Frames(12);
+        Assert.Equal(0, active());
+        TestWorld.Frames(5);
+        Assert.Equal(2, active());
+        Assert.Equal(3, parent.transform.childCount);
+        TestWorld.Frames(15);
+        Assert.Equal(2, active());
+        TestWorld.Frames(15);
+        Assert.Equal(0, active());
+        TestWorld.Frames(15);
+        Assert.Equal(0, active());
+
+        host.SetActive(false);
+        copy.copyMode = CopyMode.RANDOM;
+        copy.perCopyNum = 1;
+        copy.perDestoryTime = 10;
+        host.SetActive(true);
+        TestWorld.Frames(16);
+        Assert.Equal(3, active());
+        Assert.Equal(4, parent.transform.childCount);
+    }
+
+    [Fact]
+    public void G14_ParticlesControl_scales_from_the_originals_and_restores()
+    {
+        TestWorld.Reset();
+        GameObject root = new GameObject("Fx");
+        ParticleSystem a = new GameObject("a").AddComponent<ParticleSystem>();
+        a.transform.SetParent(root.transform);
+        a.transform.localScale = new Vector3(1, 2, 1);
+        a.startSize = 1;
+        a.startSpeed = 5;
+        a.startRotation = 0.5f;
+        a.gravityModifier = 0.2f;
+        ParticleSystem hidden = new GameObject("hidden").AddComponent<ParticleSystem>();
+        hidden.transform.SetParent(root.transform);
+        hidden.gameObject.SetActive(false);
+        ParticleSystem hierarchy = new GameObject("hierarchy").AddComponent<ParticleSystem>();
+        hierarchy.transform.SetParent(root.transform);
+        hierarchy.scalingMode = ParticleSystemScalingMode.Hierarchy;
+        ParticlesControl control = root.AddComponent<ParticlesControl>();
+        Assert.Equal(3, control.particles.Length);
+        control.SetScale(2);
+        control.SetScale(3);
+        Assert.Equal(3f, a.startSize, 4);
+        Assert.Equal(15f, a.startSpeed, 4);
+        Assert.Equal(1.5f, a.startRotation, 4);
+        Assert.Equal(0.6f, a.gravityModifier, 4);
+        Near(new Vector3(3, 6, 3), a.transform.localScale);
+        Assert.Equal(15f, hidden.startSpeed, 4);
+        Assert.Equal(5f, hierarchy.startSpeed);
+        Near(Vector3.one, hierarchy.transform.localScale);
+        control.Restore();
+        Assert.Equal(1f, a.startSize, 4);
+        Assert.Equal(0.2f, a.gravityModifier, 4);
+        Near(new Vector3(1, 2, 1), a.transform.localScale);
+    }
+
+    [Fact]
+    public void G16_sprite_animation_and_uv_scrollers_move_their_materials()
+    {
+        TestWorld.Reset();
+        Renderer sprite = NewRenderer("Sprite", null, "Unlit/Transparent");
+        Material sheet = sprite.sharedMaterial;
+        SimpleSpriteAnimation anim = sprite.gameObject.AddComponent<SimpleSpriteAnimation>();
+        anim.divisionCountX = 2;
+        anim.divisionCountY = 2;
+        anim.speed = 10;
+        anim.isShareMat = false;
+        anim.playMode = SimpleSpriteAnimation.PlayMode.Once;
+        List<Vector2> offsets = new List<Vector2>();
+        for (int i = 0; i < 30; i++)
+        {
+            TestWorld.Frames(1);
+            Vector2 o = sprite.sharedMaterial.mainTextureOffset;
+            if (offsets.Count == 0 || offsets[offsets.Count - 1] != o) offsets.Add(o);
+        }
+        Assert.Equal(new[] { new Vector2(0, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0, 0), new Vector2(0.5f, 0), new Vector2(0, 0.5f) }, offsets);
+        Assert.Equal(new Vector2(0.5f, 0.5f), sprite.sharedMaterial.mainTextureScale);
+        Assert.NotSame(sheet, sprite.sharedMaterial);
+        Assert.Equal(Vector2.zero, sheet.mainTextureOffset);
+        anim.playMode = SimpleSpriteAnimation.PlayMode.OnceAndHide;
+        anim.enabled = false;
+        anim.enabled = true;
+        TestWorld.Frames(20);
+        Assert.False(sprite.gameObject.activeSelf);
+
+        // RotateUV: the shared material's _Rotation turns about the centre, mfSpeed degrees a second.
+        Renderer disc = NewRenderer("Disc", null, "Custom/RotateUV");
+        disc.gameObject.AddComponent<RotateUV>().mfSpeed = 90;
+        TestWorld.Frames(30);
+        Matrix4x4 m = disc.sharedMaterial.GetMatrix("_Rotation");
+        Near(new Vector3(0.5f, 0.5f, 0), m.MultiplyPoint(new Vector3(0.5f, 0.5f, 0)));
+        float angle = Time.time * 90 * Mathf.Deg2Rad;
+        Near(new Vector3(0.5f + 0.5f * Mathf.Cos(angle), 0.5f + 0.5f * Mathf.Sin(angle), 0), m.MultiplyPoint(new Vector3(1f, 0.5f, 0)));
+
+        // UVRoll scrolls its own copy of the second material, destroyed with it (the G16 slip).
+        Renderer river = NewRenderer("River", null, "Mobile/Diffuse");
+        Material water = new Material(Shader.Find("Unlit/Water"));
+        river.sharedMaterials = new[] { river.sharedMaterial, water };
+        UVRoll roll = river.gameObject.AddComponent<UVRoll>();
+        roll.xSpeed = 1;
+        roll.ySpeed = 2;
+        TestWorld.Frames(10);
+        Material rolled = river.sharedMaterials[1];
+        Assert.NotSame(water, rolled);
+        Near(new Vector2(0.2f, 0.4f), rolled.mainTextureOffset);
+        Object.Destroy(river.gameObject);
+        TestWorld.Frames(2);
+        Assert.True(rolled == null);
+
+        // MatUVChange scrolls the shared material, wrapped into (-1, 1).
+        Renderer flag = NewRenderer("Flag", null, "Mobile/Diffuse");
+        LorbeVik.MatUVChange change = flag.gameObject.AddComponent<LorbeVik.MatUVChange>();
+        change.vct_speed = new Vector2(0.5f, -0.75f);
+        TestWorld.Frames(90);
+        Near(new Vector2(0.5f, -0.25f), flag.sharedMaterial.mainTextureOffset, 1e-2f);
+        change.is_move = false;
+        TestWorld.Frames(5);
+        Near(new Vector2(0.5f, -0.25f), flag.sharedMaterial.mainTextureOffset, 1e-2f);
+    }
+
+    [Fact]
+    public void G17_AutoRotate_turns_at_most_32_degrees_a_second_per_axis_and_SampleApp_quits_on_Escape()
+    {
+        TestWorld.Reset();
+        GameObject go = new GameObject("Spinner");
+        go.AddComponent<RenderHeads.Media.AVProVideo.Demos.AutoRotate>();
+        go.AddComponent<RenderHeads.Media.AVProVideo.Demos.SampleApp>();
+        Quaternion before = go.transform.rotation;
+        for (int i = 0; i < 10; i++)
+        {
+            TestWorld.Frames(1);
+            float dot = Mathf.Abs(Quaternion.Dot(before, go.transform.rotation));
+            float degrees = 2 * (float)System.Math.Acos(Mathf.Min(1, dot)) * Mathf.Rad2Deg;
+            Assert.InRange(degrees, 0.001f, 32 * 1.7321f / 30 + 0.01f);
+            before = go.transform.rotation;
+        }
+        Assert.False(Application.quitCalled);
+        Input.SetKey(KeyCode.Escape, true);
+        TestWorld.Frames(1);
+        Assert.True(Application.quitCalled);
+    }
+}
