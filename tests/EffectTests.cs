@@ -18,6 +18,12 @@ public class EffectTests
         Near(new Vector3(expected.r, expected.g, expected.b), new Vector3(actual.r, actual.g, actual.b));
     }
 
+    static Vector3 Apply(Matrix4x4 m, Vector3 p)
+    {
+        return new Vector3(m.m00 * p.x + m.m01 * p.y + m.m02 * p.z + m.m03, m.m10 * p.x + m.m11 * p.y + m.m12 * p.z + m.m13,
+            m.m20 * p.x + m.m21 * p.y + m.m22 * p.z + m.m23);
+    }
+
     static Camera NewCamera(string name)
     {
         GameObject go = new GameObject(name);
@@ -52,6 +58,39 @@ public class EffectTests
         TestWorld.Frames(1);
         Near(new Vector3(-3, 8.0711f, -7.0711f), cam.transform.position);
         Near(new Vector3(45, 0, 0), cam.transform.eulerAngles);
+    }
+
+    [Fact]
+    public void G3_CameraShake_shakes_along_its_axis_restores_and_calls_back_once()
+    {
+        TestWorld.Reset();
+        LuaInterface.LuaState lua = new LuaInterface.LuaState();
+        lua.Start();
+        lua.DoString("shakes = 0 function OnShaken() shakes = shakes + 1 end function Shakes() return shakes end");
+        GameObject go = new GameObject("Cam");
+        go.transform.localPosition = new Vector3(1, 2, 3);
+        CameraShake shake = go.AddComponent<CameraShake>();
+        Assert.False(shake.enabled);
+        shake.dirType = 2;
+        shake.callback = lua.GetFunction("OnShaken");
+        shake.enabled = true;
+        for (int i = 0; i < 25; i++)
+        {
+            TestWorld.Frames(1);
+            Near(new Vector3(1, 2 + Mathf.Sin(80 * Time.time) * 0.08f, 3), go.transform.localPosition);
+        }
+        TestWorld.Frames(7);
+        Near(new Vector3(1, 2, 3), go.transform.localPosition);
+        Assert.False(shake.enabled);
+        Assert.Equal(1.0, lua.GetFunction("Shakes").LazyCall()[0]);
+        shake.dirType = 1;
+        shake.enabled = true;
+        TestWorld.Frames(2);
+        Near(new Vector3(1 + Mathf.Sin(80 * Time.time) * 0.08f, 2, 3), go.transform.localPosition);
+        TestWorld.Frames(31);
+        Near(new Vector3(1, 2, 3), go.transform.localPosition);
+        Assert.Equal(1.0, lua.GetFunction("Shakes").LazyCall()[0]);
+        lua.Dispose();
     }
 
     [Fact]
@@ -141,13 +180,13 @@ public class EffectTests
         Assert.Equal(1f, blur.material.GetFloat("_fSampleStrength"), 3);
         Assert.Equal(0.25f, blur.material.GetFloat("_centerX"));
         Assert.Equal(1f, blur.material.GetFloat("_fSampleDist"));
-        Near(new Color(1, 0.5f, 0.5f), tint.material.GetColor("_Color"));
+        Near(new Color(1, 0.5f, 0.5f, 1), tint.material.GetColor("_Color"));
         TestWorld.Frames(25);
         Assert.Equal(2f, blur.material.GetFloat("_fSampleStrength"), 3);
         Near(Color.red, tint.material.GetColor("_Color"));
         TestWorld.Frames(25);
         Assert.Equal(1f, blur.material.GetFloat("_fSampleStrength"), 3);
-        Near(new Color(1, 0.5f, 0.5f), tint.material.GetColor("_Color"));
+        Near(new Color(1, 0.5f, 0.5f, 1), tint.material.GetColor("_Color"));
         Assert.Equal(0, calls);
         TestWorld.Frames(6);
         Assert.False(blur.enabled);
@@ -220,6 +259,37 @@ public class EffectTests
         Assert.Equal(Vector4.zero, child.sharedMaterial.GetVector("_Area"));
     }
 
+    [Fact]
+    public void G15_StatePingpongEffect_goes_out_and_back_each_half_duration()
+    {
+        TestWorld.Reset();
+        GameObject go = new GameObject("Bob");
+        go.transform.localPosition = new Vector3(1, 0, 0);
+        StatePingpongEffect bob = go.AddComponent<StatePingpongEffect>();
+        bob.duration = 1;
+        bob.targetPos = new Vector3(0, 2, 0);
+        bob.targetScale = new Vector3(1, 1, 1);
+        bob.rotationSpd = new Vector3(0, 90, 0);
+        bob.curve = new AnimationCurve(new Keyframe(0, 0, 1, 1), new Keyframe(1, 1, 1, 1));
+        List<float> heights = new List<float>();
+        for (int i = 0; i < 60; i++)
+        {
+            TestWorld.Frames(1);
+            heights.Add(go.transform.localPosition.y);
+            Near(Vector3.one * (1 + go.transform.localPosition.y / 2), go.transform.localScale);
+            Assert.Equal(1f, go.transform.localPosition.x);
+        }
+        // Up over the first half second, down over the next, up again.
+        Assert.Equal(2f, heights[15], 3);
+        Assert.InRange(heights[7], 0.8f, 1.2f);
+        Assert.Equal(0f, heights[31], 3);
+        Assert.Equal(2f, heights[48], 3);
+        for (int i = 1; i < 15; i++) Assert.True(heights[i] >= heights[i - 1]);
+        for (int i = 17; i < 31; i++) Assert.True(heights[i] <= heights[i - 1]);
+        // The turn adds rotationSpd times the fixed step each frame, whatever the frame's length.
+        Near(new Vector3(0, 60 * 90 * 0.02f % 360, 0), go.transform.localEulerAngles, 0.05f);
+    }
+
     static void Near(Vector4 expected, Vector4 actual)
     {
         Near(new Vector3(expected.x, expected.y, expected.z), new Vector3(actual.x, actual.y, actual.z), 1e-4f);
@@ -247,7 +317,7 @@ public class EffectTests
         Assert.Equal(new Vector2(0.5f, 0.5f), own.mainTextureScale);
         for (int i = 0; i < 20 && finished == null; i++)
         {
-            if (offsets.Count == 0 || offsets[offsets.Count - 1] != own.mainTextureOffset) offsets.Add(own.mainTextureOffset);
+            if (offsets.Count == 0 || !offsets[offsets.Count - 1].Equals(own.mainTextureOffset)) offsets.Add(own.mainTextureOffset);
             TestWorld.Frames(1);
         }
         Assert.Equal(new[] { new Vector2(0, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0, 0), new Vector2(0.5f, 0) }, offsets);
@@ -414,7 +484,7 @@ public class EffectTests
         {
             TestWorld.Frames(1);
             Vector2 o = sprite.sharedMaterial.mainTextureOffset;
-            if (offsets.Count == 0 || offsets[offsets.Count - 1] != o) offsets.Add(o);
+            if (offsets.Count == 0 || !offsets[offsets.Count - 1].Equals(o)) offsets.Add(o);
         }
         Assert.Equal(new[] { new Vector2(0, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0, 0), new Vector2(0.5f, 0), new Vector2(0, 0.5f) }, offsets);
         Assert.Equal(new Vector2(0.5f, 0.5f), sprite.sharedMaterial.mainTextureScale);
@@ -431,9 +501,9 @@ public class EffectTests
         disc.gameObject.AddComponent<RotateUV>().mfSpeed = 90;
         TestWorld.Frames(30);
         Matrix4x4 m = disc.sharedMaterial.GetMatrix("_Rotation");
-        Near(new Vector3(0.5f, 0.5f, 0), m.MultiplyPoint(new Vector3(0.5f, 0.5f, 0)));
+        Near(new Vector3(0.5f, 0.5f, 0), Apply(m, new Vector3(0.5f, 0.5f, 0)));
         float angle = Time.time * 90 * Mathf.Deg2Rad;
-        Near(new Vector3(0.5f + 0.5f * Mathf.Cos(angle), 0.5f + 0.5f * Mathf.Sin(angle), 0), m.MultiplyPoint(new Vector3(1f, 0.5f, 0)));
+        Near(new Vector3(0.5f + 0.5f * Mathf.Cos(angle), 0.5f + 0.5f * Mathf.Sin(angle), 0), Apply(m, new Vector3(1f, 0.5f, 0)));
 
         // UVRoll scrolls its own copy of the second material, destroyed with it (the G16 slip).
         Renderer river = NewRenderer("River", null, "Mobile/Diffuse");
@@ -472,8 +542,8 @@ public class EffectTests
         for (int i = 0; i < 10; i++)
         {
             TestWorld.Frames(1);
-            float dot = Mathf.Abs(Quaternion.Dot(before, go.transform.rotation));
-            float degrees = 2 * (float)System.Math.Acos(Mathf.Min(1, dot)) * Mathf.Rad2Deg;
+            Quaternion turn = Quaternion.Inverse(before) * go.transform.rotation;
+            float degrees = 2 * (float)System.Math.Acos(System.Math.Min(1f, System.Math.Abs(turn.w))) * Mathf.Rad2Deg;
             Assert.InRange(degrees, 0.001f, 32 * 1.7321f / 30 + 0.01f);
             before = go.transform.rotation;
         }
