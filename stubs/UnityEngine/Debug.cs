@@ -1,5 +1,7 @@
-// Engine stand-in (plain stand-in for Unity): UnityEngine.Debug: writes to the console and raises Application.logMessageReceived.
+// Engine stand-in (plain stand-in for Unity): UnityEngine.Debug: writes to the console and raises Application.logMessageReceived;
+// DrawLine is recorded (drawnLines, cleared by EngineHost.Reset), not drawn.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -33,7 +35,9 @@ namespace UnityEngine
             Application.RaiseLog(text, "", type);
         }
 
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }
+        public static readonly List<(Vector3 start, Vector3 end, Color color)> drawnLines = new List<(Vector3 start, Vector3 end, Color color)>();
+
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { drawnLines.Add((start, end, color)); }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration, bool depthTest) { }
         public static void Break() { }
     }

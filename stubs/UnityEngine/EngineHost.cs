@@ -66,6 +66,7 @@ namespace UnityEngine
             Time.ResetState();
             Event.current = null;
             Application.ResetRecords();
+            Debug.drawnLines.Clear();
             Physics.ResetState();
             RenderSettings.ResetState();
             AndroidJavaObject.Calls.Clear();
