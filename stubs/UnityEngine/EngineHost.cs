@@ -67,6 +67,7 @@ namespace UnityEngine
             Event.current = null;
             Application.ResetRecords();
             Debug.drawnLines.Clear();
+            Resources.unloadedAssets.Clear();
             Physics.ResetState();
             RenderSettings.ResetState();
             AndroidJavaObject.Calls.Clear();

@@ -1,6 +1,6 @@
 // Engine stand-in (plain stand-in for Unity): Resources: FindObjectsOfTypeAll (scene objects, inactive ones and loaded
-// prefabs included), UnloadAsset (assets reload on use in Unity, so the object stays usable: nothing to do),
-// UnloadUnusedAssets (a finished operation).
+// prefabs included), UnloadAsset (assets reload on use in Unity, so the object stays usable: only recorded in
+// unloadedAssets, cleared by EngineHost.Reset), UnloadUnusedAssets (a finished operation).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -20,7 +20,9 @@ namespace UnityEngine
             return res.ToArray();
         }
 
-        public static void UnloadAsset(Object assetToUnload) { }
+        public static readonly List<Object> unloadedAssets = new List<Object>();
+
+        public static void UnloadAsset(Object assetToUnload) { unloadedAssets.Add(assetToUnload); }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(true); }
     }
