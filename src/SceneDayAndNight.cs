@@ -249,7 +249,8 @@ public class SceneDayAndNight : MonoBehaviour {
     }
 
     public void StaticBatching() {
-        DayAndNightSceneData dn_data = GetDNData(_type);
+        // The current state is type (Switch sets _type before refusing data of another map).
+        DayAndNightSceneData dn_data = GetDNData(type);
         if (dn_data == null)
             return;
         if (data.name != SceneParser.Instance.AssetsId)
@@ -336,6 +337,7 @@ public class SceneDayAndNight : MonoBehaviour {
     }
 
     void OnDestroy() {
-        ReleaseLightMap(_type);
+        // Releases the light maps of the current state, type (not _type, set also by a refused Switch).
+        ReleaseLightMap(type);
     }
 }
