@@ -20,6 +20,8 @@ namespace UnityEngine
         public float xMax { get { return mX + mW; } set { mW = value - mX; } }
         public float yMax { get { return mY + mH; } set { mH = value - mY; } }
 
+        public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
+
         public bool Equals(Rect o) => mX.Equals(o.mX) && mY.Equals(o.mY) && mW.Equals(o.mW) && mH.Equals(o.mH);
         public override bool Equals(object o) => o is Rect r && Equals(r);
         public override int GetHashCode() => HashCode.Combine(mX, mY, mW, mH);
