@@ -7,7 +7,7 @@ namespace Example
 {
     /// <summary>
     /// Starts the update server on the address config.txt names, sets the engine up, builds the
-    /// start scene and steps frames until Lua's Main.Enter has run.
+    /// start scene and steps frames, printing the log, until Lua's Main.Enter has run.
     /// Usage: dotnet run --project example [-- channel]
     /// </summary>
     public static class Program
@@ -23,11 +23,8 @@ namespace Example
             Uri server = new Uri((string)LitJson.JsonMapper.ToObject(config)["staServerUrl"]);
             Process http = UpdateServer.Start(Path.Combine(root, "server"), server.Host, server.Port);
             bool entered = false;
-            Application.logMessageReceived += (text, stack, type) =>
-            {
-                Console.WriteLine("[" + Time.frameCount + "] " + type + ": " + text);
-                if (text.Contains("Main.Enter")) entered = true;
-            };
+            // The engine stand-in prints every log line; the host only watches for Lua's entry.
+            Application.logMessageReceived += (text, stack, type) => entered |= text.Contains("Main.Enter");
             try
             {
                 BootScene.SetUp(Path.Combine(root, "Assets"), persistent, channel);

@@ -5,3 +5,7 @@ Main = {}
 function Main.Enter()
     print("Main.Enter")
 end
+
+-- LuaManager calls this after each scene load.
+function OnLevelWasLoaded(level)
+end
