@@ -1,4 +1,3 @@
-using com.game.Public.Confirm;
 using LuaFramework;
 using System.Collections.Generic;
 using UnityEngine;

@@ -15,7 +15,7 @@ public class EventArgs {
     /// </summary>
     public GameObject colliderObj;// 射线碰撞的GameObject
 
-    public EventArgs(string evtKey, string arg, GameObject obj, LuaTable luaTbl)
+    public EventArgs(string evtKey, string arg, GameObject obj, LuaTable luaTbl = null)
     {
         this.evtKey = evtKey;
         this.arg = arg;

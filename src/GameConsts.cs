@@ -24,4 +24,18 @@ public static class GameConsts
     {
         get { return Application.persistentDataPath + "/"; }
     }
+
+    /// <summary>
+    /// How a move report reaches the server: Free for joystick steps, Fix for a whole path.
+    /// </summary>
+    public enum MoveType
+    {
+        Free = 1,
+        Fix = 2
+    }
+
+    /// <summary>
+    /// The route of the move reports MeMoveControl notifies the server of.
+    /// </summary>
+    public const string sendMove = "scene.sceneHandler.move";
 }

@@ -11,7 +11,7 @@ public class LerpMove : MonoBehaviour
     /// Lowercase start is never called by Unity, so startPosition must be assigned in the
     /// inspector.
     /// </summary>
-    void start()
+    void Start() // the engine sends Start (was start, never called), so startPosition is set
     {
         startPosition = transform;//开始时 飞机位置
     }

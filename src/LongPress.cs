@@ -67,7 +67,7 @@ public class LongPress : MonoBehaviour
             }
         }
     }
-    void OnDisabled()
+    void OnDisable() // the engine sends OnDisable (was OnDisabled, never called): a held press is released
     {
         OnPress(false);
     }

@@ -63,5 +63,13 @@ namespace LuaFramework
             }
             return dic;
         }
+
+        /// <summary>
+        /// Reports a grass object's state (Grass_State) to the Lua GrassView by the object's name.
+        /// </summary>
+        public static void SetGrassState(string name, int state)
+        {
+            CallMethod("GrassView", "SetGrassState", name, state);
+        }
     }
 }

@@ -227,7 +227,7 @@ namespace com.engine
 		}
 
 
-		public Vector3 FindTopWakablePos (Vector3 pos, int around)
+		public Vector3 FindTopWakablePos (Vector3 pos, int around = 6)	// default 6: tiles 1-5 ahead, 3.2 units at TileUnit 0.64, a jump gap of 3 units (MoveControl)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			var colIndex = (int)vct2.x;
@@ -253,7 +253,7 @@ namespace com.engine
 			
 		}
 
-		public Vector3 FindBottomWakablePos (Vector3 pos, int around)
+		public Vector3 FindBottomWakablePos (Vector3 pos, int around = 6)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			var colIndex = (int)vct2.x;
@@ -278,7 +278,7 @@ namespace com.engine
 			return pos;
 		}
 
-		public Vector3 FindLeftWakablePos (Vector3 pos, int around)
+		public Vector3 FindLeftWakablePos (Vector3 pos, int around = 6)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			int colIndex = (int)vct2.x;
@@ -300,7 +300,7 @@ namespace com.engine
 			return pos;
 		}
 
-		public Vector3 FindRightWakablePos (Vector3 pos, int around)
+		public Vector3 FindRightWakablePos (Vector3 pos, int around = 6)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			var colIndex = (int)vct2.x;
