@@ -6,13 +6,21 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         L.BeginModule(null);
+        ActionMgrWrap.Register(L);
+        AnimationEventReceiverWrap.Register(L);
+        AppsFlyerMgrWrap.Register(L);
+        BaseWrap.Register(L);
         EventArgsWrap.Register(L);
         ExtendInfoWrap.Register(L);
+        LoadTexMgrWrap.Register(L);
+        ShootRotateControlWrap.Register(L);
+        UIFoldWrap.Register(L);
         UIFollowTargetWrap.Register(L);
         UIPointTargetWrap.Register(L);
         UIPopupListWrap.Register(L);
         L.BeginModule("LuaFramework");
         LuaFramework_LayoutWrap.Register(L);
+        LuaFramework_NetworkManagerWrap.Register(L);
         L.EndModule();
         L.BeginModule("SimpleJson");
         SimpleJson_JsonArrayWrap.Register(L);
@@ -32,6 +40,13 @@ public static class LuaBinder
         L.EndModule();
         L.BeginModule("UnityEngine");
         UnityEngine_FullScreenMovieScalingModeWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("com");
+        L.BeginModule("game");
+        L.BeginModule("scene");
+        com_game_scene_SceneParserWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
         L.EndModule();
         L.EndModule();
     }
