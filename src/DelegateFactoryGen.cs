@@ -27,7 +27,6 @@ public partial class DelegateFactory
         return TypeChecker.CheckDelegateType(typeof(T), L, pos);
     }
 
-
     public Delegate System_Action(LuaFunction func, LuaTable self, bool flag) { return Make<System.Action>(func, self, flag); }
     public bool Check_System_Action(IntPtr L, int pos) { return Check<System.Action>(L, pos); }
     public void Push_System_Action(IntPtr L, System.Action o) { ToLua.Push(L, o); }
