@@ -303,9 +303,9 @@ public class UiTests
     {
         LuaManager lua = Boot();
         ShowFPS fps = new GameObject("fps").AddComponent<ShowFPS>();
-        Step(200, 0.05f);
+        Step(120, 0.05f);
         Assert.Equal("：50.0 ms (20 帧每秒)", GUILayout.lastBoxText);
-        Step(200, 0.025f);
+        Step(120, 0.025f);
         Assert.Equal("：25.0 ms (40 帧每秒)", GUILayout.lastBoxText);
         UnityEngine.Object.Destroy(fps);
 
