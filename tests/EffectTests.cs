@@ -552,4 +552,316 @@ public class EffectTests
         TestWorld.Frames(1);
         Assert.True(Application.quitCalled);
     }
+
+    [Fact]
+    public void G1_CameraAdaptation_fits_the_camera_to_16_by_9_and_sets_the_UIRoot_fit()
+    {
+        TestWorld.Reset();
+        UIRoot root = new GameObject(UrlHelp.uiRoot).AddComponent<UIRoot>();
+        int[][] screens = { new[] { 1080, 1920 }, new[] { 2340, 1080 }, new[] { 1280, 720 } };
+        Rect[] rects = { new Rect(0, (1 - 607.5f / 1920) / 2, 1, 607.5f / 1920), new Rect((1 - 1920f / 2340) / 2, 0, 1920f / 2340, 1), new Rect(0, 0, 1, 1) };
+        for (int i = 0; i < screens.Length; i++)
+        {
+            Screen.width = screens[i][0];
+            Screen.height = screens[i][1];
+            Camera cam = NewCamera("Cam" + i);
+            cam.gameObject.AddComponent<CameraAdaptation>();
+            TestWorld.Frames(1);
+            Near(new Vector4(rects[i].x, rects[i].y, rects[i].width, rects[i].height), new Vector4(cam.rect.x, cam.rect.y, cam.rect.width, cam.rect.height));
+            Assert.True(root.fitHeight);
+            Assert.Equal(i == 2, root.fitWidth);
+        }
+        // Without a UIRoot the camera keeps its rect.
+        Object.DestroyImmediate(root.gameObject);
+        Screen.width = 1080;
+        Screen.height = 1920;
+        Camera plain = NewCamera("Plain");
+        plain.gameObject.AddComponent<CameraAdaptation>();
+        TestWorld.Frames(1);
+        Assert.Equal(new Rect(0, 0, 1, 1), plain.rect);
+        Screen.width = 1280;
+        Screen.height = 720;
+    }
+
+    [Fact]
+    public void G8_TraceToHideBlock_fades_a_wall_between_player_and_camera_and_restores_it()
+    {
+        TestWorld.Reset();
+        CameraMgr cameras = new GameObject("Camera").AddComponent<CameraMgr>();
+        cameras.transform.position = new Vector3(0, 10, -10);
+        cameras.Init();
+        GameObject wall = new GameObject("Wall");
+        wall.layer = LayerMask.NameToLayer("Wall");
+        wall.transform.position = new Vector3(0, 3, -3);
+        wall.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
+        Renderer wallRenderer = wall.AddComponent<MeshRenderer>();
+        wallRenderer.sharedMaterial = new Material(Shader.Find("Mobile/Diffuse"));
+        wallRenderer.sharedMaterial.SetFloat("_TransVal", 1);
+        new GameObject("Player").AddComponent<TraceToHideBlock>();
+        TestWorld.Frames(3);
+        Assert.Equal("Custom/OcclusionTransparent", wallRenderer.material.shader.name);
+        Assert.InRange(wallRenderer.material.GetFloat("_TransVal"), 0.75f, 0.97f);
+        TestWorld.Frames(30);
+        Assert.InRange(wallRenderer.material.GetFloat("_TransVal"), 0.38f, 0.42f);
+        wall.transform.position = new Vector3(10, 3, -3);
+        TestWorld.Frames(5);
+        Assert.Equal("Custom/OcclusionTransparent", wallRenderer.material.shader.name);
+        TestWorld.Frames(25);
+        Assert.Equal("Mobile/Diffuse", wallRenderer.material.shader.name);
+        Assert.True(wallRenderer.material.GetFloat("_TransVal") > 0.98f);
+    }
+
+    [Fact]
+    public void G9_FaceToCamera_looks_at_or_turns_with_the_engine_camera_with_one_axis_locked()
+    {
+        TestWorld.Reset();
+        Camera cam = NewCamera("Main Camera");
+        cam.transform.position = new Vector3(3, 5, 4);
+        cam.transform.rotation = Quaternion.Euler(30, 45, 0);
+        new GameObject("Engine").AddComponent<Engine>().mainCamera = cam;
+        GameObject board = new GameObject("Board");
+        com.engine.FaceToCamera face = board.AddComponent<com.engine.FaceToCamera>();
+        TestWorld.Frames(1);
+        Assert.Same(cam.transform, face.target);
+        Near(new Vector3(0.6f, 0, 0.8f), board.transform.forward);
+        face.lockAxis = com.engine.FaceToCamera.LockAxis.X;
+        TestWorld.Frames(1);
+        Near(new Vector3(0, 5, 4).normalized, board.transform.forward);
+        face.lockAxis = com.engine.FaceToCamera.LockAxis.Y;
+        face.space = Space.Self;
+        board.transform.rotation = Quaternion.identity;
+        TestWorld.Frames(1);
+        Near(new Vector3(0.6f, 0, 0.8f), board.transform.forward);
+        face.lookAt = false;
+        TestWorld.Frames(1);
+        Near(new Vector3(30, 0, 0), board.transform.eulerAngles);
+        face.lockAxis = com.engine.FaceToCamera.LockAxis.X;
+        TestWorld.Frames(1);
+        Near(new Vector3(0, 45, 0), board.transform.eulerAngles);
+    }
+
+    [Fact]
+    public void G10_DrawAxis_draws_the_world_or_own_axes_each_frame()
+    {
+        TestWorld.Reset();
+        GameObject go = new GameObject("Axes");
+        go.transform.position = new Vector3(1, 1, 1);
+        go.transform.rotation = Quaternion.Euler(0, 90, 0);
+        Assets.Scripts.com.engine.tools.DrawAxis axes = go.AddComponent<Assets.Scripts.com.engine.tools.DrawAxis>();
+        axes.length = 2;
+        TestWorld.Frames(1);
+        Assert.Equal(3, UnityEngine.Debug.drawnLines.Count);
+        Near(new Vector3(3, 1, 1), UnityEngine.Debug.drawnLines[0].end);
+        Near(new Vector3(1, 3, 1), UnityEngine.Debug.drawnLines[1].end);
+        Near(new Vector3(1, 1, 3), UnityEngine.Debug.drawnLines[2].end);
+        Assert.Equal(Color.red, UnityEngine.Debug.drawnLines[0].color);
+        Assert.Equal(Color.blue, UnityEngine.Debug.drawnLines[2].color);
+        axes.space = Space.Self;
+        TestWorld.Frames(1);
+        Assert.Equal(6, UnityEngine.Debug.drawnLines.Count);
+        Near(new Vector3(1, 1, -1), UnityEngine.Debug.drawnLines[3].end);
+        Near(new Vector3(3, 1, 1), UnityEngine.Debug.drawnLines[5].end);
+        Near(new Vector3(1, 1, 1), UnityEngine.Debug.drawnLines[5].start);
+    }
+
+    [Fact]
+    public void G11_Drop_builds_its_quads_and_drifts_and_DropArea_spawns_pools_and_reuses_volumes()
+    {
+        TestWorld.Reset();
+        NewCamera("Main Camera").gameObject.tag = "MainCamera";
+        GameObject template = new GameObject("Drop");
+        template.SetActive(false);
+        Drop drop = template.AddComponent<Drop>();
+        template.GetComponent<Renderer>().sharedMaterial = new Material(Shader.Find("Custom/Rain"));
+        drop.num = 3;
+        drop.range = 4;
+        template.SetActive(true);
+        Mesh mesh = template.GetComponent<MeshFilter>().sharedMesh;
+        Vector3[] vertices = mesh.vertices;
+        Assert.Equal(12, vertices.Length);
+        Assert.Equal(new[] { 0, 1, 2, 2, 1, 3, 4, 5, 6, 6, 5, 7, 8, 9, 10, 10, 9, 11 }, mesh.triangles);
+        Assert.Equal(new Vector2(1, 1), mesh.uv[7]);
+        for (int i = 0; i < 12; i++)
+        {
+            Near(vertices[i / 4 * 4], vertices[i]);
+            Assert.InRange(vertices[i].y, -4f, 4f);
+        }
+        Material mat = template.GetComponent<Renderer>().material;
+        Assert.Equal(0.25f, mat.GetFloat("_RangeR"));
+        template.transform.rotation = Quaternion.Euler(0, 30, 0);
+        TestWorld.Frames(3);
+        Near(new Vector3(0, 8 - 2 * 2f / 30, 0), mat.GetVector("_MoveTotal"));
+        Near(Vector3.up, mat.GetVector("_CamUp"));
+        Near(Vector3.zero, template.transform.eulerAngles);
+        drop.isSandStorm = true;
+        TestWorld.Frames(2);
+        Near(Vector3.down, mat.GetVector("_CamUp"));
+        Assert.Equal(2f / 30, mat.GetVector("_MoveTotal").z, 4);
+
+        // DropArea keeps one volume within range/2 (5) of itself and pools those beyond range/2 + 1 (6).
+        GameObject areaGo = new GameObject("Area");
+        areaGo.SetActive(false);
+        DropArea area = areaGo.AddComponent<DropArea>();
+        area.dropTemp = drop;
+        area.num = 5;
+        areaGo.SetActive(true);
+        Assert.False(template.activeSelf);
+        Transform volumes = GameObject.Find("DropRoot").transform;
+        Assert.Equal(1, volumes.childCount);
+        Assert.Equal(5, volumes.GetChild(0).GetComponent<Drop>().num);
+        Assert.Equal(20, volumes.GetChild(0).GetComponent<MeshFilter>().sharedMesh.vertexCount);
+        areaGo.transform.position = new Vector3(5.5f, 0, 0);
+        TestWorld.Frames(1);
+        Assert.Equal(2, volumes.childCount);
+        Assert.True(volumes.GetChild(0).gameObject.activeSelf);
+        Near(new Vector3(5.5f, 0, 0), volumes.GetChild(1).position);
+        areaGo.transform.position = new Vector3(30, 0, 0);
+        TestWorld.Frames(1);
+        Assert.Equal(2, volumes.childCount);
+        Assert.True(volumes.GetChild(0).gameObject.activeSelf);
+        Near(new Vector3(30, 0, 0), volumes.GetChild(0).position);
+        Assert.False(volumes.GetChild(1).gameObject.activeSelf);
+        Object.Destroy(areaGo);
+        TestWorld.Frames(2);
+        Assert.Null(GameObject.Find("DropRoot"));
+    }
+
+    class TagProbe : BaseTagDeal
+    {
+        public List<DayAndNightType> seen = new List<DayAndNightType>();
+
+        public override void Excute(DayAndNightType _type)
+        {
+            seen.Add(_type);
+        }
+    }
+
+    static SceneDayAndNight.DayAndNightSceneData LightData(params string[] rendererNames)
+    {
+        SceneDayAndNight.DayAndNightSceneData data = new SceneDayAndNight.DayAndNightSceneData();
+        foreach (string name in rendererNames)
+        {
+            SceneDayAndNight.DayAndNightSceneData.RendererInfo info = new SceneDayAndNight.DayAndNightSceneData.RendererInfo();
+            info.rendererName = name;
+            data.rendererInfoList.Add(info);
+        }
+        return data;
+    }
+
+    [Fact]
+    public void G18_SceneDayAndNight_switches_the_loaded_map_to_night_and_batches_it()
+    {
+        TestWorld.Reset();
+        com.game.scene.SceneParser.Instance.AssetsId = "1001";
+        GameObject map = new GameObject("map");
+        Renderer wall = NewRenderer("wall", map.transform, "Mobile/Diffuse");
+        wall.lightmapIndex = 0;
+        Renderer unlit = NewRenderer("unlit", map.transform, "Mobile/Diffuse");
+        unlit.lightmapIndex = -1;
+        TagProbe torch = new GameObject("torch").AddComponent<TagProbe>();
+        SceneDayAndNight.DayAndNightSceneData day = LightData("wall", "unlit");
+        SceneDayAndNight.DayAndNightSceneData night = LightData("wall", "unlit");
+        Texture2D day0 = new Texture2D(4, 4), night0 = new Texture2D(4, 4), night1 = new Texture2D(4, 4);
+        day.lightMapList.Add(day0);
+        night.lightMapList.Add(night0);
+        night.lightMapList.Add(night1);
+        night.lightProbes = new LightProbes();
+        night.rendererInfoList[0].renderer = wall;
+        night.rendererInfoList[0].lightmapIndex = 1;
+        night.rendererInfoList[0].lightmapOffsetScale = new Vector4(0.5f, 0.5f, 0, 0.5f);
+        night.rendererInfoList[1].renderer = unlit;
+        night.ambientColor = Color.blue;
+        night.ambientIntensity = 0.4f;
+        night.reflectionIntensity = 0.3f;
+        night.tagComs.Add(torch);
+        SceneDayAndNight dn = new GameObject("day_and_night").AddComponent<SceneDayAndNight>();
+        dn.data = new SceneDayAndNight.DayDayAndNightData { dayData = day, nightData = night, name = "1001" };
+        int calls = 0;
+        dn.SwitchNight(() => calls++);
+        Assert.Equal(DayAndNightType.night, dn.type);
+        Assert.Equal(2, LightmapSettings.lightmaps.Length);
+        Assert.Same(night1, LightmapSettings.lightmaps[1].lightmapFar);
+        Assert.Same(night.lightProbes, LightmapSettings.lightProbes);
+        Assert.Equal(1, wall.lightmapIndex);
+        Assert.Equal(new Vector4(0.5f, 0.5f, 0, 0.5f), wall.lightmapScaleOffset);
+        Assert.Equal(-1, unlit.lightmapIndex);
+        Assert.Equal(Color.blue, RenderSettings.ambientLight);
+        Assert.Equal(0.4f, RenderSettings.ambientIntensity);
+        Assert.Equal(0.3f, RenderSettings.reflectionIntensity);
+        Assert.Equal(new[] { DayAndNightType.night }, torch.seen);
+        Assert.Equal(1, calls);
+
+        // The lit one-material renderers move under static_batch, which follows the map's root.
+        dn.StaticBatching();
+        GameObject batch = GameObject.Find("static_batch");
+        Assert.Same(batch.transform, wall.transform.parent);
+        Assert.Same(map.transform, unlit.transform.parent);
+        Assert.Same(map.transform, batch.GetComponent<FollowTarget>().Target);
+        Assert.Equal(new[] { batch }, StaticBatchingUtility.combinedRoots);
+
+        // Data made for another map is refused: nothing changes.
+        com.game.scene.SceneParser.Instance.AssetsId = "2002";
+        dn.SwitchDay(() => calls++);
+        Assert.Equal(DayAndNightType.night, dn.type);
+        Assert.Same(night0, LightmapSettings.lightmaps[0].lightmapFar);
+        Assert.Equal(1, calls);
+
+        // The light-map helpers.
+        day.lightMapPathList.Add("lightmap/day0");
+        night.lightProbesPath = "probes/night";
+        Assert.Equal(new[] { "lightmap/day0" }, dn.GetLightMapPathList(DayAndNightType.day));
+        Assert.Equal("probes/night", dn.GetLightProbesPath(DayAndNightType.night));
+        day.lightMapList.Clear();
+        dn.SetLightMap(DayAndNightType.day, new System.Collections.ArrayList { day0 });
+        dn.SetLightMap(DayAndNightType.day, new System.Collections.ArrayList { night0 });
+        Assert.Equal(new[] { day0 }, day.lightMapList);
+        dn.SetLightProbes(DayAndNightType.day, night.lightProbes);
+        LightProbes dayProbes = day.lightProbes;
+        Assert.NotNull(dayProbes);
+        Assert.NotSame(night.lightProbes, dayProbes);
+        dn.SetLightProbes(DayAndNightType.day, new LightProbes());
+        Assert.Same(dayProbes, day.lightProbes);
+
+        // Destroyed, it releases the light maps of the state the map is in (the G18 slip).
+        Object.Destroy(dn.gameObject);
+        TestWorld.Frames(1);
+        Assert.Equal(new Object[] { night0, night1 }, Resources.unloadedAssets);
+    }
+
+    [Fact]
+    public void G18_DayDayAndNightData_checks_its_pairs_and_exports_a_component_for_the_map()
+    {
+        TestWorld.Reset();
+        SceneDayAndNight.DayDayAndNightData data = new SceneDayAndNight.DayDayAndNightData();
+        Assert.False(data.CheckData());
+        Assert.True(TestWorld.Logged("data is null"));
+        data.dayData = LightData("house", "door");
+        data.nightData = LightData("house");
+        Assert.False(data.CheckData());
+        Assert.True(TestWorld.Logged("两边渲染元素数目不对应,day:2 night:1"));
+        data.nightData = LightData("house", "gate");
+        Assert.False(data.CheckData());
+        Assert.True(TestWorld.Logged("两边渲染元素不对应,day:door night:gate"));
+        data.nightData = LightData("house", "door");
+        Assert.True(data.CheckData());
+
+        GameObject map = new GameObject("map");
+        Renderer house = NewRenderer("house", map.transform, "Mobile/Diffuse");
+        Renderer door = NewRenderer("door", house.transform, "Mobile/Diffuse");
+        NewRenderer("smoke", NewRenderer("effect", map.transform, "Particles/Additive").transform, "Particles/Additive");
+        TagProbe torch = new GameObject("torch").AddComponent<TagProbe>();
+        new GameObject("day_and_night").transform.SetParent(new GameObject("mapdata").transform);
+        data.name = "1001";
+        data.ExportNightData();
+        Transform mapdata = GameObject.Find("mapdata").transform;
+        Assert.Equal(1, mapdata.childCount);
+        SceneDayAndNight exported = mapdata.GetChild(0).GetComponent<SceneDayAndNight>();
+        Assert.Equal(DayAndNightType.night, exported.type);
+        Assert.Equal("1001", exported.data.name);
+        Assert.NotSame(data.dayData, exported.data.dayData);
+        Assert.Same(house, exported.data.dayData.rendererInfoList[0].renderer);
+        Assert.Same(door, exported.data.nightData.rendererInfoList[1].renderer);
+        Assert.Null(data.nightData.rendererInfoList[1].renderer);
+        Assert.Equal(new BaseTagDeal[] { torch }, exported.data.nightData.tagComs);
+    }
 }
