@@ -64,15 +64,15 @@ public class EffectTests
     public void G3_CameraShake_shakes_along_its_axis_restores_and_calls_back_once()
     {
         TestWorld.Reset();
-        LuaInterface.LuaState lua = new LuaInterface.LuaState();
-        lua.Start();
-        lua.DoString("shakes = 0 function OnShaken() shakes = shakes + 1 end function Shakes() return shakes end");
+        AppFacade.Instance.StartUp();
+        LuaFramework.LuaManager lua = AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr");
+        lua.DoString("shakes = 0 function OnShaken() shakes = shakes + 1 end function Shaker() return OnShaken end function Shakes() return shakes end");
         GameObject go = new GameObject("Cam");
         go.transform.localPosition = new Vector3(1, 2, 3);
         CameraShake shake = go.AddComponent<CameraShake>();
         Assert.False(shake.enabled);
         shake.dirType = 2;
-        shake.callback = lua.GetFunction("OnShaken");
+        shake.callback = (LuaInterface.LuaFunction)lua.CallFunction("Shaker")[0];
         shake.enabled = true;
         for (int i = 0; i < 25; i++)
         {
@@ -82,15 +82,14 @@ public class EffectTests
         TestWorld.Frames(7);
         Near(new Vector3(1, 2, 3), go.transform.localPosition);
         Assert.False(shake.enabled);
-        Assert.Equal(1.0, lua.GetFunction("Shakes").LazyCall()[0]);
+        Assert.Equal(1.0, lua.CallFunction("Shakes")[0]);
         shake.dirType = 1;
         shake.enabled = true;
         TestWorld.Frames(2);
         Near(new Vector3(1 + Mathf.Sin(80 * Time.time) * 0.08f, 2, 3), go.transform.localPosition);
         TestWorld.Frames(31);
         Near(new Vector3(1, 2, 3), go.transform.localPosition);
-        Assert.Equal(1.0, lua.GetFunction("Shakes").LazyCall()[0]);
-        lua.Dispose();
+        Assert.Equal(1.0, lua.CallFunction("Shakes")[0]);
     }
 
     [Fact]
