@@ -93,6 +93,7 @@ public class UIPopupList : UIWidgetContainer
         UIPopupList prev = current;
         current = this;
         EventDelegate.Execute(onChange);
+        UILuaEvent.Send(evtKey, arg, gameObject);
         current = prev;
     }
 
@@ -133,12 +134,15 @@ public class UIPopupList : UIWidgetContainer
         Close();
         mOpen = this;
         if (source == null) source = gameObject;
+        UILuaEvent.Send(show_evtKey, show_arg, gameObject);
     }
 
     public static void Close()
     {
         if (mOpen == null) return;
+        UIPopupList closed = mOpen;
         mOpen = null;
+        UILuaEvent.Send(closed.close_evtKey, closed.close_arg, closed.gameObject);
     }
 
     public void CloseSelf()

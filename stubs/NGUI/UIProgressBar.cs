@@ -13,6 +13,9 @@ public class UIProgressBar : UIWidgetContainer
 
     public static UIProgressBar current;
 
+    public string arg;
+    public string evtKey;
+
     public OnDragFinished onDragFinished;
     public Transform thumb;
     public int numberOfSteps;
@@ -71,6 +74,7 @@ public class UIProgressBar : UIWidgetContainer
             UIProgressBar prev = current;
             current = this;
             EventDelegate.Execute(onChange);
+            UILuaEvent.Send(evtKey, arg, gameObject);
             current = prev;
         }
         ForceUpdate();

@@ -1,7 +1,8 @@
-// NGUI replacement: the tweens' base: delay, duration, play styles, easing, sampling and finish callbacks, advanced each Update.
+// NGUI replacement: the tweens' base: delay, duration, play styles, easing, sampling and finish callbacks (the game's version also tells Lua when the delay and the tween end), advanced each Update.
 using System.Collections.Generic;
 using UnityEngine;
 using AnimationOrTween;
+using LuaInterface;
 
 namespace AnimationOrTween
 {
@@ -14,6 +15,12 @@ public abstract class UITweener : MonoBehaviour
     public enum Style { Once, Loop, PingPong }
 
     public static UITweener current;
+
+    public LuaTable luaTbl;
+    public string arg;
+    public string evtKey;
+    public string DelayEnd_evtKey;
+    public string DelayEnd_arg;
 
     public Method method = Method.Linear;
     public Style style = Style.Once;
@@ -56,6 +63,7 @@ public abstract class UITweener : MonoBehaviour
             if (mDelayLeft > 0f) return;
             delta = -mDelayLeft;
             mDelayLeft = 0f;
+            UILuaEvent.Send(DelayEnd_evtKey, DelayEnd_arg, gameObject, luaTbl);
         }
         mFactor += duration > 0f ? amountPerDelta * delta : mSign;
         if (style == Style.Loop)
@@ -88,6 +96,7 @@ public abstract class UITweener : MonoBehaviour
                 EventDelegate.Execute(onFinished);
                 if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
                     eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
+                UILuaEvent.Send(evtKey, arg, gameObject, luaTbl);
                 current = before;
             }
         }
