@@ -66,6 +66,8 @@ namespace UnityEngine
             Time.ResetState();
             Event.current = null;
             Application.ResetRecords();
+            Debug.drawnLines.Clear();
+            Resources.unloadedAssets.Clear();
             Physics.ResetState();
             RenderSettings.ResetState();
             AndroidJavaObject.Calls.Clear();
