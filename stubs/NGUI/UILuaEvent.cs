@@ -1,6 +1,7 @@
 // NGUI replacement: how the game's NGUI components report to Lua: EventHandle.Call with the event key, its argument and the object, as the game's Click does.
 using LuaInterface;
 using UnityEngine;
+using Util = LuaFramework.Util;
 
 static class UILuaEvent
 {
@@ -9,6 +10,6 @@ static class UILuaEvent
         if (string.IsNullOrEmpty(evtKey)) return;
         EventArgs args = new EventArgs(evtKey, arg, go, luaTbl);
         args.SetColliderObj(colliderObj);
-        // Delivered through LuaFramework.Util.CallMethod("EventHandle", "Call", args) once Util.cs is in the build.
+        Util.CallMethod("EventHandle", "Call", args);
     }
 }
