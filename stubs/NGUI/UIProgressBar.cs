@@ -25,7 +25,7 @@ public class UIProgressBar : UIWidgetContainer
     public UIWidget backgroundWidget;
     public FillDirection fillDirection = FillDirection.LeftToRight;
 
-    protected float mValue = 1f;
+    float mValue = 1f;
     bool mSmoothing;
     float mTarget;
     Action mFinish;
@@ -63,7 +63,7 @@ public class UIProgressBar : UIWidgetContainer
     bool isHorizontal { get { return fillDirection == FillDirection.LeftToRight || fillDirection == FillDirection.RightToLeft; } }
     bool isInverted { get { return fillDirection == FillDirection.RightToLeft || fillDirection == FillDirection.TopToBottom; } }
 
-    protected void Set(float val)
+    void Set(float val)
     {
         val = Mathf.Clamp01(val);
         if (mValue == val) return;
@@ -133,7 +133,6 @@ public class UIProgressBar : UIWidgetContainer
         if (isInverted) d = -d;
         float step = numberOfSteps > 1 ? 1f / (numberOfSteps - 1) : 0.125f;
         value = mValue + (d > 0f ? step : -step);
-        if (onDragFinished != null) onDragFinished();
     }
 
     // Dragging on the bar moves the value by the drag's share of the bar's length.
