@@ -66,6 +66,7 @@ public class BootTests
         Assert.Same(GameObject.Find("UIRoot"), Engine.instance.UIRootGo);
         Assert.Same(GameObject.Find("Container_Camera/Main Camera").GetComponent<Camera>(), Engine.instance.mainCamera);
         Assert.Equal(0, GameObject.Find("container_effect").layer);
+        Assert.NotNull(Engine.instance.GetComponent<MassLoader>());
 
         Assert.True(TestWorld.Run(() => TestWorld.Logged("Main.Enter")));
         int config = TestWorld.Log.FindIndex(l => l.Contains("cofnigtext"));

@@ -271,16 +271,11 @@ static class Loading
 {
     /// <summary>
     /// The boot scene up to Engine.Init; the rest of the boot (config, start screen, update) is
-    /// stopped so that only the test's loads run. MassLoader reads its host object once per process
-    /// (a static field set from Engine.instance), so after an earlier boot (whose destroyed Engine
-    /// Engine.instance still holds) it is pointed at this run's Engine object, which AppStart reuses.
+    /// stopped so that only the test's loads run.
     /// </summary>
     public static void Boot()
     {
         TestWorld.Reset();
-        GameObject engine = new GameObject("Engine");
-        if (!ReferenceEquals(Engine.instance, null))
-            typeof(MassLoader).GetField("Target", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, engine);
         Example.BootScene.Build();
         TestWorld.Frames(1);
         Engine.instance.StopAllCoroutines();

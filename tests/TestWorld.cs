@@ -62,6 +62,13 @@ public static class TestWorld
             typeof(Engine).Assembly.GetType(parts[0]).GetField(parts[1], BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
         com.engine.massload.ResourcePool.Instance = new com.engine.massload.ResourcePool();
+        // MassLoader takes its host from Engine.instance once per process; after an earlier boot it is
+        // pointed at this run's Engine object, which AppStart reuses.
+        GameObject engine = new GameObject("Engine");
+        if (!ReferenceEquals(Engine.instance, null))
+        {
+            typeof(com.engine.massload.MassLoader).GetField("Target", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, engine);
+        }
         if (http == null || http.HasExited)
         {
             http = Example.UpdateServer.Start(Server, "127.0.0.1", Port);
