@@ -30,6 +30,7 @@ public class AppFacade
         GameObject go = new GameObject("GameManager");
         Object.DontDestroyOnLoad(go);
         AddManager<LuaManager>(go, "LuaScriptMgr");
+        AddManager<NetworkManager>(go, "NetworkManager");
         AddManager<GameManager>(go, "GameManager");
     }
 

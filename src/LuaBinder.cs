@@ -6,6 +6,7 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         L.BeginModule(null);
+        AppsFlyerMgrWrap.Register(L);
         EventArgsWrap.Register(L);
         ExtendInfoWrap.Register(L);
         UIFollowTargetWrap.Register(L);
@@ -13,6 +14,7 @@ public static class LuaBinder
         UIPopupListWrap.Register(L);
         L.BeginModule("LuaFramework");
         LuaFramework_LayoutWrap.Register(L);
+        LuaFramework_NetworkManagerWrap.Register(L);
         L.EndModule();
         L.BeginModule("SimpleJson");
         SimpleJson_JsonArrayWrap.Register(L);

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization.Json;
 using SimpleJson;
 using UnityEngine;
-using U3D.Thread;
 using LuaFramework;
 
 /// <summary>
