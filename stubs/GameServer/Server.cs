@@ -4,7 +4,7 @@
 // - request gate.gateHandler.queryEntry: {"code":200,"host":"127.0.0.1","port":<connector port>,"preNum":0};
 //   started with a queue K > 0 it answers {"code":200,"preNum":K} instead (NetworkManager reads code, preNum, host, port).
 // - any other request: echoed as {"code":200,"route":<route>,"body":<msg>}.
-// - notify: written as one line "notify <route> <json>" to the output and kept in Received;
+// - each request and notify is written as one line "request|notify <route> <json>" to the output and kept in Received;
 //   after chat.chatHandler.send the same body is pushed with route "onChat" to every open connection.
 // Gate and connector ports behave alike; the gate is the one the client asks first. Ports 0 pick free ones.
 using System;
@@ -23,7 +23,7 @@ namespace GameServer
     public class Server : IDisposable
     {
         public int GatePort, ConnectorPort;
-        // The notification lines, in arrival order (lock the list to read it).
+        // The request and notification lines, in arrival order (lock the list to read it).
         public readonly List<string> Received = new List<string>();
 
         static readonly JsonSerializerOptions Plain = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
@@ -105,6 +105,7 @@ namespace GameServer
             }
             else if (type == "request")
             {
+                Record(type, route, body);
                 JsonObject answer = route == "gate.gateHandler.queryEntry"
                     ? (queue > 0 ? new JsonObject { ["code"] = 200, ["preNum"] = queue }
                         : new JsonObject { ["code"] = 200, ["host"] = "127.0.0.1", ["port"] = ConnectorPort, ["preNum"] = 0 })
@@ -113,9 +114,7 @@ namespace GameServer
             }
             else if (type == "notify")
             {
-                string line = "notify " + route + " " + (body == null ? "null" : body.ToJsonString(Plain));
-                lock (Received) Received.Add(line);
-                if (output != null) output.WriteLine(line);
+                Record(type, route, body);
                 if (route == "chat.chatHandler.send")
                 {
                     NetworkStream[] all;
@@ -124,6 +123,13 @@ namespace GameServer
                         Send(o, new JsonObject { ["type"] = "push", ["route"] = "onChat", ["body"] = body == null ? null : body.DeepClone() });
                 }
             }
+        }
+
+        void Record(string type, string route, JsonNode body)
+        {
+            string line = type + " " + route + " " + (body == null ? "null" : body.ToJsonString(Plain));
+            lock (Received) Received.Add(line);
+            if (output != null) output.WriteLine(line);
         }
 
         static void Send(NetworkStream s, JsonObject frame)
