@@ -95,15 +95,19 @@ public class NetworkTests
             Assert.EndsWith("DISCONNECTED", TestWorld.Log.FindLast(l => l.StartsWith("Network.ConnectStateChanged")));
         }
 
-        using (GameServer.Server queue = new GameServer.Server(7))
+        GameServer.Server queue = new GameServer.Server(7);
+        using (queue)
         {
             queue.Start();
             TestWorld.Log.Clear();
             net.InitSocket("127.0.0.1", queue.GatePort, "43");
             Assert.True(Wait(() => TestWorld.Logged("LoginCtrl.QueueupHandle 7")));
             Assert.False(TestWorld.Logged("Network.StartConnectServer"));
-            net.Disconnect();
         }
+
+        net.InitSocket("127.0.0.1", queue.GatePort, "44");
+        Assert.True(Wait(() => TestWorld.Logged("Network.ConnectStateChanged ERROR")));
+        net.Disconnect();
     }
 
     [Fact]
