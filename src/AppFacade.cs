@@ -31,6 +31,7 @@ public class AppFacade
         Object.DontDestroyOnLoad(go);
         AddManager<LuaManager>(go, "LuaScriptMgr");
         AddManager<NetworkManager>(go, "NetworkManager");
+        AddManager<EffectManager>(go, "EffectManager");
         AddManager<GameManager>(go, "GameManager");
     }
 
