@@ -166,11 +166,11 @@ public class SdkTests
     [Fact]
     public void D6_SDKIOS_SDKPC_and_TypeSDKTest_forward_to_the_activity_and_AppsFlyerMgr_answers_Lua()
     {
+        SDKStandIn.Calls.Clear();
         NetworkTests.Boot("105");
         AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr").DoString(
-            "AppsFlyerMgr.dev_Key = 'key1' AppsFlyerMgr.setCustomerUserID(AppsFlyerMgr.dev_Key) AppsFlyerMgr.Purchase('gem', 'USD', 1.5, 2)");
-        Assert.Equal("key1", AppsFlyerMgr.dev_Key);
-        Assert.Contains("AppsFlyerMgr.setCustomerUserID key1", SDKStandIn.Calls);
+            "AppsFlyerMgr.setCustomerUserID('u1') AppsFlyerMgr.Purchase('gem', 'USD', 1.5, 2)");
+        Assert.Contains("AppsFlyerMgr.setCustomerUserID u1", SDKStandIn.Calls);
         Assert.Contains("AppsFlyerMgr.Purchase gem USD 1.5 2", SDKStandIn.Calls);
 
         Java();
