@@ -1,5 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using com.engine;
+using com.game.scene;
 using LuaFramework;
 using LuaInterface;
+using SimpleJson;
 using UnityEngine;
 using Xunit;
 
@@ -25,6 +32,117 @@ public class MovementTests
         go.AddComponent<BoxCollider>().isTrigger = trigger;
         if (body) go.AddComponent<Rigidbody>().useGravity = false;
         return go;
+    }
+
+    /// <summary>
+    /// A map of one tile unit at the origin; rows[r][c] is tile (c, r): '.' ground, '#' blocked, 'J' ground to jump toward +z.
+    /// </summary>
+    static void Map(params string[] rows)
+    {
+        MapDataVo vo = new MapDataVo { TileUnit = 1, tileRow = rows.Length, tileCol = rows[0].Length };
+        vo.tiles = new int[vo.tileCol, vo.tileRow];
+        for (int r = 0; r < vo.tileRow; r++)
+            for (int c = 0; c < vo.tileCol; c++)
+                vo.tiles[c, r] = rows[r][c] == '#' ? 0 : rows[r][c] == 'J' ? GridNodeVo.Ground | GridNodeVo.JumpTop : GridNodeVo.Ground;
+        FindPathProxy.Instance.SetMapData(vo);
+    }
+
+    static GameObject Ground(string name, Vector3 center, Vector3 size)
+    {
+        GameObject go = Box(name, center);
+        go.GetComponent<BoxCollider>().size = size;
+        go.tag = "WalkAble";
+        return go;
+    }
+
+    static T Mover<T>(string name, Vector3 position) where T : MoveControl
+    {
+        GameObject go = new GameObject(name);
+        go.transform.position = position;
+        T mover = go.AddComponent<T>();
+        mover.target = go.transform;
+        return mover;
+    }
+
+    [Fact]
+    public void F6_NGUIJoystick_anchors_under_the_finger_and_clamps_the_thumb_while_pressed()
+    {
+        TestWorld.Reset();
+        int width = Screen.width, height = Screen.height;
+        try
+        {
+            Screen.width = 1136;
+            Screen.height = 640;
+            GameObject camGo = new GameObject("UICamera");
+            camGo.layer = LayerMask.NameToLayer("NGUI");
+            Camera cam = camGo.AddComponent<Camera>();
+            cam.orthographic = true;
+            cam.orthographicSize = 320;
+            cam.cullingMask = 1 << camGo.layer;
+            camGo.AddComponent<UICamera>();
+            GameObject rocker = new GameObject("Rocker");
+            rocker.AddComponent<UISprite>().width = 200;
+            rocker.transform.localPosition = new Vector3(-400, -150, 0);
+            GameObject thumb = new GameObject("Thumb");
+            thumb.transform.SetParent(rocker.transform);
+            thumb.transform.localPosition = Vector3.zero;
+            thumb.AddComponent<UISprite>().width = 84;
+            NGUIJoystick stick = thumb.AddComponent<NGUIJoystick>();
+            stick.rockerTr = rocker.transform;
+            MeMoveControl.direction = Vector3.zero;
+            TestWorld.Frames(1);
+
+            // Touches off the stick's area (right of it) or over another collider do not take it.
+            Box("Button", new Vector3(-268, -120, 5)).GetComponent<BoxCollider>().size = new Vector3(50, 50, 1);
+            foreach (float x in new[] { 900f, 300f })
+            {
+                Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(x, 200), phase = TouchPhase.Began });
+                TestWorld.Frames(1);
+                Assert.False(NGUIJoystick.IsPressed);
+            }
+            Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(300, 300), phase = TouchPhase.Began });
+            TestWorld.Frames(1);
+            Assert.True(NGUIJoystick.IsPressed);
+            Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(320, 300), phase = TouchPhase.Moved });
+            TestWorld.Frames(1);
+            Near(new Vector3(-248, -20, 0), rocker.transform.position);
+            Near(Vector3.zero, thumb.transform.localPosition);
+            // Dragged 100 to the right: clamped to (200 - (84 - 24)) / 2.
+            Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(420, 300), phase = TouchPhase.Moved });
+            TestWorld.Frames(1);
+            Near(new Vector3(70, 0, 0), thumb.transform.localPosition);
+            Near(new Vector3(1, 0, 0), NGUIJoystick.dir);
+            Near(new Vector3(1, 0, 0), MeMoveControl.direction);
+            Assert.True(MeMoveControl.isCanMove);
+            Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(320, 360), phase = TouchPhase.Moved });
+            TestWorld.Frames(1);
+            Near(new Vector3(0, 60, 0), thumb.transform.localPosition);
+            Near(new Vector3(0, 0, 1), MeMoveControl.direction);
+            // Another finger ending leaves the stick; its own finger ending resets it.
+            Input.SetTouches(new Touch { fingerId = 2, position = new Vector2(320, 360), phase = TouchPhase.Ended });
+            TestWorld.Frames(1);
+            Assert.True(NGUIJoystick.IsPressed);
+            Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(320, 360), phase = TouchPhase.Ended });
+            TestWorld.Frames(1);
+            Assert.False(NGUIJoystick.IsPressed);
+            Assert.Equal((new Vector3(-400, -150, 0), Vector3.zero, Vector3.zero), (rocker.transform.localPosition, thumb.transform.localPosition, MeMoveControl.direction));
+
+            // A drag sliding into the area takes the stick; with no touches left it is released.
+            Input.SetTouches(new Touch { fingerId = 3, position = new Vector2(200, 250), phase = TouchPhase.Moved });
+            TestWorld.Frames(1);
+            Assert.True(NGUIJoystick.IsPressed);
+            Input.SetTouches();
+            TestWorld.Frames(1);
+            Assert.False(NGUIJoystick.IsPressed);
+        }
+        finally
+        {
+            Screen.width = width;
+            Screen.height = height;
+            NGUIJoystick.IsPressed = false;
+            MeMoveControl.direction = Vector3.zero;
+            MeMoveControl.isCanMove = false;
+        }
     }
 
     [Fact]
@@ -84,7 +202,7 @@ public class MovementTests
 
         // MoveTo a target that is destroyed on the way ends there, calling back.
         arrow.MoveTo(Vector3.zero, target, 1, (LuaFunction)callbacks[0]);
-        Object.Destroy(target);
+        UnityEngine.Object.Destroy(target);
         TestWorld.Frames(3);
         Assert.Equal("reached", LuaRecorder.Rec(lua));
 
@@ -207,5 +325,156 @@ public class MovementTests
         Assert.InRange(mat.color.a, 0.7f, 0.99f);
         TestWorld.Frames(30);
         Assert.True(mat.color.a < 0.05f);
+    }
+
+    [Fact]
+    public void F8_MoveControl_slides_along_walls_follows_paths_jumps_and_keeps_to_the_ground()
+    {
+        LuaManager lua = LuaRecorder.Boot();
+        lua.DoString("function Cb() return function() R('found') end end");
+        LuaFunction found = (LuaFunction)lua.CallFunction("Cb")[0];
+        Map("....#.......", "....#.......", "....#.......", ".J..#.......", ".#..#.......",
+            ".#..#######.", "....#.......", "....#.......", "....#.......", "....#.......");
+        GameObject ground = Ground("Ground", new Vector3(6, -0.5f, 2.75f), new Vector3(12, 1, 5.5f));
+        Ground("Platform", new Vector3(6, 0.5f, 7.75f), new Vector3(12, 1, 4.5f));
+        MoveControl walker = Mover<MoveControl>("Walker", new Vector3(2.5f, 3, 1.5f));
+        MoveControl runner = Mover<MoveControl>("Runner", new Vector3(6.5f, 0, 1.5f));
+        TestWorld.Frames(1);
+        Assert.Equal(0f, walker.transform.position.y);
+
+        // Diagonally into the wall at x 4: 0.1532 a frame on each axis, then along z only.
+        for (int i = 0; i < 15; i++)
+        {
+            walker.MoveByDir(new Vector3(1, 0, 1));
+            walker._IsCanMove = true;
+            TestWorld.Frames(1);
+        }
+        Near(new Vector3(2.5f + 7 * 0.15321f, 0, 1.5f + 15 * 0.15321f), walker.transform.position);
+        Assert.False(walker.isMove());
+        Vector3 before = walker.transform.position;
+        walker.MoveByDir(Vector3.right);
+        walker._IsCanMove = true;
+        TestWorld.Frames(1);
+        Assert.Equal(before, walker.transform.position);
+
+        // The jump tile: 2.5 units to the first ground tile at 3 a second, an arc peaking 2.6 up, landing on the platform.
+        MoveControl jumper = Mover<MoveControl>("Jumper", new Vector3(1.5f, 0, 3.5f));
+        float top = 0;
+        for (int i = 0; i < 30; i++)
+        {
+            TestWorld.Frames(1);
+            top = Math.Max(top, jumper.transform.position.y);
+        }
+        Assert.InRange(top, 2.55f, 2.65f);
+        Assert.Equal(1f, jumper.transform.position.y);
+        Assert.InRange(jumper.transform.position.z, 5.95f, 6.15f);
+
+        // Round the wall of row 5 by the path; the callback once at the end, on the platform.
+        runner.FindPathAndMove(new Vector3(10.5f, 0, 8.5f), found);
+        Assert.True(runner.IsAutoRun());
+        Assert.True(TestWorld.Run(() => !runner.isMove(), 300));
+        Near(new Vector3(10, 1, 8), runner.transform.position, 0.35f);
+        Assert.Equal(1f, runner.transform.position.y);
+        TestWorld.Frames(5);
+        Assert.Equal("found", LuaRecorder.Rec(lua));
+
+        runner.MoveByTarget(new Vector3(7.5f, 0, 8.5f), Quaternion.Euler(0, 180, 0));
+        Assert.True(TestWorld.Run(() => !runner.isMove(), 300));
+        Assert.True((runner.transform.position - new Vector3(7.5f, 1, 8.5f)).magnitude < 0.35f);
+        Near(new Vector3(0, 180, 0), runner.transform.eulerAngles);
+        runner.MoveByPath(new List<Vector2> { new Vector2(3, 8) });
+        TestWorld.Frames(2);
+        Assert.True(runner.IsAutoRun());
+        runner.Stop();
+        before = runner.transform.position;
+        TestWorld.Frames(3);
+        Assert.False(runner.isMove() || runner.IsAutoRun());
+        Assert.Equal(before, runner.transform.position);
+
+        Assert.Equal(new Vector3(3, 1, 8), MoveControl.GetGroundPos(new Vector3(3, 50, 8)));
+        Assert.Same(ground, MoveControl.IsTagObject(new Vector3(3, 0, 2), "WalkAble"));
+        Assert.Null(MoveControl.IsTagObject(new Vector3(3, 0, 2), "Water"));
+        walker.transform.position = new Vector3(2, 2, 2);
+        walker.CloseToGround();
+        Assert.Equal(new Vector3(2, 0, 2), walker.transform.position);
+    }
+
+    static bool Wait(Func<bool> done)
+    {
+        Stopwatch time = Stopwatch.StartNew();
+        while (!done())
+        {
+            if (time.ElapsedMilliseconds > 10000) return false;
+            Thread.Sleep(2);
+            TestWorld.Frames(1);
+        }
+        return true;
+    }
+
+    static List<JsonObject> Moves(GameServer.Server server)
+    {
+        List<JsonObject> moves = new List<JsonObject>();
+        string head = "notify " + GameConsts.sendMove + " ";
+        lock (server.Received)
+            foreach (string line in server.Received)
+                if (line.StartsWith(head)) moves.Add((JsonObject)SimpleJson.SimpleJson.DeserializeObject(line.Substring(head.Length)));
+        return moves;
+    }
+
+    [Fact]
+    public void F9_MeMoveControl_moves_by_the_joystick_turned_by_the_camera_and_reports_to_the_server()
+    {
+        LuaManager lua = LuaRecorder.Boot();
+        lua.DoString("LoginCtrl = { OnConnectServer = function() R('connected') end } " +
+            "Network = { InitConnect = function() end, StartConnectServer = function() end, ConnectStateChanged = function() end } " +
+            "MeView = { GetIsSprint = function() return false end }");
+        using (GameServer.Server server = new GameServer.Server(0, null))
+        {
+            server.Start();
+            LuaHelper.GetNetManager().InitSocket("127.0.0.1", server.GatePort, "7");
+            Assert.True(Wait(() => LuaRecorder.Rec(lua) == "connected"));
+            Map("..........", "..........", "..........", "..........", "..........",
+                "..........", "..........", "..........", "..........", "..........");
+            Ground("Ground", new Vector3(5, -0.5f, 5), new Vector3(10, 1, 10));
+            CameraMgr.Instance.transform.rotation = Quaternion.Euler(0, 90, 0);
+            ActionMgr.Clear();
+            ActionMgr.AddClipState("run", ActionState.RUN);
+            GameObject go = new GameObject("Me");
+            go.transform.position = new Vector3(5, 0, 5);
+            go.AddComponent<Animation>().clip = new AnimationClip { name = "run" };
+            ActionMgr act = go.AddComponent<ActionMgr>();
+            MeMoveControl me = go.AddComponent<MeMoveControl>();
+            me.target = go.transform;
+            me.actMgr = act;
+            try
+            {
+                NGUIJoystick.IsPressed = true;
+                MeMoveControl.direction = new Vector3(0, 0, 1);
+                MeMoveControl.isCanMove = true;
+                TestWorld.Frames(10);
+            }
+            finally
+            {
+                NGUIJoystick.IsPressed = false;
+            }
+            TestWorld.Frames(2);
+            Near(new Vector3(5 + 10 * 6.5f / 30, 0, 5), go.transform.position);
+            Assert.False(MeMoveControl.isCanMove);
+            Vector3 stop = go.transform.position;
+            me.MoveByPath(new List<Vector3> { new Vector3(8, 0, 8) });
+            Assert.True(Wait(() => Moves(server).Count == 3));
+            List<JsonObject> moves = Moves(server);
+
+            // Every 0.25 s while pushed, 0.32 ahead along the facing; the stop at once, where it stopped; then the path.
+            Assert.Equal((1, false, 1), (Convert.ToInt32(moves[0]["moveType"]), moves[0]["isSprint"], Convert.ToInt32(moves[0]["smState"])));
+            Vector3 src = com.game.JsonHelp.ToVector3((JsonObject)moves[0]["srcPos"]);
+            Assert.InRange(src.x, 5 + 9 * 6.5f / 30, 5 + 9 * 6.5f / 30 + 0.33f);
+            Assert.InRange(src.z, 4.9f, 5.1f);
+            Assert.Equal(1, Convert.ToInt32(moves[1]["moveType"]));
+            Near(stop, com.game.JsonHelp.ToVector3((JsonObject)moves[1]["srcPos"]));
+            Assert.Equal(2, Convert.ToInt32(moves[2]["moveType"]));
+            Assert.Equal(new Vector3(8, 0, 8), com.game.JsonHelp.ToVecter3List((JsonArray)moves[2]["path"])[0]);
+            LuaHelper.GetNetManager().Disconnect();
+        }
     }
 }
