@@ -8,10 +8,10 @@ public class LerpMove : MonoBehaviour
     public float moveSpeed = 1;//运动的速度
 
     /// <summary>
-    /// Lowercase start is never called by Unity, so startPosition must be assigned in the
-    /// inspector.
+    /// Start (it was lowercase start, which the engine never sends) records the object's own
+    /// transform as startPosition before the first Update.
     /// </summary>
-    void Start() // the engine sends Start (was start, never called), so startPosition is set
+    void Start()
     {
         startPosition = transform;//开始时 飞机位置
     }
