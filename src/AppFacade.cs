@@ -31,6 +31,8 @@ public class AppFacade
         Object.DontDestroyOnLoad(go);
         AddManager<LuaManager>(go, "LuaScriptMgr");
         AddManager<NetworkManager>(go, "NetworkManager");
+        // PanelManager sets the UI effect root that EffectManager's Awake reads.
+        AddManager<PanelManager>(go, "PanelManager");
         AddManager<EffectManager>(go, "EffectManager");
         AddManager<GameManager>(go, "GameManager");
     }

@@ -55,7 +55,69 @@ public class UiTests
     }
 
     [Fact]
-    public void C2_EffectManager_creates_effects_under_the_parent_or_the_scene_root_and_calls_Lua()
+    public void C1_PanelManager_creates_reuses_indexes_and_closes_panels()
+    {
+        LuaManager lua = Boot();
+        Bundle("view/bag/bagpanel", """
+            {"assets":[{"name":"BagPanel","type":"GameObject","root":{"name":"BagPanel","position":[5,6,0],"scale":[2,2,2],"children":[
+              {"name":"ui_title","components":[{"type":"UILabel","fields":{"text":"Bag"}}]},
+              {"name":"box","children":[{"name":"btn_ui_close","active":false,"components":[{"type":"UIButton"},{"type":"Polygon"}]}]}]}}]}
+            """);
+        lua.DoString("""
+            PanelTest = { calls = '' }
+            function PanelTest.init(go) PanelTest.calls = PanelTest.calls .. 'init;' PanelTest.go = go end
+            function PanelTest.func(go) PanelTest.calls = PanelTest.calls .. 'func;' end
+            function PanelTest.fns() return PanelTest.func, PanelTest.init end
+            function PanelTest.get() return PanelTest.calls, PanelTest.go end
+            """);
+        object[] fns = lua.CallFunction("PanelTest.fns");
+        PanelManager panels = AppFacade.Instance.GetManager<PanelManager>("PanelManager");
+        Transform container = GameObject.Find("UIRoot/Container_UI").transform;
+        Assert.Same(container, panels.GetParent(Layout.UI));
+        Assert.Same(GameObject.Find("UIRoot/Container_Float"), Engine.instance.uiEffectRoot);
+
+        panels.CreatePanel("bag/BagPanel", Layout.UI, (LuaFunction)fns[0], (LuaFunction)fns[1], "BagPanel");
+        Assert.True(TestWorld.Run(() => (string)lua.CallFunction("PanelTest.get")[0] == "init;func;"));
+        GameObject panel = (GameObject)lua.CallFunction("PanelTest.get")[1];
+        Assert.Equal("BagPanel", panel.name);
+        Assert.Same(container, panel.transform.parent);
+        Assert.Equal(Vector3.zero, panel.transform.localPosition);
+        Assert.Equal(Vector3.one, panel.transform.localScale);
+        Assert.Same(panel.transform.Find("ui_title"), PanelManager.GetTran("BagPanel", "ui_title"));
+        Assert.Same(panel.transform.Find("box/btn_ui_close").gameObject, PanelManager.GetGO("BagPanel", "btn_ui_close"));
+        Assert.Null(PanelManager.GetTran("BagPanel", "box"));
+        Assert.Equal("Bag", ((UILabel)PanelManager.GetComponent("BagPanel", "ui_title", "UILabel")).text);
+        Assert.IsType<Polygon>(PanelManager.GetComponent("BagPanel", "btn_ui_close", "Polygon"));
+        Assert.Null(PanelManager.GetComponent("BagPanel", "ui_title", "UIButton"));
+        Assert.Null(PanelManager.GetComponent("BagPanel", "ui_title", "Text"));
+        Assert.IsType<UIButton>(PanelManager.GetComponent(panel, "box/btn_ui_close", "UIButton"));
+        Assert.Same(panel.transform.Find("box").gameObject, PanelManager.GetGO(panel, "box"));
+        Assert.Same(panel.GetComponentInChildren<UILabel>(), PanelManager.GetCom<UILabel>("BagPanel", "ui_title"));
+        Assert.Same(panel.GetComponentInChildren<UILabel>(), PanelManager.GetCom<UILabel>(panel.transform, "ui_title"));
+
+        panel.SetActive(false);
+        panels.CreatePanel("bag/BagPanel", Layout.UI, (LuaFunction)fns[0], (LuaFunction)fns[1], "BagPanel");
+        Assert.True(TestWorld.Run(() => (string)lua.CallFunction("PanelTest.get")[0] == "init;func;init;func;"));
+        Assert.Same(panel, lua.CallFunction("PanelTest.get")[1]);
+        Assert.True(panel.activeSelf);
+        Assert.Equal(1, container.childCount);
+
+        PanelManager.ClosePanel("BagPanel", panel);
+        Assert.Null(PanelManager.GetGO("BagPanel", "ui_title"));
+        TestWorld.Frames(1);
+        Assert.True(panel == null);
+
+        panels.CreatePanel("bag/BagPanel", Layout.ALERT, null, null, "BagPanel");
+        Assert.True(TestWorld.Run(() => PanelManager.GetTran("BagPanel", "ui_title") != null));
+        Assert.Same(GameObject.Find("UIRoot/Container_Alert").transform, PanelManager.GetTran("BagPanel", "ui_title").parent.parent);
+        PanelManager.Clear();
+        Assert.Null(PanelManager.GetTran("BagPanel", "ui_title"));
+        TestWorld.Frames(1);
+        Assert.Equal(0, GameObject.Find("UIRoot/Container_Alert").transform.childCount);
+    }
+
+    [Fact]
+    public void C2_EffectManager_creates_effects_under_the_parent_or_a_root_and_calls_Lua()
     {
         LuaManager lua = Boot();
         Bundle("effect/fire", """{"assets":[{"name":"Fire","type":"GameObject","root":{"name":"Fire","position":[1,2,3],"scale":[4,4,4]}}]}""");
@@ -71,14 +133,14 @@ public class UiTests
         holder.position = new Vector3(3, 0, 0);
 
         int n = 0;
-        foreach (Transform parent in new[] { holder, null })
+        foreach (Transform parent in new[] { holder, null, null })
         {
-            effects.CreateEffect("effect/Fire", false, parent, (LuaFunction)fns[0], (LuaTable)fns[1]);
+            effects.CreateEffect("effect/Fire", n == 1, parent, (LuaFunction)fns[0], (LuaTable)fns[1]);
             n++;
             Assert.True(TestWorld.Run(() => Convert.ToInt32(lua.CallFunction("EffectTest.get")[0]) == n));
             object[] got = lua.CallFunction("EffectTest.get");
             Transform fx = ((GameObject)got[1]).transform;
-            Transform expected = parent != null ? parent : GameObject.Find("container_effect").transform;
+            Transform expected = parent != null ? parent : n == 2 ? GameObject.Find("UIRoot/Container_Float").transform : GameObject.Find("container_effect").transform;
             Assert.Equal("Fire", fx.name);
             Assert.Equal("hit", got[2]);
             Assert.Same(expected, fx.parent);
