@@ -14,10 +14,15 @@ public static class LuaBinder
         ExtendInfoWrap.Register(L);
         LoadTexMgrWrap.Register(L);
         ShootRotateControlWrap.Register(L);
+        UIButtonScaleWrap.Register(L);
+        UIDragDropItemWrap.Register(L);
+        UIDragScrollViewWrap.Register(L);
         UIFoldWrap.Register(L);
         UIFollowTargetWrap.Register(L);
         UIPointTargetWrap.Register(L);
         UIPopupListWrap.Register(L);
+        UIProgressBarWrap.Register(L);
+        UITweenerWrap.Register(L);
         L.BeginModule("LuaFramework");
         LuaFramework_LayoutWrap.Register(L);
         LuaFramework_NetworkManagerWrap.Register(L);

@@ -119,6 +119,44 @@ public class LuaWrapTests
     }
 
     [Fact]
+    public void B5_NGUI_tween_bar_drag_and_button_wraps()
+    {
+        lua = LuaFrameworkTests.StartLua();
+        GameObject go = new GameObject("bar");
+        TweenAlpha tween = go.AddComponent<TweenAlpha>();
+        UIProgressBar bar = go.AddComponent<UIProgressBar>();
+        UIButtonScale button = go.AddComponent<UIButtonScale>();
+        UIDragDropItem drag = go.AddComponent<UIDragDropItem>();
+        UIDragScrollView scroll = go.AddComponent<UIDragScrollView>();
+        UIFold fold = go.AddComponent<UIFold>();
+        object[] r = Lua(@"local tween, bar, button, drag, scroll, fold = ...
+            Done = {}
+            tween.duration = 0.1
+            tween:AddOnFinished(function() Done.tween = true end)
+            tween:PlayForward()
+            bar.onDragFinished = UIProgressBar.OnDragFinished(function() Done.drag = (Done.drag or 0) + 1 end)
+            bar.value = 0.25 bar:OnPan({ x = 1, y = 0 })
+            local first = bar.onDragFinished
+            bar.onDragFinished = function() Done.drag = Done.drag + 10 end
+            button.evtKey = 'tap' button.duration = 0.5
+            drag.restriction = drag.restriction drag.cloneOnDrag = true
+            scroll.onDragFinishCallback = function() end
+            fold.speed = 6 fold:SetCallBack(function() Done.fold = true end)
+            return bar.value, tostring(bar.fillDirection), button.evtKey, button.duration, tostring(drag.restriction), drag.cloneOnDrag,
+                scroll.onDragFinishCallback ~= nil, fold.speed, tween.duration, select(2, pcall(tween.AddOnFinished, tween, 1)),
+                select(2, pcall(bar.SetValueSmooth, bar)), first", tween, bar, button, drag, scroll, fold);
+        ((UIProgressBar.OnDragFinished)r[11])();
+        bar.onDragFinished();
+        Assert.Equal(new object[] { 0.375, "LeftToRight", "tap", 0.5, "None", true, true, 6.0 }, r[0..8]);
+        Assert.Equal(0.1, (double)r[8], 5);
+        Assert.Equal("invalid arguments to method: UITweener.AddOnFinished", r[9]);
+        Assert.Contains("no overload for method takes '1' arguments", (string)r[10]);
+        Assert.True(TestWorld.Run(() => tween.tweenFactor >= 1f, 30));
+        TestWorld.Frames(1);
+        Assert.Equal(new object[] { true, 11.0 }, Eval("Done.tween, Done.drag"));
+    }
+
+    [Fact]
     public void B5_project_enum_payment_and_pointer_wraps()
     {
         lua = LuaFrameworkTests.StartLua();
