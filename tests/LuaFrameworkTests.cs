@@ -117,5 +117,18 @@ public class LuaFrameworkTests
         Func<int, int> twice = x => x * 2;
         Assert.Equal(new object[] { 42.0 }, Eval(lua, "(...)(21)", twice));
         Assert.Equal(new object[] { 3.0 }, Eval(lua, "(...)(1, 2)", (Comparison<int>)((a, b) => a + b)));
+
+        NetworkManager net = AppFacade.Instance.GetManager<NetworkManager>("NetworkManager");
+        using (GameServer.Server server = new GameServer.Server())
+        {
+            server.Start();
+            lua.DoString("LoginCtrl = { OnConnectServer = function() Connected = true end }");
+            net.InitSocket("127.0.0.1", server.GatePort, "1");
+            Assert.True(NetworkTests.Wait(() => Eval(lua, "Connected")[0] != null));
+            Eval(lua, "(...):request('area.playerHandler.enter', function(answer) Answer = tostring(answer) end)", net);
+            Assert.True(NetworkTests.Wait(() => Eval(lua, "Answer")[0] != null));
+            Assert.Contains("\"route\":\"area.playerHandler.enter\"", (string)Eval(lua, "Answer")[0]);
+            net.Disconnect();
+        }
     }
 }
