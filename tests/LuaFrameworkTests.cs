@@ -66,8 +66,10 @@ public class LuaFrameworkTests
         lua.LuaGC();
         Assert.True((double)Eval(lua, "collectgarbage('count')")[0] < before);
 
+        lua.DoString("coroutine.wrap(function() WaitForSeconds(0.05) Mod.waited = type(require('cjson')) end)()");
         SceneManager.LoadScene("Level");
-        TestWorld.Frames(2);
+        TestWorld.Frames(3);
+        Assert.Equal(new object[] { "table" }, Eval(lua, "Mod.waited"));
         Assert.Equal(new object[] { (double)SceneManager.GetActiveScene().buildIndex, true }, Eval(lua, "Mod.level, Mod.frames > 1"));
         lua.Close();
         TestWorld.Frames(1);
