@@ -47,6 +47,5 @@ namespace LuaInterface
 
         public static void Log(object msg) { if (useLog) UnityEngine.Debug.Log(msg); }
         public static void LogWarning(object msg) { if (useLog) UnityEngine.Debug.LogWarning(msg); }
-        public static void LogError(object msg) { if (useLog) UnityEngine.Debug.LogError(msg); }
     }
 }

@@ -223,12 +223,6 @@ namespace LuaInterface
             return f;
         }
 
-        public LuaTable GetTable(string name, bool beLogMiss = true)
-        {
-            LuaTable t = GetPath(name, LuaDLL.LUA_TTABLE) as LuaTable;
-            if (t == null && beLogMiss) Debugger.LogWarning("Lua table " + name + " does not exist");
-            return t;
-        }
 
         // Forgets delegates whose Lua functions were released.
         public void RefreshDelegateMap()
