@@ -16,7 +16,6 @@ namespace Example
             info.RedirectStandardError = true;
             info.RedirectStandardOutput = true;
             Process process = Process.Start(info);
-            process.ErrorDataReceived += (s, e) => { };
             process.BeginErrorReadLine();
             process.BeginOutputReadLine();
             for (int i = 0; i < 100; i++)
