@@ -35,8 +35,6 @@ namespace UnityEngine
             return Answer<T>(methodName);
         }
 
-        public void CallStatic(string methodName, params object[] args) { Record(methodName, args, true); }
-
         public T CallStatic<T>(string methodName, params object[] args)
         {
             Record(methodName, args, true);

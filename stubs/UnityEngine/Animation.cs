@@ -29,7 +29,6 @@ namespace UnityEngine
         readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
 
         public float length { get; set; } = 1f;
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
 
         public AnimationEvent[] events
@@ -72,12 +71,6 @@ namespace UnityEngine
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
         public float length { get { return clip.length; } }
-
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
-        }
     }
 
     public sealed class Animation : Behaviour, IEnumerable
@@ -90,8 +83,6 @@ namespace UnityEngine
         List<AnimationState> states;
 
         public AnimationClip clip { get { return m_Clip; } set { m_Clip = value; } }
-        public bool playAutomatically { get { return m_PlayAutomatically; } set { m_PlayAutomatically = value; } }
-        public WrapMode wrapMode { get { return m_WrapMode; } set { m_WrapMode = value; } }
         public AnimationCullingType cullingType { get { return m_CullingType; } set { m_CullingType = value; } }
 
         List<AnimationState> States
@@ -123,8 +114,6 @@ namespace UnityEngine
 
         public IEnumerator GetEnumerator() { return new List<AnimationState>(States).GetEnumerator(); }
 
-        public int GetClipCount() { return States.Count; }
-
         public AnimationClip GetClip(string name)
         {
             AnimationState s = this[name];
@@ -137,13 +126,6 @@ namespace UnityEngine
             AnimationState old = Find(newName);
             if (old != null) all.Remove(old);
             all.Add(new AnimationState(this, clip, newName));
-        }
-
-        public void RemoveClip(string clipName)
-        {
-            List<AnimationState> all = States;
-            AnimationState old = Find(clipName);
-            if (old != null) all.Remove(old);
         }
 
         public bool isPlaying
@@ -177,10 +159,6 @@ namespace UnityEngine
             return true;
         }
 
-        public void CrossFade(string animation) { Play(animation); }
-
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
-
         public void Stop()
         {
             foreach (AnimationState s in States) StopState(s);
@@ -197,11 +175,6 @@ namespace UnityEngine
             s.playing = false;
             s.enabled = false;
             s.time = 0f;
-        }
-
-        public void Rewind()
-        {
-            foreach (AnimationState s in States) s.time = 0f;
         }
 
         public void Sample() { }
@@ -281,14 +254,6 @@ namespace UnityEngine
         }
 
         public AnimationCurve() { }
-
-        public Keyframe[] keys
-        {
-            get { return keyList.ToArray(); }
-            set { keyList.Clear(); if (value != null) keyList.AddRange(value); keyList.Sort((a, b) => a.time.CompareTo(b.time)); }
-        }
-
-        public int length { get { return keyList.Count; } }
 
         public float Evaluate(float time)
         {

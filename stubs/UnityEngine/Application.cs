@@ -22,7 +22,6 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
-        public static bool isPlaying { get { return true; } }
 
         public static bool quitCalled;
         public static List<string> openedURLs = new List<string>();

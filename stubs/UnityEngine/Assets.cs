@@ -54,82 +54,10 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; }
 
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-
-        public void SetPixels(Color[] colors)
-        {
-            if (colors != null && colors.Length == pixels.Length) Array.Copy(colors, pixels, colors.Length);
-        }
-
         /// <summary>Reading the screen or a render texture: the stand-in has no picture, so the pixels stay as they are.</summary>
         public void ReadPixels(Rect source, int destX, int destY) { }
 
-        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
-
         public void Apply() { }
-
-        public void Apply(bool updateMipmaps) { }
-
-        /// <summary>A real PNG file of the texture's size and kept pixels (blank unless SetPixels was called).</summary>
-        public byte[] EncodeToPNG()
-        {
-            System.IO.MemoryStream png = new System.IO.MemoryStream();
-            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
-            byte[] ihdr = new byte[13];
-            PutInt(ihdr, 0, w);
-            PutInt(ihdr, 4, h);
-            ihdr[8] = 8;
-            ihdr[9] = 6;
-            Chunk(png, "IHDR", ihdr);
-            System.IO.MemoryStream raw = new System.IO.MemoryStream();
-            using (System.IO.Compression.ZLibStream z = new System.IO.Compression.ZLibStream(raw, System.IO.Compression.CompressionLevel.Fastest, true))
-            {
-                byte[] row = new byte[1 + w * 4];
-                for (int y = h - 1; y >= 0; y--)
-                {
-                    for (int x = 0; x < w; x++)
-                    {
-                        Color c = pixels[y * w + x];
-                        row[1 + x * 4] = Byte(c.r);
-                        row[2 + x * 4] = Byte(c.g);
-                        row[3 + x * 4] = Byte(c.b);
-                        row[4 + x * 4] = Byte(c.a);
-                    }
-                    z.Write(row, 0, row.Length);
-                }
-            }
-            Chunk(png, "IDAT", raw.ToArray());
-            Chunk(png, "IEND", new byte[0]);
-            return png.ToArray();
-        }
-
-        static byte Byte(float v) { return (byte)Math.Max(0, Math.Min(255, (int)Math.Round(v * 255f))); }
-
-        static void PutInt(byte[] b, int at, int v)
-        {
-            b[at] = (byte)(v >> 24);
-            b[at + 1] = (byte)(v >> 16);
-            b[at + 2] = (byte)(v >> 8);
-            b[at + 3] = (byte)v;
-        }
-
-        static void Chunk(System.IO.Stream s, string type, byte[] data)
-        {
-            byte[] head = new byte[8];
-            PutInt(head, 0, data.Length);
-            Encoding.ASCII.GetBytes(type, 0, 4, head, 4);
-            s.Write(head, 0, 8);
-            s.Write(data, 0, data.Length);
-            uint crc = 0xFFFFFFFF;
-            for (int i = 4; i < 8 + data.Length; i++)
-            {
-                crc ^= i < 8 ? head[i] : data[i - 8];
-                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-            }
-            byte[] tail = new byte[4];
-            PutInt(tail, 0, (int)~crc);
-            s.Write(tail, 0, 4);
-        }
     }
 
     public class RenderTexture : Texture
@@ -151,14 +79,6 @@ namespace UnityEngine
         public RenderTextureFormat format { get; set; }
         public static RenderTexture active { get; set; }
 
-        public bool Create() { return true; }
-        public void Release() { }
-        public bool IsCreated() { return true; }
-
-        public static RenderTexture GetTemporary(int width, int height) { return GetTemporary(width, height, 0, RenderTextureFormat.Default); }
-
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return GetTemporary(width, height, depthBuffer, RenderTextureFormat.Default); }
-
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
         {
             RenderTexture rt = new RenderTexture(width, height, depthBuffer, format);
@@ -171,7 +91,6 @@ namespace UnityEngine
 
     public class Font : Object
     {
-        public Material material { get; set; }
     }
 
     public sealed class Shader : Object
@@ -192,10 +111,6 @@ namespace UnityEngine
             }
             return s;
         }
-
-        public bool isSupported { get { return true; } }
-
-        public int maximumLOD { get; set; }
 
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
         public bool isDone { get { return done; } }
         public float progress { get { return done ? 1f : progressValue; } }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
     }
 
     public class AssetBundleCreateRequest : AsyncOperation

@@ -30,7 +30,6 @@ namespace UnityEngine
     public sealed class MultilineAttribute : Attribute
     {
         public MultilineAttribute() { }
-        public MultilineAttribute(int lines) { }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -46,13 +45,6 @@ namespace UnityEngine
         {
             m_Type0 = requiredComponent;
             m_Type1 = requiredComponent2;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
-            m_Type2 = requiredComponent3;
         }
     }
 }

@@ -10,8 +10,6 @@ namespace UnityEngine
 
         public Bounds(Vector3 center, Vector3 size) { mCenter = center; mExtents = size * 0.5f; }
 
-        public Vector3 center => mCenter;
-        public Vector3 size => mExtents * 2f;
         public Vector3 min => mCenter - mExtents;
         public Vector3 max => mCenter + mExtents;
 

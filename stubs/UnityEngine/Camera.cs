@@ -15,7 +15,6 @@ namespace UnityEngine
         [SerializeField] float m_FarClip = 1000f;
         [SerializeField] bool m_Orthographic;
         [SerializeField] float m_OrthographicSize = 5f;
-        [SerializeField] float m_Depth;
         [SerializeField] int m_CullingMask = -1;
         [SerializeField] Rect m_Rect = new Rect(0f, 0f, 1f, 1f);
         [SerializeField] Color m_BackgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
@@ -26,7 +25,6 @@ namespace UnityEngine
         public float farClipPlane { get { return m_FarClip; } set { m_FarClip = value; } }
         public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
         public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
-        public float depth { get { return m_Depth; } set { m_Depth = value; } }
         public int cullingMask { get { return m_CullingMask; } set { m_CullingMask = value; } }
         public Rect rect { get { return m_Rect; } set { m_Rect = value; } }
         public Color backgroundColor { get { return m_BackgroundColor; } set { m_BackgroundColor = value; } }

@@ -25,37 +25,16 @@ namespace UnityEngine
             set { gameObjectField.tag = value; }
         }
 
-        public bool CompareTag(string tag) { return gameObjectField.CompareTag(tag); }
-
         public T GetComponent<T>() { return gameObjectField.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObjectField.GetComponent(type); }
-        public Component GetComponent(string type) { return gameObjectField.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObjectField.GetComponents<T>(); }
-        public void GetComponents<T>(List<T> results) { gameObjectField.GetComponents(results); }
-        public Component[] GetComponents(Type type) { return gameObjectField.GetComponents(type); }
-        public T GetComponentInChildren<T>() { return gameObjectField.GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return gameObjectField.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type type) { return gameObjectField.GetComponentInChildren(type, false); }
-        public Component GetComponentInChildren(Type type, bool includeInactive) { return gameObjectField.GetComponentInChildren(type, includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return gameObjectField.GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObjectField.GetComponentsInChildren<T>(includeInactive); }
-        public void GetComponentsInChildren<T>(List<T> results) { gameObjectField.GetComponentsInChildren(false, results); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { gameObjectField.GetComponentsInChildren(includeInactive, results); }
-        public Component[] GetComponentsInChildren(Type type) { return gameObjectField.GetComponentsInChildren(type, false); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return gameObjectField.GetComponentsInChildren(type, includeInactive); }
         public T GetComponentInParent<T>() { return gameObjectField.GetComponentInParent<T>(); }
-        public Component GetComponentInParent(Type type) { return gameObjectField.GetComponentInParent(type); }
-        public T[] GetComponentsInParent<T>() { return gameObjectField.GetComponentsInParent<T>(false); }
-        public T[] GetComponentsInParent<T>(bool includeInactive) { return gameObjectField.GetComponentsInParent<T>(includeInactive); }
 
         public void SendMessage(string methodName) { gameObjectField.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObjectField.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { gameObjectField.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObjectField.SendMessage(methodName, value, options); }
-        public void SendMessageUpwards(string methodName) { gameObjectField.SendMessageUpwards(methodName); }
-        public void SendMessageUpwards(string methodName, object value) { gameObjectField.SendMessageUpwards(methodName, value); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { gameObjectField.SendMessageUpwards(methodName, options); }
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { gameObjectField.SendMessageUpwards(methodName, value, options); }
         public void BroadcastMessage(string methodName) { gameObjectField.BroadcastMessage(methodName); }
         public void BroadcastMessage(string methodName, object parameter) { gameObjectField.BroadcastMessage(methodName, parameter); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObjectField.BroadcastMessage(methodName, options); }
@@ -89,7 +68,5 @@ namespace UnityEngine
                 EngineHost.RefreshBehaviour(this);
             }
         }
-
-        public bool isActiveAndEnabled { get { return liveEnabled; } }
     }
 }

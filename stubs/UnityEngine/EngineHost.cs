@@ -138,9 +138,6 @@ namespace UnityEngine
         /// <summary>Tells every live script the application gained (true) or lost (false) the focus: OnApplicationFocus.</summary>
         public static void ApplicationFocus(bool focus) { Broadcast("OnApplicationFocus", focus); }
 
-        /// <summary>Tells every live script the application was paused (true) or resumed (false): OnApplicationPause.</summary>
-        public static void ApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
-
         public static bool RunUntil(Func<bool> done, int maxFrames = 3000, float deltaTime = 1f / 30f)
         {
             for (int i = 0; i < maxFrames; i++)

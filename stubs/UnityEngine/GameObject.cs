@@ -23,12 +23,6 @@ namespace UnityEngine
             EngineHost.AttachToScene(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponentNoActivate(t);
-            EngineHost.AttachToScene(this);
-        }
-
         /// <summary>A game object that is in no scene yet (an asset, or a copy being made).</summary>
         internal GameObject(string name, bool detached)
         {
@@ -123,13 +117,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components)
-                if (!c.destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-            return null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> res = new List<T>();
@@ -144,22 +131,12 @@ namespace UnityEngine
                 if (!c.destroyed && c is T) results.Add((T)(object)c);
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> res = new List<Component>();
-            foreach (Component c in components)
-                if (!c.destroyed && type.IsInstanceOfType(c)) res.Add(c);
-            return res.ToArray();
-        }
-
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -177,23 +154,12 @@ namespace UnityEngine
             return res.ToArray();
         }
 
-        public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
-
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
         {
             results.Clear();
             List<Component> res = new List<Component>();
             CollectInChildren(typeof(T), includeInactive, res, false);
             foreach (Component c in res) results.Add((T)(object)c);
-        }
-
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            List<Component> res = new List<Component>();
-            CollectInChildren(type, includeInactive, res, false);
-            return res.ToArray();
         }
 
         void CollectInChildren(Type type, bool includeInactive, List<Component> res, bool firstOnly)
@@ -224,20 +190,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            List<T> res = new List<T>();
-            for (Transform t = tr; t != null; t = t.parent)
-            {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-                foreach (Component c in t.gameObject.components)
-                    if (!c.destroyed && c is T) res.Add((T)(object)c);
-            }
-            return res.ToArray();
-        }
-
         // ---- messages ----
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -247,18 +199,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = SendHere(methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            bool received = false;
-            for (Transform t = tr; t != null; t = t.parent) received |= t.gameObject.SendHere(methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
@@ -318,23 +258,6 @@ namespace UnityEngine
                 if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in EngineHost.SceneObjects())
-                if (go.objTag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> res = new List<GameObject>();
-            foreach (GameObject go in EngineHost.SceneObjects())
-                if (go.objTag == tag && go.activeInHierarchy) res.Add(go);
-            return res.ToArray();
         }
 
         // ---- destruction ----

@@ -61,13 +61,9 @@ namespace UnityEngine
             return new Event(false, KeyCode.None);
         }
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
-        public static bool anyKey { get { return held.Count > 0; } }
         public static bool anyKeyDown { get { return down.Count > 0; } }
 
         public static float GetAxis(string axisName)
@@ -76,10 +72,7 @@ namespace UnityEngine
             return axes.TryGetValue(axisName, out v) ? v : 0f;
         }
 
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-
         public static int touchCount { get { return currentTouches.Length; } }
         public static Touch GetTouch(int index) { return currentTouches[index]; }
-        public static Touch[] touches { get { return (Touch[])currentTouches.Clone(); } }
     }
 }

@@ -75,17 +75,8 @@ namespace UnityEngine
             return m;
         }
 
-        /// <summary>True for a property set on the material and for the common ones every stand-in shader has.</summary>
-        public bool HasProperty(string propertyName)
-        {
-            return propertyName == "_Color" || propertyName == "_MainTex" || floats.ContainsKey(propertyName) || colors.ContainsKey(propertyName)
-                || vectors.ContainsKey(propertyName) || matrices.ContainsKey(propertyName) || textures.ContainsKey(propertyName);
-        }
-
         public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
         public float GetFloat(string propertyName) { float v; return floats.TryGetValue(propertyName, out v) ? v : 0f; }
-        public void SetInt(string propertyName, int value) { floats[propertyName] = value; }
-        public int GetInt(string propertyName) { return (int)GetFloat(propertyName); }
 
         public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
 
@@ -109,12 +100,5 @@ namespace UnityEngine
 
         public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
         public Vector2 GetTextureScale(string propertyName) { Vector2 v; return scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
-
-        public void EnableKeyword(string keyword) { keywords.Add(keyword); }
-        public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
-
-        public int passCount { get { return 1; } }
-        public bool SetPass(int pass) { return true; }
     }
 }

@@ -54,38 +54,6 @@ namespace UnityEngine
             };
         }
 
-        public Matrix4x4 inverse
-        {
-            get
-            {
-                // Gauss-Jordan elimination with partial pivoting; a singular matrix gives zero.
-                double[,] a = new double[4, 8];
-                for (int r = 0; r < 4; r++)
-                {
-                    for (int c = 0; c < 4; c++) a[r, c] = this[r, c];
-                    a[r, r + 4] = 1;
-                }
-                for (int c = 0; c < 4; c++)
-                {
-                    int p = c;
-                    for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r, c]) > Math.Abs(a[p, c])) p = r;
-                    if (Math.Abs(a[p, c]) < 1e-12) return new Matrix4x4();
-                    for (int k = 0; k < 8; k++) { double t = a[c, k]; a[c, k] = a[p, k]; a[p, k] = t; }
-                    double d = a[c, c];
-                    for (int k = 0; k < 8; k++) a[c, k] /= d;
-                    for (int r = 0; r < 4; r++)
-                    {
-                        if (r == c || a[r, c] == 0) continue;
-                        double m = a[r, c];
-                        for (int k = 0; k < 8; k++) a[r, k] -= m * a[c, k];
-                    }
-                }
-                Matrix4x4 res = new Matrix4x4();
-                for (int r = 0; r < 4; r++) for (int c = 0; c < 4; c++) res[r, c] = (float)a[r, c + 4];
-                return res;
-            }
-        }
-
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
         {
             Matrix4x4 res = new Matrix4x4();

@@ -39,11 +39,7 @@ namespace UnityEngine
             return CoroutineRunner.Start(this, routine, methodName);
         }
 
-        public void StopCoroutine(IEnumerator routine) { CoroutineRunner.Stop(this, routine); }
-
         public void StopCoroutine(Coroutine routine) { CoroutineRunner.Stop(this, routine); }
-
-        public void StopCoroutine(string methodName) { CoroutineRunner.Stop(this, methodName); }
 
         public void StopAllCoroutines() { CoroutineRunner.StopAll(this); }
 
@@ -53,11 +49,7 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Invoker.Add(this, methodName, time, repeatRate); }
 
-        public void CancelInvoke() { Invoker.Cancel(this, null); }
-
         public void CancelInvoke(string methodName) { Invoker.Cancel(this, methodName); }
-
-        public bool IsInvoking() { return Invoker.IsInvoking(this, null); }
 
         public bool IsInvoking(string methodName) { return Invoker.IsInvoking(this, methodName); }
     }

@@ -93,14 +93,6 @@ namespace UnityEngine
 
         // ---- finding ----
 
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
         public static Object[] FindObjectsOfType(Type type)
         {
             List<Object> found = new List<Object>();
@@ -134,48 +126,7 @@ namespace UnityEngine
             return InstantiateInto(original, null, false);
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = InstantiateInto(original, null, false, true, position, rotation);
-            return copy;
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return InstantiateInto(original, parent, true, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return InstantiateInto(original, parent, false);
-        }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return InstantiateInto(original, parent, instantiateInWorldSpace);
-        }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, worldPositionStays);
-        }
 
         static Object InstantiateInto(Object original, Transform parent, bool worldStays, bool place = false,
             Vector3 position = default(Vector3), Quaternion rotation = default(Quaternion))

@@ -20,7 +20,6 @@ namespace UnityEngine
         public float distance { get; set; }
         public Collider collider { get { return m_Collider; } }
         public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
-        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
     }
 
     public class Collider : Component
@@ -119,102 +118,12 @@ namespace UnityEngine
         }
     }
 
-    public class SphereCollider : Collider
-    {
-        [SerializeField] Vector3 m_Center = Vector3.zero;
-        [SerializeField] float m_Radius = 0.5f;
-
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
-
-        float WorldRadius
-        {
-            get
-            {
-                Vector3 s = Abs(transform.lossyScale);
-                return m_Radius * Math.Max(s.x, Math.Max(s.y, s.z));
-            }
-        }
-
-        public override Bounds bounds
-        {
-            get { float r = WorldRadius; return new Bounds(transform.TransformPoint(m_Center), new Vector3(2 * r, 2 * r, 2 * r)); }
-        }
-
-        internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
-        {
-            Vector3 c = transform.TransformPoint(m_Center);
-            float r = WorldRadius;
-            Vector3 oc = ray.origin - c;
-            float b = Vector3.Dot(oc, ray.direction);
-            float cc = Vector3.Dot(oc, oc) - r * r;
-            float disc = b * b - cc;
-            distance = 0f;
-            normal = Vector3.zero;
-            if (disc < 0f) return false;
-            float t = -b - (float)Math.Sqrt(disc);
-            if (cc <= 0f || t < 0f) return false;
-            distance = t;
-            normal = (ray.origin + ray.direction * t - c).normalized;
-            return true;
-        }
-    }
-
-    public class CapsuleCollider : Collider
-    {
-        [SerializeField] Vector3 m_Center = Vector3.zero;
-        [SerializeField] float m_Radius = 0.5f;
-        [SerializeField] float m_Height = 2f;
-        [SerializeField] int m_Direction = 1;
-
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
-        public float height { get { return m_Height; } set { m_Height = value; } }
-        public int direction { get { return m_Direction; } set { m_Direction = value; } }
-
-        public override Bounds bounds
-        {
-            get
-            {
-                Vector3 size = new Vector3(2 * m_Radius, 2 * m_Radius, 2 * m_Radius);
-                size[m_Direction] = Math.Max(m_Height, 2 * m_Radius);
-                return new Bounds(transform.TransformPoint(m_Center), Vector3.Scale(size, Abs(transform.lossyScale)));
-            }
-        }
-    }
-
-    public class MeshCollider : Collider
-    {
-        [SerializeField] Mesh m_Mesh;
-
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
-
-        public override Bounds bounds
-        {
-            get
-            {
-                Mesh m = m_Mesh;
-                if (m == null)
-                {
-                    MeshFilter mf = GetComponent<MeshFilter>();
-                    if (mf != null) m = mf.sharedMesh;
-                }
-                if (m == null || m.vertices.Length == 0) return base.bounds;
-                Bounds b = new Bounds(transform.TransformPoint(m.vertices[0]), Vector3.zero);
-                foreach (Vector3 v in m.vertices) b.Encapsulate(transform.TransformPoint(v));
-                return b;
-            }
-        }
-    }
-
     public class CharacterController : Collider
     {
         [SerializeField] Vector3 m_Center = Vector3.zero;
         [SerializeField] float m_Radius = 0.5f;
         [SerializeField] float m_Height = 2f;
 
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
         public float height { get { return m_Height; } set { m_Height = value; } }
 
         public override Bounds bounds
@@ -229,16 +138,11 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        [SerializeField] float m_Mass = 1f;
         [SerializeField] bool m_UseGravity = true;
-        [SerializeField] bool m_IsKinematic;
         [SerializeField] RigidbodyConstraints m_Constraints;
 
-        public float mass { get { return m_Mass; } set { m_Mass = value; } }
         public bool useGravity { get { return m_UseGravity; } set { m_UseGravity = value; } }
-        public bool isKinematic { get { return m_IsKinematic; } set { m_IsKinematic = value; } }
         public RigidbodyConstraints constraints { get { return m_Constraints; } set { m_Constraints = value; } }
-        public Vector3 velocity { get; set; }
     }
 
     public static class Physics
@@ -331,9 +235,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask); }
 
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return RaycastAll(new Ray(origin, direction), maxDistance, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask); }
 
         /// <summary>Every hit within maxDistance, in the order the colliders were made (not sorted, as in Unity).</summary>

@@ -76,19 +76,6 @@ namespace UnityEngine
             return m_Materials[i];
         }
 
-        /// <summary>The world box of the object's mesh (MeshFilter or skinned mesh), else a unit box at the transform.</summary>
-        public Bounds bounds
-        {
-            get
-            {
-                Mesh m = MeshOf();
-                if (m == null || m.vertices.Length == 0) return new Bounds(transform.position, Collider.Abs(transform.lossyScale));
-                Bounds b = new Bounds(transform.TransformPoint(m.vertices[0]), Vector3.zero);
-                foreach (Vector3 v in m.vertices) b.Encapsulate(transform.TransformPoint(v));
-                return b;
-            }
-        }
-
         internal virtual Mesh MeshOf()
         {
             MeshFilter mf = GetComponent<MeshFilter>();
@@ -146,7 +133,6 @@ namespace UnityEngine
 
         public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = value != null ? (Vector3[])value.Clone() : new Vector3[0]; } }
         public Vector2[] uv { get { return (Vector2[])uvs.Clone(); } set { uvs = value != null ? (Vector2[])value.Clone() : new Vector2[0]; } }
-        public Color[] colors { get { return (Color[])cols.Clone(); } set { cols = value != null ? (Color[])value.Clone() : new Color[0]; } }
         public int[] triangles { get { return (int[])tris.Clone(); } set { tris = value != null ? (int[])value.Clone() : new int[0]; } }
         public int vertexCount { get { return verts.Length; } }
 
@@ -167,8 +153,6 @@ namespace UnityEngine
             foreach (Vector3 v in verts) b.Encapsulate(v);
             bounds = b;
         }
-
-        public void RecalculateNormals() { }
 
         internal override Object CloneObject()
         {

@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public static void Blit(Texture source, RenderTexture dest) { }
         public static void Blit(Texture source, RenderTexture dest, Material mat) { }
-        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
         public static void BlitMultiTap(Texture source, RenderTexture dest, Material mat, params Vector2[] offsets) { }
     }
 
@@ -22,7 +21,6 @@ namespace UnityEngine
     public sealed class LightmapData
     {
         public Texture2D lightmapFar { get; set; }
-        public Texture2D lightmapNear { get; set; }
     }
 
     public sealed class LightProbes : Object { }

@@ -15,9 +15,7 @@ namespace UnityEngine.SceneManagement
 
         public string name { get { return data != null ? data.name : null; } }
         public int buildIndex { get { return data != null ? data.buildIndex : -1; } }
-        public bool isLoaded { get { return data != null && data.loaded; } }
         public int handle { get { return data != null ? data.handle : 0; } }
-        public bool IsValid() { return data != null; }
     }
 
     public static class SceneManager
@@ -47,8 +45,6 @@ namespace UnityEngine.SceneManagement
             return s;
         }
 
-        public static int sceneCount { get { return scenes.Count; } }
-
         public static Scene GetActiveScene() { return new Scene(activeScene); }
 
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
@@ -57,8 +53,6 @@ namespace UnityEngine.SceneManagement
         {
             EngineHost.frameStartActions.Add(() => DoLoad(sceneName, mode));
         }
-
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {

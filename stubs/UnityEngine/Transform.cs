@@ -85,13 +85,6 @@ namespace UnityEngine
 
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.parentField)
-                if (t == parent) return true;
-            return false;
-        }
-
         public Transform Find(string n)
         {
             Transform cur = this;
@@ -108,8 +101,6 @@ namespace UnityEngine
 
         public Transform FindChild(string n) { return Find(n); }
 
-        public int GetSiblingIndex() { return parentField != null ? parentField.children.IndexOf(this) : 0; }
-
         public void SetSiblingIndex(int index)
         {
             if (parentField == null) return;
@@ -117,8 +108,6 @@ namespace UnityEngine
             list.Remove(this);
             list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
         }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
 
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
@@ -171,17 +160,6 @@ namespace UnityEngine
 
         public Vector3 up { get { return rotation * Vector3.up; } }
 
-        public Matrix4x4 localToWorldMatrix
-        {
-            get
-            {
-                Matrix4x4 m = Matrix4x4.TRS(localPos, localRot, localScl);
-                return parentField != null ? parentField.localToWorldMatrix * m : m;
-            }
-        }
-
-        public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
-
         // ---- conversions ----
 
         public Vector3 TransformPoint(Vector3 p)
@@ -190,8 +168,6 @@ namespace UnityEngine
             return parentField != null ? parentField.TransformPoint(v) : v;
         }
 
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 v = parentField != null ? parentField.InverseTransformPoint(p) : p;
@@ -199,37 +175,17 @@ namespace UnityEngine
             return new Vector3(Div(v.x, localScl.x), Div(v.y, localScl.y), Div(v.z, localScl.z));
         }
 
-        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
-        public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
 
         public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-        public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
-
         // ---- movement ----
-
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
         public void Translate(Vector3 translation, Space relativeTo)
         {
             if (relativeTo == Space.World) position += translation;
             else position += TransformDirection(translation);
         }
-
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public void Translate(Vector3 translation, Transform relativeTo)
-        {
-            if (relativeTo != null) position += relativeTo.TransformDirection(translation);
-            else position += translation;
-        }
-
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
 
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
@@ -239,20 +195,6 @@ namespace UnityEngine
         }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) localRot = localRot * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-
-        public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-
-        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
 
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
