@@ -164,20 +164,12 @@ namespace UnityEngine
             foreach (AnimationState s in States) StopState(s);
         }
 
-        public void Stop(string name)
-        {
-            AnimationState s = this[name];
-            if (s != null) StopState(s);
-        }
-
         static void StopState(AnimationState s)
         {
             s.playing = false;
             s.enabled = false;
             s.time = 0f;
         }
-
-        public void Sample() { }
 
         /// <summary>Starts the default clip when the component is first enabled in a scene (Play Automatically).</summary>
         internal void AutoPlay()

@@ -17,7 +17,6 @@ namespace UnityEngine
         [SerializeField] float m_OrthographicSize = 5f;
         [SerializeField] int m_CullingMask = -1;
         [SerializeField] Rect m_Rect = new Rect(0f, 0f, 1f, 1f);
-        [SerializeField] Color m_BackgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         [SerializeField] RenderTexture m_TargetTexture;
 
         public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
@@ -27,7 +26,6 @@ namespace UnityEngine
         public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
         public int cullingMask { get { return m_CullingMask; } set { m_CullingMask = value; } }
         public Rect rect { get { return m_Rect; } set { m_Rect = value; } }
-        public Color backgroundColor { get { return m_BackgroundColor; } set { m_BackgroundColor = value; } }
         public RenderTexture targetTexture { get { return m_TargetTexture; } set { m_TargetTexture = value; } }
 
         public static Camera main

@@ -33,12 +33,6 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { gameObjectField.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObjectField.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, SendMessageOptions options) { gameObjectField.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObjectField.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName) { gameObjectField.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { gameObjectField.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObjectField.BroadcastMessage(methodName, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { gameObjectField.BroadcastMessage(methodName, parameter, options); }
 
         internal override void DestroyNow()
         {

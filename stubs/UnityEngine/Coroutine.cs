@@ -166,21 +166,9 @@ namespace UnityEngine
             finally { inEndOfFrame = false; }
         }
 
-        public static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in active.ToArray())
-                if (co.owner == owner && co.routine == routine) Kill(co);
-        }
-
         public static void Stop(MonoBehaviour owner, Coroutine routine)
         {
             if (routine != null && routine.owner == owner) Kill(routine);
-        }
-
-        public static void Stop(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine co in active.ToArray())
-                if (co.owner == owner && co.methodName == methodName) Kill(co);
         }
 
         public static void StopAll(MonoBehaviour owner)

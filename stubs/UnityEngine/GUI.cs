@@ -26,7 +26,6 @@ namespace UnityEngine
             return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(mouse.x, Screen.height - mouse.y));
         }
         public static string TextField(Rect position, string text) { return text; }
-        public static void Label(Rect position, string text) { }
     }
 
     public static class GUILayout

@@ -194,32 +194,12 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = SendHere(methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool received = Broadcast(methodName, parameter);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-
-        bool Broadcast(string methodName, object parameter)
-        {
-            if (!activeInHierarchy) return false;
-            bool received = SendHere(methodName, parameter);
-            foreach (Transform child in new List<Transform>(tr.children)) received |= child.gameObject.Broadcast(methodName, parameter);
-            return received;
         }
 
         internal bool SendHere(string methodName, object value)

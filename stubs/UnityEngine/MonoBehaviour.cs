@@ -45,8 +45,6 @@ namespace UnityEngine
 
         // ---- invoke ----
 
-        public void Invoke(string methodName, float time) { Invoker.Add(this, methodName, time, -1f); }
-
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Invoker.Add(this, methodName, time, repeatRate); }
 
         public void CancelInvoke(string methodName) { Invoker.Cancel(this, methodName); }

@@ -12,8 +12,6 @@ namespace UnityEngine
         [SerializeField] Vector4 m_LightmapScaleOffset = new Vector4(1f, 1f, 0f, 0f);
         bool[] instanced = new bool[0];
 
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-
         public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 
         public int lightmapIndex { get { return m_LightmapIndex; } set { m_LightmapIndex = value; } }
@@ -138,14 +136,6 @@ namespace UnityEngine
 
         /// <summary>The box around the vertices, as RecalculateBounds last made it (or as set).</summary>
         public Bounds bounds { get; set; }
-
-        public void Clear()
-        {
-            verts = new Vector3[0];
-            uvs = new Vector2[0];
-            cols = new Color[0];
-            tris = new int[0];
-        }
 
         public void RecalculateBounds()
         {
