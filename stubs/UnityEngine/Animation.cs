@@ -1,5 +1,5 @@
 // Engine stand-in (plain stand-in for Unity): legacy animation: clips (length, wrap mode, events), states (time, speed),
-// Play/Stop/CrossFade; playing states advance each frame after Update (scaled time) and fire their clips' events by name
+// Play/Stop; playing states advance each frame after Update (scaled time) and fire their clips' events by name
 // on the object's scripts (the argument picked by the method's parameter type). Poses are not computed. AnimationCurve
 // evaluates its keys (Hermite with the keys' tangents).
 // In a bundle: an AnimationClip asset {"name":"run","type":"AnimationClip","fields":{"length":1.2,"wrapMode":"Loop"}};
@@ -50,13 +50,11 @@ namespace UnityEngine
 
     public sealed class AnimationState
     {
-        internal Animation owner;
         internal bool playing;
         internal bool fresh;
 
         internal AnimationState(Animation owner, AnimationClip clip, string name)
         {
-            this.owner = owner;
             this.clip = clip;
             this.name = name;
             wrapMode = clip.wrapMode;
@@ -66,8 +64,6 @@ namespace UnityEngine
         public AnimationClip clip { get; private set; }
         public float time { get; set; }
         public float speed { get; set; } = 1f;
-        public float weight { get; set; }
-        public bool enabled { get; set; }
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
         public float length { get { return clip.length; } }
@@ -154,8 +150,6 @@ namespace UnityEngine
                 if (s != target && s.layer == target.layer) StopState(s);
             if (!target.playing) { target.time = 0f; target.fresh = true; }
             target.playing = true;
-            target.enabled = true;
-            target.weight = 1f;
             return true;
         }
 
@@ -167,7 +161,6 @@ namespace UnityEngine
         static void StopState(AnimationState s)
         {
             s.playing = false;
-            s.enabled = false;
             s.time = 0f;
         }
 

@@ -40,19 +40,13 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        Color[] pixels;
-
         public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, true) { }
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
             w = width;
             h = height;
-            this.format = format;
-            pixels = new Color[Math.Max(0, width * height)];
         }
-
-        public TextureFormat format { get; private set; }
 
         /// <summary>Reading the screen or a render texture: the stand-in has no picture, so the pixels stay as they are.</summary>
         public void ReadPixels(Rect source, int destX, int destY) { }

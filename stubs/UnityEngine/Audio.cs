@@ -11,6 +11,5 @@ namespace UnityEngine
 
     public sealed class AudioSource : Behaviour
     {
-        public AudioClip clip { get; set; }
     }
 }

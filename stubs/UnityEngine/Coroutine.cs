@@ -28,8 +28,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal Kind kind;
@@ -60,8 +58,6 @@ namespace UnityEngine
             }
             Coroutine co = new Coroutine();
             co.owner = owner;
-            co.routine = routine;
-            co.methodName = methodName;
             co.stack.Push(routine);
             active.Add(co);
             Advance(co);

@@ -34,7 +34,6 @@ namespace UnityEngine
         public string name;
         public int buildIndex;
         public int handle;
-        public bool loaded = true;
     }
 
     public static class EngineHost

@@ -20,7 +20,6 @@ namespace UnityEngine
         static Touch[] currentTouches = new Touch[0];
 
         public static Vector3 mousePosition { get; private set; }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static void SetMousePosition(Vector3 position) { mousePosition = position; }
 
@@ -50,7 +49,6 @@ namespace UnityEngine
             axes.Clear();
             currentTouches = new Touch[0];
             mousePosition = Vector3.zero;
-            multiTouchEnabled = true;
         }
 
         /// <summary>The event OnGUI sees this frame: the first key that went down (not a mouse button), else a non-key event.</summary>

@@ -1,6 +1,6 @@
 // Engine stand-in (plain stand-in for Unity): colliders, Rigidbody, RaycastHit and Physics.Raycast/RaycastAll against the
-// enabled colliders of active scene objects (layer masks, max distance). Box and sphere colliders are hit as the oriented
-// box / sphere their transform gives; capsule, mesh and character controllers as their world bounds. As in Unity, a ray
+// enabled colliders of active scene objects (layer masks, max distance). Box colliders are hit as the oriented
+// box their transform gives; character controllers as their world bounds. As in Unity, a ray
 // does not hit a collider it starts inside, and triggers are hit too.
 // Triggers: after each FixedUpdate, every pair of enabled colliders of active objects, one of them a trigger and one of them
 // with a Rigidbody (or a CharacterController), whose world bounds overlap gets OnTriggerEnter(other) when the overlap

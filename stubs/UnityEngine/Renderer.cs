@@ -6,13 +6,10 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        [SerializeField] bool m_Enabled = true;
         [SerializeField] Material[] m_Materials = new Material[0];
         [SerializeField] int m_LightmapIndex = -1;
         [SerializeField] Vector4 m_LightmapScaleOffset = new Vector4(1f, 1f, 0f, 0f);
         bool[] instanced = new bool[0];
-
-        public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 
         public int lightmapIndex { get { return m_LightmapIndex; } set { m_LightmapIndex = value; } }
 

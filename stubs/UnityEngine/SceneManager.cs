@@ -94,7 +94,6 @@ namespace UnityEngine.SceneManagement
         {
             foreach (GameObject go in EngineHost.allGameObjects.ToArray())
                 if (!go.destroyed && go.transform.parent == null && go.sceneField == s) EngineHost.DestroyGameObject(go);
-            s.loaded = false;
             scenes.Remove(s);
         }
     }
