@@ -64,13 +64,9 @@ namespace UnityEngine
         {
             w = width;
             h = height;
-            this.depth = depth;
-            this.format = format;
         }
 
-        public int depth { get; set; }
         public bool useMipMap { get; set; }
-        public RenderTextureFormat format { get; set; }
         public static RenderTexture active { get; set; }
 
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)

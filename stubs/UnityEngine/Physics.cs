@@ -16,7 +16,6 @@ namespace UnityEngine
         internal Collider m_Collider;
 
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider { get { return m_Collider; } }
         public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
@@ -40,18 +39,16 @@ namespace UnityEngine
         internal static Vector3 Abs(Vector3 v) { return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)); }
 
         /// <summary>Hit distance along the (unit) ray, or false.</summary>
-        internal virtual bool Intersect(Ray ray, out float distance, out Vector3 normal)
+        internal virtual bool Intersect(Ray ray, out float distance)
         {
             Bounds b = bounds;
-            return SlabTest(ray.origin, ray.direction, b.min, b.max, out distance, out normal);
+            return SlabTest(ray.origin, ray.direction, b.min, b.max, out distance);
         }
 
-        internal static bool SlabTest(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance, out Vector3 normal)
+        internal static bool SlabTest(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance)
         {
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-            normal = Vector3.zero;
             distance = 0f;
-            Vector3 nmin = Vector3.zero;
             for (int i = 0; i < 3; i++)
             {
                 float oi = o[i], di = d[i], lo = min[i], hi = max[i];
@@ -61,20 +58,13 @@ namespace UnityEngine
                     continue;
                 }
                 float t1 = (lo - oi) / di, t2 = (hi - oi) / di;
-                float sign = -1f;
-                if (t1 > t2) { float tt = t1; t1 = t2; t2 = tt; sign = 1f; }
-                if (t1 > tmin)
-                {
-                    tmin = t1;
-                    nmin = Vector3.zero;
-                    nmin[i] = sign;
-                }
+                if (t1 > t2) { float tt = t1; t1 = t2; t2 = tt; }
+                if (t1 > tmin) tmin = t1;
                 tmax = Math.Min(tmax, t2);
                 if (tmin > tmax) return false;
             }
             if (tmin < 0f) return false;
             distance = tmin;
-            normal = nmin;
             return true;
         }
     }
@@ -99,7 +89,7 @@ namespace UnityEngine
             }
         }
 
-        internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
+        internal override bool Intersect(Ray ray, out float distance)
         {
             Vector3 lo = transform.InverseTransformPoint(ray.origin);
             Vector3 ld = transform.InverseTransformDirection(ray.direction);
@@ -107,13 +97,10 @@ namespace UnityEngine
             ld = new Vector3(s.x != 0f ? ld.x / s.x : 0f, s.y != 0f ? ld.y / s.y : 0f, s.z != 0f ? ld.z / s.z : 0f);
             Vector3 h = Abs(m_Size) * 0.5f;
             float t;
-            Vector3 n;
             distance = 0f;
-            normal = Vector3.zero;
-            if (!SlabTest(lo, ld, m_Center - h, m_Center + h, out t, out n)) return false;
+            if (!SlabTest(lo, ld, m_Center - h, m_Center + h, out t)) return false;
             Vector3 hitWorld = transform.TransformPoint(lo + ld * t);
             distance = Vector3.Distance(ray.origin, hitWorld);
-            normal = transform.TransformDirection(n).normalized;
             return true;
         }
     }
@@ -243,9 +230,8 @@ namespace UnityEngine
                     Collider col = c as Collider;
                     if (col == null || col.destroyed || !col.enabled) continue;
                     float d;
-                    Vector3 n;
-                    if (!col.Intersect(r, out d, out n) || d > maxDistance) continue;
-                    RaycastHit h = new RaycastHit { point = r.origin + r.direction * d, normal = n, distance = d };
+                    if (!col.Intersect(r, out d) || d > maxDistance) continue;
+                    RaycastHit h = new RaycastHit { point = r.origin + r.direction * d, distance = d };
                     h.m_Collider = col;
                     hits.Add(h);
                 }
