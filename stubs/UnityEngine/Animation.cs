@@ -34,7 +34,6 @@ namespace UnityEngine
         public AnimationEvent[] events
         {
             get { return eventList.ToArray(); }
-            set { eventList.Clear(); if (value != null) eventList.AddRange(value); Sort(); }
         }
 
         public void AddEvent(AnimationEvent evt)

@@ -34,8 +34,8 @@ namespace UnityEngine
     {
         internal int w, h;
 
-        public virtual int width { get { return w; } set { w = value; } }
-        public virtual int height { get { return h; } set { h = value; } }
+        public virtual int width { get { return w; } }
+        public virtual int height { get { return h; } }
     }
 
     public class Texture2D : Texture

@@ -26,7 +26,7 @@ namespace UnityEngine
         [SerializeField] bool m_Enabled = true;
         [SerializeField] bool m_IsTrigger;
 
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+        public bool enabled { get { return m_Enabled; } }
         public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 

@@ -51,11 +51,6 @@ namespace UnityEngine
                 for (int i = 0; i < res.Length; i++) res[i] = Instance(i);
                 return res;
             }
-            set
-            {
-                SetShared(value);
-                for (int i = 0; i < instanced.Length; i++) instanced[i] = true;
-            }
         }
 
         Material Instance(int i)
@@ -84,7 +79,7 @@ namespace UnityEngine
     {
         [SerializeField] Mesh m_Mesh;
 
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
+        public Mesh sharedMesh { get { return m_Mesh; } }
 
         internal override Mesh MeshOf() { return m_Mesh; }
     }
@@ -113,7 +108,6 @@ namespace UnityEngine
                 }
                 return m_Mesh;
             }
-            set { m_Mesh = value; instanced = true; }
         }
     }
 

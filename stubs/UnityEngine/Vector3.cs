@@ -13,7 +13,6 @@ namespace UnityEngine
         public float this[int i]
         {
             get { return i == 0 ? x : i == 1 ? y : i == 2 ? z : throw new IndexOutOfRangeException("Invalid Vector3 index!"); }
-            set { if (i == 0) x = value; else if (i == 1) y = value; else if (i == 2) z = value; else throw new IndexOutOfRangeException("Invalid Vector3 index!"); }
         }
 
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
