@@ -1,6 +1,5 @@
 // Engine stand-in (plain stand-in for Unity): plain assets: TextAsset, Texture, Texture2D, RenderTexture (blank: only sizes
 // and names are kept), Font, Shader (Find keeps the name).
-using System;
 using System.Collections.Generic;
 using System.Text;
 

@@ -1,7 +1,4 @@
 // Engine stand-in (plain stand-in for Unity): Component (attached to a GameObject) and Behaviour (enabled: OnEnable/OnDisable).
-using System;
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Component : Object
