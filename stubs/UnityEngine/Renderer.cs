@@ -65,12 +65,6 @@ namespace UnityEngine
             }
             return m_Materials[i];
         }
-
-        internal virtual Mesh MeshOf()
-        {
-            MeshFilter mf = GetComponent<MeshFilter>();
-            return mf != null ? mf.sharedMesh : null;
-        }
     }
 
     public class MeshRenderer : Renderer { }
@@ -80,8 +74,6 @@ namespace UnityEngine
         [SerializeField] Mesh m_Mesh;
 
         public Mesh sharedMesh { get { return m_Mesh; } }
-
-        internal override Mesh MeshOf() { return m_Mesh; }
     }
 
     public sealed class MeshFilter : Component
