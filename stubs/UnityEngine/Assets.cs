@@ -47,7 +47,7 @@ namespace UnityEngine
             h = height;
         }
 
-        /// <summary>Reading the screen or a render texture: the stand-in has no picture, so the pixels stay as they are.</summary>
+        /// <summary>Reading the screen or a render texture: the stand-in has no picture.</summary>
         public void ReadPixels(Rect source, int destX, int destY) { }
 
         public void Apply() { }

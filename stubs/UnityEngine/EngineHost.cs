@@ -14,7 +14,7 @@
 //                                            states cleared.
 //   EngineHost.RunUntil(done, maxFrames = 3000, deltaTime = 1/30)  steps until done() is true (checked before each frame);
 //                                            returns false if maxFrames went by first.
-//   EngineHost.ApplicationFocus(bool), EngineHost.ApplicationPause(bool)   send OnApplicationFocus / OnApplicationPause
+//   EngineHost.ApplicationFocus(bool)        sends OnApplicationFocus
 //                                            to every live script.
 //   EngineHost.AddBackgroundTask(task)       background work (an HTTP request) that Step gives real time to (up to about one
 //                                            frame's length per frame while it runs), so stepped frames do not outrun it.
@@ -271,7 +271,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Sends a message to every live script (OnApplicationFocus, OnApplicationPause, OnLevelWasLoaded...).</summary>
+        /// <summary>Sends a message to every live script (OnApplicationFocus, OnLevelWasLoaded...).</summary>
         internal static void Broadcast(string message, object arg)
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())

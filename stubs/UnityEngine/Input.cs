@@ -2,9 +2,9 @@
 //   Input.SetMousePosition(Vector3)     the pointer position (screen pixels)
 //   Input.SetMouseButton(int, bool)     press (true) or release (false) a mouse button
 //   Input.SetKey(KeyCode, bool)         press or release a key
-//   Input.SetAxis(string, float)        the value GetAxis and GetAxisRaw answer for that axis (0 when never set)
+//   Input.SetAxis(string, float)        the value GetAxis answers for that axis (0 when never set)
 //   Input.SetTouches(params Touch[])    the touches of the coming frames (none: no arguments)
-// A press or release shows in GetMouseButtonDown/Up, GetKeyDown/Up and anyKeyDown during the next frame only
+// A press or release shows in GetMouseButtonDown/Up, GetKeyDown and anyKeyDown during the next frame only
 // (EngineHost.Step clears them at the end of the frame); held states stay until released. EngineHost.Reset clears all.
 using System.Collections.Generic;
 
