@@ -1,5 +1,5 @@
 // Engine stand-in (plain stand-in for Unity): legacy animation: clips (length, wrap mode, events), states (time, speed),
-// Play/Stop/CrossFade; playing states advance each frame after Update (scaled time) and fire their clips' events by name
+// Play/Stop; playing states advance each frame after Update (scaled time) and fire their clips' events by name
 // on the object's scripts (the argument picked by the method's parameter type). Poses are not computed. AnimationCurve
 // evaluates its keys (Hermite with the keys' tangents).
 // In a bundle: an AnimationClip asset {"name":"run","type":"AnimationClip","fields":{"length":1.2,"wrapMode":"Loop"}};
@@ -29,13 +29,11 @@ namespace UnityEngine
         readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
 
         public float length { get; set; } = 1f;
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
 
         public AnimationEvent[] events
         {
             get { return eventList.ToArray(); }
-            set { eventList.Clear(); if (value != null) eventList.AddRange(value); Sort(); }
         }
 
         public void AddEvent(AnimationEvent evt)
@@ -51,13 +49,11 @@ namespace UnityEngine
 
     public sealed class AnimationState
     {
-        internal Animation owner;
         internal bool playing;
         internal bool fresh;
 
         internal AnimationState(Animation owner, AnimationClip clip, string name)
         {
-            this.owner = owner;
             this.clip = clip;
             this.name = name;
             wrapMode = clip.wrapMode;
@@ -67,17 +63,9 @@ namespace UnityEngine
         public AnimationClip clip { get; private set; }
         public float time { get; set; }
         public float speed { get; set; } = 1f;
-        public float weight { get; set; }
-        public bool enabled { get; set; }
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
         public float length { get { return clip.length; } }
-
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
-        }
     }
 
     public sealed class Animation : Behaviour, IEnumerable
@@ -90,8 +78,6 @@ namespace UnityEngine
         List<AnimationState> states;
 
         public AnimationClip clip { get { return m_Clip; } set { m_Clip = value; } }
-        public bool playAutomatically { get { return m_PlayAutomatically; } set { m_PlayAutomatically = value; } }
-        public WrapMode wrapMode { get { return m_WrapMode; } set { m_WrapMode = value; } }
         public AnimationCullingType cullingType { get { return m_CullingType; } set { m_CullingType = value; } }
 
         List<AnimationState> States
@@ -123,8 +109,6 @@ namespace UnityEngine
 
         public IEnumerator GetEnumerator() { return new List<AnimationState>(States).GetEnumerator(); }
 
-        public int GetClipCount() { return States.Count; }
-
         public AnimationClip GetClip(string name)
         {
             AnimationState s = this[name];
@@ -137,13 +121,6 @@ namespace UnityEngine
             AnimationState old = Find(newName);
             if (old != null) all.Remove(old);
             all.Add(new AnimationState(this, clip, newName));
-        }
-
-        public void RemoveClip(string clipName)
-        {
-            List<AnimationState> all = States;
-            AnimationState old = Find(clipName);
-            if (old != null) all.Remove(old);
         }
 
         public bool isPlaying
@@ -172,39 +149,19 @@ namespace UnityEngine
                 if (s != target && s.layer == target.layer) StopState(s);
             if (!target.playing) { target.time = 0f; target.fresh = true; }
             target.playing = true;
-            target.enabled = true;
-            target.weight = 1f;
             return true;
         }
-
-        public void CrossFade(string animation) { Play(animation); }
-
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
 
         public void Stop()
         {
             foreach (AnimationState s in States) StopState(s);
         }
 
-        public void Stop(string name)
-        {
-            AnimationState s = this[name];
-            if (s != null) StopState(s);
-        }
-
         static void StopState(AnimationState s)
         {
             s.playing = false;
-            s.enabled = false;
             s.time = 0f;
         }
-
-        public void Rewind()
-        {
-            foreach (AnimationState s in States) s.time = 0f;
-        }
-
-        public void Sample() { }
 
         /// <summary>Starts the default clip when the component is first enabled in a scene (Play Automatically).</summary>
         internal void AutoPlay()
@@ -281,14 +238,6 @@ namespace UnityEngine
         }
 
         public AnimationCurve() { }
-
-        public Keyframe[] keys
-        {
-            get { return keyList.ToArray(); }
-            set { keyList.Clear(); if (value != null) keyList.AddRange(value); keyList.Sort((a, b) => a.time.CompareTo(b.time)); }
-        }
-
-        public int length { get { return keyList.Count; } }
 
         public float Evaluate(float time)
         {

@@ -16,13 +16,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class RangeAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(float min, float max)
         {
-            this.min = min;
-            this.max = max;
         }
     }
 
@@ -30,7 +25,6 @@ namespace UnityEngine
     public sealed class MultilineAttribute : Attribute
     {
         public MultilineAttribute() { }
-        public MultilineAttribute(int lines) { }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -46,13 +40,6 @@ namespace UnityEngine
         {
             m_Type0 = requiredComponent;
             m_Type1 = requiredComponent2;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
-            m_Type2 = requiredComponent3;
         }
     }
 }

@@ -28,8 +28,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal Kind kind;
@@ -60,8 +58,6 @@ namespace UnityEngine
             }
             Coroutine co = new Coroutine();
             co.owner = owner;
-            co.routine = routine;
-            co.methodName = methodName;
             co.stack.Push(routine);
             active.Add(co);
             Advance(co);
@@ -166,21 +162,9 @@ namespace UnityEngine
             finally { inEndOfFrame = false; }
         }
 
-        public static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in active.ToArray())
-                if (co.owner == owner && co.routine == routine) Kill(co);
-        }
-
         public static void Stop(MonoBehaviour owner, Coroutine routine)
         {
             if (routine != null && routine.owner == owner) Kill(routine);
-        }
-
-        public static void Stop(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine co in active.ToArray())
-                if (co.owner == owner && co.methodName == methodName) Kill(co);
         }
 
         public static void StopAll(MonoBehaviour owner)

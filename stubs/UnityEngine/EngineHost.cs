@@ -14,7 +14,7 @@
 //                                            states cleared.
 //   EngineHost.RunUntil(done, maxFrames = 3000, deltaTime = 1/30)  steps until done() is true (checked before each frame);
 //                                            returns false if maxFrames went by first.
-//   EngineHost.ApplicationFocus(bool), EngineHost.ApplicationPause(bool)   send OnApplicationFocus / OnApplicationPause
+//   EngineHost.ApplicationFocus(bool)        sends OnApplicationFocus
 //                                            to every live script.
 //   EngineHost.AddBackgroundTask(task)       background work (an HTTP request) that Step gives real time to (up to about one
 //                                            frame's length per frame while it runs), so stepped frames do not outrun it.
@@ -34,7 +34,6 @@ namespace UnityEngine
         public string name;
         public int buildIndex;
         public int handle;
-        public bool loaded = true;
     }
 
     public static class EngineHost
@@ -137,9 +136,6 @@ namespace UnityEngine
 
         /// <summary>Tells every live script the application gained (true) or lost (false) the focus: OnApplicationFocus.</summary>
         public static void ApplicationFocus(bool focus) { Broadcast("OnApplicationFocus", focus); }
-
-        /// <summary>Tells every live script the application was paused (true) or resumed (false): OnApplicationPause.</summary>
-        public static void ApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
 
         public static bool RunUntil(Func<bool> done, int maxFrames = 3000, float deltaTime = 1f / 30f)
         {
@@ -275,7 +271,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Sends a message to every live script (OnApplicationFocus, OnApplicationPause, OnLevelWasLoaded...).</summary>
+        /// <summary>Sends a message to every live script (OnApplicationFocus, OnLevelWasLoaded...).</summary>
         internal static void Broadcast(string message, object arg)
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())

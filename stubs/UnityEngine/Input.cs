@@ -2,9 +2,9 @@
 //   Input.SetMousePosition(Vector3)     the pointer position (screen pixels)
 //   Input.SetMouseButton(int, bool)     press (true) or release (false) a mouse button
 //   Input.SetKey(KeyCode, bool)         press or release a key
-//   Input.SetAxis(string, float)        the value GetAxis and GetAxisRaw answer for that axis (0 when never set)
+//   Input.SetAxis(string, float)        the value GetAxis answers for that axis (0 when never set)
 //   Input.SetTouches(params Touch[])    the touches of the coming frames (none: no arguments)
-// A press or release shows in GetMouseButtonDown/Up, GetKeyDown/Up and anyKeyDown during the next frame only
+// A press or release shows in GetMouseButtonDown/Up, GetKeyDown and anyKeyDown during the next frame only
 // (EngineHost.Step clears them at the end of the frame); held states stay until released. EngineHost.Reset clears all.
 using System.Collections.Generic;
 
@@ -20,7 +20,6 @@ namespace UnityEngine
         static Touch[] currentTouches = new Touch[0];
 
         public static Vector3 mousePosition { get; private set; }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static void SetMousePosition(Vector3 position) { mousePosition = position; }
 
@@ -50,7 +49,6 @@ namespace UnityEngine
             axes.Clear();
             currentTouches = new Touch[0];
             mousePosition = Vector3.zero;
-            multiTouchEnabled = true;
         }
 
         /// <summary>The event OnGUI sees this frame: the first key that went down (not a mouse button), else a non-key event.</summary>
@@ -61,13 +59,9 @@ namespace UnityEngine
             return new Event(false, KeyCode.None);
         }
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
-        public static bool anyKey { get { return held.Count > 0; } }
         public static bool anyKeyDown { get { return down.Count > 0; } }
 
         public static float GetAxis(string axisName)
@@ -76,10 +70,7 @@ namespace UnityEngine
             return axes.TryGetValue(axisName, out v) ? v : 0f;
         }
 
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-
         public static int touchCount { get { return currentTouches.Length; } }
         public static Touch GetTouch(int index) { return currentTouches[index]; }
-        public static Touch[] touches { get { return (Touch[])currentTouches.Clone(); } }
     }
 }

@@ -1,6 +1,6 @@
 // Engine stand-in (plain stand-in for Unity): colliders, Rigidbody, RaycastHit and Physics.Raycast/RaycastAll against the
-// enabled colliders of active scene objects (layer masks, max distance). Box and sphere colliders are hit as the oriented
-// box / sphere their transform gives; capsule, mesh and character controllers as their world bounds. As in Unity, a ray
+// enabled colliders of active scene objects (layer masks, max distance). Box colliders are hit as the oriented
+// box their transform gives; character controllers as their world bounds. As in Unity, a ray
 // does not hit a collider it starts inside, and triggers are hit too.
 // Triggers: after each FixedUpdate, every pair of enabled colliders of active objects, one of them a trigger and one of them
 // with a Rigidbody (or a CharacterController), whose world bounds overlap gets OnTriggerEnter(other) when the overlap
@@ -16,11 +16,9 @@ namespace UnityEngine
         internal Collider m_Collider;
 
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider { get { return m_Collider; } }
         public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
-        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
     }
 
     public class Collider : Component
@@ -28,7 +26,7 @@ namespace UnityEngine
         [SerializeField] bool m_Enabled = true;
         [SerializeField] bool m_IsTrigger;
 
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+        public bool enabled { get { return m_Enabled; } }
         public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 
@@ -41,18 +39,16 @@ namespace UnityEngine
         internal static Vector3 Abs(Vector3 v) { return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)); }
 
         /// <summary>Hit distance along the (unit) ray, or false.</summary>
-        internal virtual bool Intersect(Ray ray, out float distance, out Vector3 normal)
+        internal virtual bool Intersect(Ray ray, out float distance)
         {
             Bounds b = bounds;
-            return SlabTest(ray.origin, ray.direction, b.min, b.max, out distance, out normal);
+            return SlabTest(ray.origin, ray.direction, b.min, b.max, out distance);
         }
 
-        internal static bool SlabTest(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance, out Vector3 normal)
+        internal static bool SlabTest(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance)
         {
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-            normal = Vector3.zero;
             distance = 0f;
-            Vector3 nmin = Vector3.zero;
             for (int i = 0; i < 3; i++)
             {
                 float oi = o[i], di = d[i], lo = min[i], hi = max[i];
@@ -62,20 +58,13 @@ namespace UnityEngine
                     continue;
                 }
                 float t1 = (lo - oi) / di, t2 = (hi - oi) / di;
-                float sign = -1f;
-                if (t1 > t2) { float tt = t1; t1 = t2; t2 = tt; sign = 1f; }
-                if (t1 > tmin)
-                {
-                    tmin = t1;
-                    nmin = Vector3.zero;
-                    nmin[i] = sign;
-                }
+                if (t1 > t2) { float tt = t1; t1 = t2; t2 = tt; }
+                if (t1 > tmin) tmin = t1;
                 tmax = Math.Min(tmax, t2);
                 if (tmin > tmax) return false;
             }
             if (tmin < 0f) return false;
             distance = tmin;
-            normal = nmin;
             return true;
         }
     }
@@ -100,7 +89,7 @@ namespace UnityEngine
             }
         }
 
-        internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
+        internal override bool Intersect(Ray ray, out float distance)
         {
             Vector3 lo = transform.InverseTransformPoint(ray.origin);
             Vector3 ld = transform.InverseTransformDirection(ray.direction);
@@ -108,102 +97,11 @@ namespace UnityEngine
             ld = new Vector3(s.x != 0f ? ld.x / s.x : 0f, s.y != 0f ? ld.y / s.y : 0f, s.z != 0f ? ld.z / s.z : 0f);
             Vector3 h = Abs(m_Size) * 0.5f;
             float t;
-            Vector3 n;
             distance = 0f;
-            normal = Vector3.zero;
-            if (!SlabTest(lo, ld, m_Center - h, m_Center + h, out t, out n)) return false;
+            if (!SlabTest(lo, ld, m_Center - h, m_Center + h, out t)) return false;
             Vector3 hitWorld = transform.TransformPoint(lo + ld * t);
             distance = Vector3.Distance(ray.origin, hitWorld);
-            normal = transform.TransformDirection(n).normalized;
             return true;
-        }
-    }
-
-    public class SphereCollider : Collider
-    {
-        [SerializeField] Vector3 m_Center = Vector3.zero;
-        [SerializeField] float m_Radius = 0.5f;
-
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
-
-        float WorldRadius
-        {
-            get
-            {
-                Vector3 s = Abs(transform.lossyScale);
-                return m_Radius * Math.Max(s.x, Math.Max(s.y, s.z));
-            }
-        }
-
-        public override Bounds bounds
-        {
-            get { float r = WorldRadius; return new Bounds(transform.TransformPoint(m_Center), new Vector3(2 * r, 2 * r, 2 * r)); }
-        }
-
-        internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
-        {
-            Vector3 c = transform.TransformPoint(m_Center);
-            float r = WorldRadius;
-            Vector3 oc = ray.origin - c;
-            float b = Vector3.Dot(oc, ray.direction);
-            float cc = Vector3.Dot(oc, oc) - r * r;
-            float disc = b * b - cc;
-            distance = 0f;
-            normal = Vector3.zero;
-            if (disc < 0f) return false;
-            float t = -b - (float)Math.Sqrt(disc);
-            if (cc <= 0f || t < 0f) return false;
-            distance = t;
-            normal = (ray.origin + ray.direction * t - c).normalized;
-            return true;
-        }
-    }
-
-    public class CapsuleCollider : Collider
-    {
-        [SerializeField] Vector3 m_Center = Vector3.zero;
-        [SerializeField] float m_Radius = 0.5f;
-        [SerializeField] float m_Height = 2f;
-        [SerializeField] int m_Direction = 1;
-
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
-        public float height { get { return m_Height; } set { m_Height = value; } }
-        public int direction { get { return m_Direction; } set { m_Direction = value; } }
-
-        public override Bounds bounds
-        {
-            get
-            {
-                Vector3 size = new Vector3(2 * m_Radius, 2 * m_Radius, 2 * m_Radius);
-                size[m_Direction] = Math.Max(m_Height, 2 * m_Radius);
-                return new Bounds(transform.TransformPoint(m_Center), Vector3.Scale(size, Abs(transform.lossyScale)));
-            }
-        }
-    }
-
-    public class MeshCollider : Collider
-    {
-        [SerializeField] Mesh m_Mesh;
-
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
-
-        public override Bounds bounds
-        {
-            get
-            {
-                Mesh m = m_Mesh;
-                if (m == null)
-                {
-                    MeshFilter mf = GetComponent<MeshFilter>();
-                    if (mf != null) m = mf.sharedMesh;
-                }
-                if (m == null || m.vertices.Length == 0) return base.bounds;
-                Bounds b = new Bounds(transform.TransformPoint(m.vertices[0]), Vector3.zero);
-                foreach (Vector3 v in m.vertices) b.Encapsulate(transform.TransformPoint(v));
-                return b;
-            }
         }
     }
 
@@ -212,10 +110,6 @@ namespace UnityEngine
         [SerializeField] Vector3 m_Center = Vector3.zero;
         [SerializeField] float m_Radius = 0.5f;
         [SerializeField] float m_Height = 2f;
-
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
-        public float height { get { return m_Height; } set { m_Height = value; } }
 
         public override Bounds bounds
         {
@@ -229,16 +123,11 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        [SerializeField] float m_Mass = 1f;
         [SerializeField] bool m_UseGravity = true;
-        [SerializeField] bool m_IsKinematic;
         [SerializeField] RigidbodyConstraints m_Constraints;
 
-        public float mass { get { return m_Mass; } set { m_Mass = value; } }
         public bool useGravity { get { return m_UseGravity; } set { m_UseGravity = value; } }
-        public bool isKinematic { get { return m_IsKinematic; } set { m_IsKinematic = value; } }
         public RigidbodyConstraints constraints { get { return m_Constraints; } set { m_Constraints = value; } }
-        public Vector3 velocity { get; set; }
     }
 
     public static class Physics
@@ -312,9 +201,7 @@ namespace UnityEngine
             if (body != null && body.gameObject != go) body.gameObject.SendHere(message, other);
         }
 
-        public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h, float.PositiveInfinity, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
@@ -326,14 +213,7 @@ namespace UnityEngine
             return true;
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, float.PositiveInfinity, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, maxDistance, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask); }
-
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return RaycastAll(new Ray(origin, direction), maxDistance, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask); }
 
         /// <summary>Every hit within maxDistance, in the order the colliders were made (not sorted, as in Unity).</summary>
@@ -350,9 +230,8 @@ namespace UnityEngine
                     Collider col = c as Collider;
                     if (col == null || col.destroyed || !col.enabled) continue;
                     float d;
-                    Vector3 n;
-                    if (!col.Intersect(r, out d, out n) || d > maxDistance) continue;
-                    RaycastHit h = new RaycastHit { point = r.origin + r.direction * d, normal = n, distance = d };
+                    if (!col.Intersect(r, out d) || d > maxDistance) continue;
+                    RaycastHit h = new RaycastHit { point = r.origin + r.direction * d, distance = d };
                     h.m_Collider = col;
                     hits.Add(h);
                 }

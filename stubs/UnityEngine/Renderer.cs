@@ -6,15 +6,10 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        [SerializeField] bool m_Enabled = true;
         [SerializeField] Material[] m_Materials = new Material[0];
         [SerializeField] int m_LightmapIndex = -1;
         [SerializeField] Vector4 m_LightmapScaleOffset = new Vector4(1f, 1f, 0f, 0f);
         bool[] instanced = new bool[0];
-
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-
-        public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 
         public int lightmapIndex { get { return m_LightmapIndex; } set { m_LightmapIndex = value; } }
 
@@ -56,11 +51,6 @@ namespace UnityEngine
                 for (int i = 0; i < res.Length; i++) res[i] = Instance(i);
                 return res;
             }
-            set
-            {
-                SetShared(value);
-                for (int i = 0; i < instanced.Length; i++) instanced[i] = true;
-            }
         }
 
         Material Instance(int i)
@@ -75,25 +65,6 @@ namespace UnityEngine
             }
             return m_Materials[i];
         }
-
-        /// <summary>The world box of the object's mesh (MeshFilter or skinned mesh), else a unit box at the transform.</summary>
-        public Bounds bounds
-        {
-            get
-            {
-                Mesh m = MeshOf();
-                if (m == null || m.vertices.Length == 0) return new Bounds(transform.position, Collider.Abs(transform.lossyScale));
-                Bounds b = new Bounds(transform.TransformPoint(m.vertices[0]), Vector3.zero);
-                foreach (Vector3 v in m.vertices) b.Encapsulate(transform.TransformPoint(v));
-                return b;
-            }
-        }
-
-        internal virtual Mesh MeshOf()
-        {
-            MeshFilter mf = GetComponent<MeshFilter>();
-            return mf != null ? mf.sharedMesh : null;
-        }
     }
 
     public class MeshRenderer : Renderer { }
@@ -102,9 +73,7 @@ namespace UnityEngine
     {
         [SerializeField] Mesh m_Mesh;
 
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
-
-        internal override Mesh MeshOf() { return m_Mesh; }
+        public Mesh sharedMesh { get { return m_Mesh; } }
     }
 
     public sealed class MeshFilter : Component
@@ -131,7 +100,6 @@ namespace UnityEngine
                 }
                 return m_Mesh;
             }
-            set { m_Mesh = value; instanced = true; }
         }
     }
 
@@ -146,20 +114,11 @@ namespace UnityEngine
 
         public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = value != null ? (Vector3[])value.Clone() : new Vector3[0]; } }
         public Vector2[] uv { get { return (Vector2[])uvs.Clone(); } set { uvs = value != null ? (Vector2[])value.Clone() : new Vector2[0]; } }
-        public Color[] colors { get { return (Color[])cols.Clone(); } set { cols = value != null ? (Color[])value.Clone() : new Color[0]; } }
         public int[] triangles { get { return (int[])tris.Clone(); } set { tris = value != null ? (int[])value.Clone() : new int[0]; } }
         public int vertexCount { get { return verts.Length; } }
 
         /// <summary>The box around the vertices, as RecalculateBounds last made it (or as set).</summary>
         public Bounds bounds { get; set; }
-
-        public void Clear()
-        {
-            verts = new Vector3[0];
-            uvs = new Vector2[0];
-            cols = new Color[0];
-            tris = new int[0];
-        }
 
         public void RecalculateBounds()
         {
@@ -167,8 +126,6 @@ namespace UnityEngine
             foreach (Vector3 v in verts) b.Encapsulate(v);
             bounds = b;
         }
-
-        public void RecalculateNormals() { }
 
         internal override Object CloneObject()
         {
