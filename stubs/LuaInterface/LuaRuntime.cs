@@ -95,7 +95,6 @@ function R.bindthis(o, get, set)
   return setmetatable({}, { __index = function(_, k) return get(o, k) end, __newindex = function(_, k, v) set(o, k, v) end })
 end
 function R.get(t, k) return t[k] end
-function R.set(t, k, v) t[k] = v end
 function R.path(name)
   local v = _G
   for part in name:gmatch('[^%.]+') do

@@ -459,17 +459,6 @@ namespace LuaInterface
             return o;
         }
 
-        internal void TableSet(LuaTable t, object key, object value)
-        {
-            int top = LuaDLL.lua_gettop(L);
-            PushRuntime(L, "set");
-            t.PushRef(L);
-            ToLua.Push(L, key);
-            ToLua.Push(L, value);
-            if (LuaDLL.lua_pcall(L, 3, 0, 0) != 0) { string err = LuaDLL.lua_tostring(L, -1); LuaDLL.lua_settop(L, top); throw new LuaException(err); }
-            LuaDLL.lua_settop(L, top);
-        }
-
         internal void BindThis(IntPtr L, LuaCSFunction get, LuaCSFunction set)
         {
             PushRuntime(L, "bindthis");

@@ -1,6 +1,4 @@
-// tolua replacement (on KeraLua's native Lua 5.4): a Lua table read and written from C#.
-using System;
-
+// tolua replacement (on KeraLua's native Lua 5.4): a Lua table read from C#.
 namespace LuaInterface
 {
     public class LuaTable : LuaBaseRef
@@ -11,13 +9,11 @@ namespace LuaInterface
         public object this[string key]
         {
             get { return luaState.TableGet(this, key); }
-            set { luaState.TableSet(this, key, value); }
         }
 
         public object this[int key]
         {
             get { return luaState.TableGet(this, key); }
-            set { luaState.TableSet(this, key, value); }
         }
 
         public LuaFunction GetLuaFunction(string name)

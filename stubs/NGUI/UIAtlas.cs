@@ -1,6 +1,5 @@
-// NGUI replacement: atlases with their sprite entries, bitmap fonts and the text alignment enum (data only).
+// NGUI replacement: atlases, sprite entries, bitmap fonts and the text alignment enum (data only).
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 [Serializable]
@@ -9,10 +8,7 @@ public class UISpriteData
     public string name;
 }
 
-public class UIAtlas : MonoBehaviour
-{
-    public List<UISpriteData> spriteList = new List<UISpriteData>();
-}
+public class UIAtlas : MonoBehaviour { }
 
 public class UIFont : MonoBehaviour { }
 

@@ -22,6 +22,4 @@ public class UIEventListener : MonoBehaviour
     {
         if (onClick != null) onClick(gameObject);
     }
-
-    public static UIEventListener Get(GameObject go) { return NGUITools.AddMissingComponent<UIEventListener>(go); }
 }
