@@ -31,7 +31,7 @@ public class UIPanel : UIRect
 
 public class UIDrawCall : MonoBehaviour
 {
-    public enum Clipping { None = 0, TextureMask = 1, SoftClip = 3, ConstrainButDontClip = 4 }
+    public enum Clipping { None = 0, SoftClip = 3 }
 
     public delegate void OnRenderCallback(Material mat);
 

@@ -4,8 +4,8 @@ using UnityEngine;
 
 public class UIPopupList : UIWidgetContainer
 {
-    public enum Position { Auto, Above, Below }
-    public enum OpenOn { ClickOrTap, RightClick, DoubleClick, Manual }
+    public enum Position { Auto }
+    public enum OpenOn { ClickOrTap }
 
     public delegate void LegacyEvent(string val);
 
