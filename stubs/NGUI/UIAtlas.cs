@@ -3,10 +3,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class UISpriteData
-{
-    public string name;
-}
+public class UISpriteData { }
 
 public class UIAtlas : MonoBehaviour { }
 

@@ -58,7 +58,6 @@ public class UIWidget : UIRect
 
 public class UISprite : UIWidget
 {
-    public UIAtlas atlas;
     public string spriteName;
 }
 
