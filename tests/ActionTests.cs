@@ -15,10 +15,8 @@ static class LuaRecorder
 {
     public static LuaManager Boot()
     {
-        TestWorld.Reset();
-        Example.BootScene.Build();
-        Assert.True(TestWorld.Run(() => TestWorld.Logged("Main.Enter")));
-        LuaManager lua = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
+        TestWorld.BootToLua();
+        LuaManager lua = TestWorld.Lua;
         lua.DoString("rec = {} function R(...) local t = {} for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end " +
             "rec[#rec + 1] = table.concat(t, ' ') end function Rec() local s = table.concat(rec, ';') rec = {} return s end " +
             "EventHandle = { Call = function(e) local t = { e.evtKey, e.arg } t[3] = e.luaTbl and e.luaTbl.name R(table.unpack(t)) end }");
@@ -286,7 +284,7 @@ public class ActionTests
         early.AddComponent<NguiBaseBinding>().ModuleName = "BagView";
         early.SetActive(true);
         Assert.True(TestWorld.Run(() => TestWorld.Logged("Main.Enter")));
-        LuaManager lua = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
+        LuaManager lua = TestWorld.Lua;
         lua.DoString("BagView = { InitProperty = function(c) print('InitProperty ' .. type(c)) end }");
         TestWorld.Frames(2);
         Assert.False(TestWorld.Logged("InitProperty"));

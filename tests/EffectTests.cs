@@ -65,7 +65,7 @@ public class EffectTests
     {
         TestWorld.Reset();
         AppFacade.Instance.StartUp();
-        LuaFramework.LuaManager lua = AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr");
+        LuaFramework.LuaManager lua = TestWorld.Lua;
         lua.DoString("shakes = 0 function OnShaken() shakes = shakes + 1 end function Shaker() return OnShaken end function Shakes() return shakes end");
         GameObject go = new GameObject("Cam");
         go.transform.localPosition = new Vector3(1, 2, 3);

@@ -306,6 +306,6 @@ static class Loading
         DebugConsts.HotFix = false;
         AppFacade.Instance.StartUp();
         TestWorld.Frames(1);
-        return AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
+        return TestWorld.Lua;
     }
 }

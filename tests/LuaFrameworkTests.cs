@@ -30,7 +30,7 @@ public class LuaFrameworkTests
         AppFacade.Instance.StartUp();
         GameManager game = AppFacade.Instance.GetManager<GameManager>("GameManager");
         Assert.True(TestWorld.Run(() => game.initialize, 10));
-        return AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
+        return TestWorld.Lua;
     }
 
     /// <summary>The values of Lua expressions, read through CallFunction.</summary>

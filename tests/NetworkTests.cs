@@ -17,10 +17,8 @@ public class NetworkTests
     /// </summary>
     internal static GameObject Boot(string channel = "101")
     {
-        TestWorld.Reset(channel);
-        GameObject app = Example.BootScene.Build();
-        Assert.True(TestWorld.Run(() => TestWorld.Logged("Main.Enter")));
-        AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr").DoString(@"
+        GameObject app = TestWorld.BootToLua(channel);
+        TestWorld.Lua.DoString(@"
             local function rec(name, ...)
                 local t = {}
                 for _, f in ipairs({...}) do

@@ -168,7 +168,7 @@ public class SdkTests
     {
         SDKStandIn.Calls.Clear();
         NetworkTests.Boot("105");
-        AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr").DoString(
+        TestWorld.Lua.DoString(
             "AppsFlyerMgr.setCustomerUserID('u1') AppsFlyerMgr.Purchase('gem', 'USD', 1.5, 2)");
         Assert.Contains("AppsFlyerMgr.setCustomerUserID u1", SDKStandIn.Calls);
         Assert.Contains("AppsFlyerMgr.Purchase gem USD 1.5 2", SDKStandIn.Calls);

@@ -82,6 +82,26 @@ public static class TestWorld
     }
 
     /// <summary>
+    /// The running program: the boot scene stepped until Lua's Main.Enter has run. Returns
+    /// AppStart's object.
+    /// </summary>
+    public static GameObject BootToLua(string channel = "101")
+    {
+        Reset(channel);
+        GameObject app = Example.BootScene.Build();
+        Assert.True(Run(() => Logged("Main.Enter")));
+        return app;
+    }
+
+    /// <summary>
+    /// The Lua manager AppFacade added.
+    /// </summary>
+    public static LuaFramework.LuaManager Lua
+    {
+        get { return AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr"); }
+    }
+
+    /// <summary>
     /// Steps frames of 1/30 s until done holds; false when it never does.
     /// </summary>
     public static bool Run(Func<bool> done, int frames = 3000)

@@ -29,14 +29,8 @@ public class UiTests
     /// </summary>
     static LuaManager Boot()
     {
-        TestWorld.Reset();
-        Example.BootScene.Build();
-        Assert.True(TestWorld.Run(() =>
-        {
-            GameManager game = AppFacade.Instance.GetManager<GameManager>("GameManager");
-            return game != null && game.initialize;
-        }));
-        return AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
+        TestWorld.BootToLua();
+        return TestWorld.Lua;
     }
 
     /// <summary>
