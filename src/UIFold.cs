@@ -47,8 +47,7 @@ public class UIFold : MonoBehaviour
     {
         if (!isPlay) return;
 
-        // Unscaled dt is measured from frameTime, which InitData sets, so the first step covers
-        // the time since then.
+        // Unscaled dt is measured from frameTime, which InitData and each fold start set.
         float dt = ignoreTimeScale ? Time.realtimeSinceStartup - frameTime : Time.deltaTime;
 
         if (ignoreTimeScale)
@@ -85,6 +84,7 @@ public class UIFold : MonoBehaviour
     {
         target_proportion = 1;
         stayTime = delayTime;
+        frameTime = Time.realtimeSinceStartup;
         isPlay = true;
     }
     public void SetCallBack(Action mCallback)
@@ -98,6 +98,7 @@ public class UIFold : MonoBehaviour
     {
         target_proportion = 0;
         stayTime = delayTime;
+        frameTime = Time.realtimeSinceStartup;
         isPlay = true;
     }
     public void InitData()
@@ -138,6 +139,7 @@ public class UIFold : MonoBehaviour
         isPlay = true;
 
         stayTime = delayTime;
+        frameTime = Time.realtimeSinceStartup;
     }
     void FordFinish()
     {

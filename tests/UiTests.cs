@@ -108,6 +108,17 @@ public class UiTests
         Assert.Null(PanelManager.GetTran("BagPanel", "ui_title"));
         TestWorld.Frames(1);
         Assert.Equal(0, GameObject.Find("UIRoot/Container_Alert").transform.childCount);
+
+        // The default view name is the folder path; a hidden panel made with it is reused too.
+        panels.CreatePanel("bag/BagPanel", Layout.UI, (LuaFunction)fns[0], (LuaFunction)fns[1]);
+        Assert.True(TestWorld.Run(() => ((string)lua.CallFunction("PanelTest.get")[0]).Length == 30));
+        GameObject bag = (GameObject)lua.CallFunction("PanelTest.get")[1];
+        bag.SetActive(false);
+        panels.CreatePanel("bag/BagPanel", Layout.UI, (LuaFunction)fns[0], (LuaFunction)fns[1]);
+        Assert.True(TestWorld.Run(() => ((string)lua.CallFunction("PanelTest.get")[0]).Length == 40));
+        Assert.Same(bag, lua.CallFunction("PanelTest.get")[1]);
+        Assert.True(bag.activeSelf);
+        Assert.Equal(1, container.childCount);
     }
 
     [Fact]
@@ -260,6 +271,18 @@ public class UiTests
         fold.enabled = false;
         Assert.Equal(10, item.leftAnchor.absolute);
         Assert.Equal(3, calls);
+
+        // With ignoreTimeScale a fold steps from its start, not from InitData two seconds before.
+        fold.enabled = true;
+        fold.ignoreTimeScale = true;
+        Step(16, 0.125f);
+        fold.SetCallBack(() => calls++);
+        fold.FoldOpen();
+        EngineHost.Step(0.125f);
+        Assert.Equal(35, item.leftAnchor.absolute);
+        Step(5, 0.125f);
+        Assert.Equal(110, item.leftAnchor.absolute);
+        Assert.Equal(4, calls);
     }
 
     [Fact]

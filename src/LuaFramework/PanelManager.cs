@@ -77,8 +77,7 @@ namespace LuaFramework {
             // The prefab name is the last path segment, so "ui/bag/BagPanel" gives "BagPanel". A
             // path with no '/' is used whole.
             string loadAssetName = assetPath.Split('/')[assetPath.Split('/').Length - 1];
-            // The view name serves as the index key and as the child name searched for reuse. It
-            // defaults to the full asset path.
+            // The view name serves as the index key. It defaults to the full asset path.
             viewName = viewName == null ? assetPath : viewName;
 
             if (obj == null) {
@@ -86,8 +85,9 @@ namespace LuaFramework {
             }
 
             Transform parentTrans = GetParent(layout);
-            // FindChild checks only direct children of the layer container.
-            trans = parentTrans.FindChild(viewName);
+            // FindChild checks only direct children of the layer container, for the prefab name a
+            // new panel is given below.
+            trans = parentTrans.FindChild(loadAssetName);
             // A hidden panel already under the container is reactivated and passed to init and
             // func again instead of being instantiated. Its existing index entry is left as it is.
             if (trans != null && !trans.gameObject.activeInHierarchy || asset == null) {
