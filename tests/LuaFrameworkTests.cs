@@ -106,6 +106,25 @@ public class LuaFrameworkTests
     }
 
     [Fact]
+    public void B1_the_opened_libraries_are_reached_by_require_and_bit_as_a_global()
+    {
+        LuaManager lua = StartLua();
+        Assert.Equal(new object[] { "table", "table", "table", "table" },
+            Eval(lua, "type(require 'lpeg'), type(require 'pb'), type(require 'socket.core'), type(bit)"));
+    }
+
+    [Fact]
+    public void B2_CallMethod_calls_of_one_function_do_not_grow_the_registry()
+    {
+        LuaManager lua = StartLua(Lua + "Mod.lua", Mod, Lua + "Main.lua", "require 'Mod' Main = { Enter = function() end }");
+        lua.DoString("function Registry() local n = 0 for _ in pairs(debug.getregistry()) do n = n + 1 end return n end");
+        Util.CallMethod("Mod", "Add", 0, 0);
+        object[] before = lua.CallFunction("Registry");
+        for (int i = 0; i < 1000; i++) Util.CallMethod("Mod", "Add", i, 1);
+        Assert.Equal(before, lua.CallFunction("Registry"));
+    }
+
+    [Fact]
     public void B6_Lua_functions_become_delegates_and_delegates_are_called_from_Lua()
     {
         LuaManager lua = StartLua();

@@ -177,6 +177,18 @@ public class LuaWrapTests
         Assert.Contains("isVisible is read-only", (string)r[10]);
     }
 
+    [Fact]
+    public void B5_a_wrong_struct_value_raises_a_Lua_error()
+    {
+        lua = LuaFrameworkTests.StartLua();
+        UIDragDropItem item = new GameObject("item").AddComponent<UIDragDropItem>();
+        object[] r = Lua("local item = ... return pcall(function() item.scaleVec = 5 end)", item);
+        Assert.Equal(false, r[0]);
+        Assert.Contains("bad argument #2 (UnityEngine.Vector3 expected, got number)", (string)r[1]);
+        lua.DoString("After = true");
+        Assert.Equal(new object[] { true }, Eval("After"));
+    }
+
     static object[] Eval(string exprs)
     {
         return LuaFrameworkTests.Eval(lua, exprs);

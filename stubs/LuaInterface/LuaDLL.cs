@@ -170,15 +170,29 @@ namespace LuaInterface
             LuaState.Get(L).BindThis(L, get, set);
         }
 
-        // The native libraries of tolua are not part of the replacement: each opener leaves a plain module table.
+        // The native libraries of tolua are not part of the replacement: each opener leaves a plain module table,
+        // registered in package.loaded under its name (and bit as a global too) as the native ones register themselves.
+        static int OpenModule(IntPtr L, string name, bool global = false)
+        {
+            lua_newtable(L);
+            if (global) { lua_pushvalue(L, -1); lua_setglobal(L, name); }
+            lua_pushstring(L, "_LOADED");
+            lua_rawget(L, LuaIndexes.LUA_REGISTRYINDEX);
+            lua_pushstring(L, name);
+            lua_pushvalue(L, -3);
+            lua_rawset(L, -3);
+            lua_pop(L, 1);
+            return 1;
+        }
+
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
-        public static int luaopen_pb(IntPtr L) { lua_newtable(L); return 1; }
+        public static int luaopen_pb(IntPtr L) { return OpenModule(L, "pb"); }
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
-        public static int luaopen_lpeg(IntPtr L) { lua_newtable(L); return 1; }
+        public static int luaopen_lpeg(IntPtr L) { return OpenModule(L, "lpeg"); }
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
-        public static int luaopen_bit(IntPtr L) { lua_newtable(L); return 1; }
+        public static int luaopen_bit(IntPtr L) { return OpenModule(L, "bit", true); }
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
-        public static int luaopen_socket_core(IntPtr L) { lua_newtable(L); return 1; }
+        public static int luaopen_socket_core(IntPtr L) { return OpenModule(L, "socket.core"); }
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
         public static int luaopen_cjson(IntPtr L) { lua_newtable(L); return 1; }
         [MonoPInvokeCallback(typeof(LuaCSFunction))]

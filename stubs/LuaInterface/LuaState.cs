@@ -26,6 +26,7 @@ namespace LuaInterface
         readonly Dictionary<object, int> objectIndex = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
         readonly Dictionary<object, int> enumIndex = new Dictionary<object, int>();
         internal readonly Dictionary<(Type, IntPtr, LuaTable), LuaDelegate> delegates = new Dictionary<(Type, IntPtr, LuaTable), LuaDelegate>();
+        readonly Dictionary<string, LuaFunction> functions = new Dictionary<string, LuaFunction>();
 
         public LuaState()
         {
@@ -205,20 +206,20 @@ namespace LuaInterface
             LuaDLL.lua_settop(L, top);
         }
 
-        // Looks up a dotted name ("Main.Enter") from the globals; null unless it holds a value of the given Lua type.
-        object GetPath(string name, int type)
+        // Looks up a dotted name ("Main.Enter") from the globals. One LuaFunction is kept per name until the state
+        // is disposed; a name Lua has since given another function gets a new one (the old one stays with its holders).
+        public LuaFunction GetFunction(string name, bool beLogMiss = true)
         {
             int top = LuaDLL.lua_gettop(L);
             PushRuntime(L, "path");
             LuaDLL.lua_pushstring(L, name);
-            object o = LuaDLL.lua_pcall(L, 1, 1, 0) == 0 && LuaDLL.lua_type(L, -1) == type ? ToLua.ToVarObject(L, -1) : null;
+            LuaFunction f = null;
+            if (LuaDLL.lua_pcall(L, 1, 1, 0) == 0 && LuaDLL.lua_type(L, -1) == LuaDLL.LUA_TFUNCTION
+                && (!functions.TryGetValue(name, out f) || !f.IsAlive || f.pointer != LuaDLL.lua_topointer(L, -1)))
+            {
+                f = functions[name] = ToFunction(L, -1);
+            }
             LuaDLL.lua_settop(L, top);
-            return o;
-        }
-
-        public LuaFunction GetFunction(string name, bool beLogMiss = true)
-        {
-            LuaFunction f = GetPath(name, LuaDLL.LUA_TFUNCTION) as LuaFunction;
             if (f == null && beLogMiss) Debugger.LogWarning("Lua function " + name + " does not exist");
             return f;
         }
@@ -241,6 +242,7 @@ namespace LuaInterface
             objects.Clear();
             objectIndex.Clear();
             delegates.Clear();
+            functions.Clear();
         }
 
         // ---- modules and classes ----

@@ -1,7 +1,8 @@
 // tolua replacement (on KeraLua's native Lua 5.4): moving C# values to and from the Lua stack.
 // C# objects are userdata carrying their class's metatable (the same object gives the same userdata
-// while Lua holds it); Vector2/3/4, Quaternion and Color are tables {x,y,z,w} / {r,g,b,a} with their
-// class's metatable; enums are one cached userdata per value; delegates are userdata callable from Lua.
+// while Lua holds it); Vector2/3/4, Quaternion, Color and RaycastHit are tables {x,y,z,w} / {r,g,b,a} /
+// {transform,point,collider,distance} with their class's metatable; enums are one cached userdata per value;
+// delegates are userdata callable from Lua.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -45,6 +46,7 @@ namespace LuaInterface
                 case Vector4 v4: PushStruct(L, o, "x", v4.x, "y", v4.y, "z", v4.z, "w", v4.w); return;
                 case Quaternion q: PushStruct(L, o, "x", q.x, "y", q.y, "z", q.z, "w", q.w); return;
                 case Color col: PushStruct(L, o, "r", col.r, "g", col.g, "b", col.b, "a", col.a); return;
+                case RaycastHit h: PushStruct(L, o, "transform", h.transform, "point", h.point, "collider", h.collider, "distance", h.distance); return;
             }
             LuaState.Get(L).PushObject(L, o);
         }
@@ -55,7 +57,7 @@ namespace LuaInterface
             for (int i = 0; i < fields.Length; i += 2)
             {
                 LuaDLL.lua_pushstring(L, (string)fields[i]);
-                LuaDLL.lua_pushnumber(L, (float)fields[i + 1]);
+                Push(L, fields[i + 1]);
                 LuaDLL.lua_rawset(L, -3);
             }
             LuaDLL.lua_rawgeti(L, LuaIndexes.LUA_REGISTRYINDEX, LuaState.Get(L).ClassRef(o.GetType()));
@@ -110,6 +112,7 @@ namespace LuaInterface
 
         static object ToStruct(IntPtr L, int idx, Type t)
         {
+            if (LuaDLL.lua_type(L, idx) != LuaDLL.LUA_TTABLE) throw LuaException.ArgError(L, idx, t.FullName);
             if (t == typeof(Vector2)) return new Vector2(Field(L, idx, "x"), Field(L, idx, "y"));
             if (t == typeof(Vector3)) return new Vector3(Field(L, idx, "x"), Field(L, idx, "y"), Field(L, idx, "z"));
             if (t == typeof(Vector4)) return new Vector4(Field(L, idx, "x"), Field(L, idx, "y"), Field(L, idx, "z"), Field(L, idx, "w"));
