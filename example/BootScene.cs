@@ -23,8 +23,9 @@ namespace Example
         }
 
         /// <summary>
-        /// Builds UIRoot with its layer containers and the NGUI camera, the main camera, and
-        /// AppStart on a child of a parent object. Returns AppStart's object.
+        /// Builds UIRoot with its layer containers and the NGUI camera (orthographic, 2 high, as NGUI
+        /// makes it; UIRoot scales the UI to it), the main camera, and AppStart on a child of a parent
+        /// object. Returns AppStart's object.
         /// </summary>
         public static GameObject Build()
         {
@@ -35,7 +36,12 @@ namespace Example
             GameObject uiCamera = new GameObject("Camera");
             uiCamera.layer = nguiLayer;
             uiCamera.transform.parent = uiRoot.transform;
-            uiCamera.AddComponent<Camera>().cullingMask = 1 << nguiLayer;
+            Camera camera = uiCamera.AddComponent<Camera>();
+            camera.cullingMask = 1 << nguiLayer;
+            camera.orthographic = true;
+            camera.orthographicSize = 1;
+            camera.nearClipPlane = -10;
+            camera.farClipPlane = 10;
             uiCamera.AddComponent<UICamera>();
             foreach (string name in new[] { "Container_Float", "Container_Main", "Container_UI", "Container_Alert",
                 "Container_Load", "Container_Aquire", "Container_NewGuild" })

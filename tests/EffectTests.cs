@@ -222,7 +222,8 @@ public class EffectTests
         UIRoot root = new GameObject("UIRoot").AddComponent<UIRoot>();
         GameObject panelGo = new GameObject("Panel");
         panelGo.transform.SetParent(root.transform);
-        panelGo.transform.position = new Vector3(0.5f, 0.25f, 0);
+        // At (0.5, 0.25) in the world once UIRoot scales itself by 2 / 720.
+        panelGo.transform.localPosition = new Vector3(180, 90, 0);
         UIPanel panel = panelGo.AddComponent<UIPanel>();
         panel.clipping = UIDrawCall.Clipping.SoftClip;
         panel.baseClipRegion = new Vector4(0, 0, 200, 100);

@@ -146,6 +146,42 @@ public class MovementTests
     }
 
     [Fact]
+    public void F6_NGUIJoystick_under_the_booted_UIRoot_moves_the_player_only_for_a_touch_inside_its_area()
+    {
+        LuaManager lua = LuaRecorder.Boot();
+        using (GameServer.Server server = new GameServer.Server(0, null))
+        {
+            MeMoveControl me = Me(lua, server);
+            GameObject rocker = new GameObject("Rocker");
+            rocker.transform.SetParent(GameObject.Find("UIRoot/Container_Main").transform, false);
+            rocker.transform.localPosition = new Vector3(-400, -150, 0);
+            rocker.AddComponent<UISprite>().width = 200;
+            GameObject thumb = new GameObject("Thumb");
+            thumb.transform.SetParent(rocker.transform, false);
+            thumb.AddComponent<UISprite>().width = 84;
+            thumb.AddComponent<NGUIJoystick>().rockerTr = rocker.transform;
+            TestWorld.Frames(1);
+            Vector3 start = me.transform.position;
+            // On the 1280 x 720 screen the stick's area ends at x 909 and its base shows at (240, 210).
+            Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(1200, 200), phase = TouchPhase.Began });
+            TestWorld.Frames(1);
+            Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(1100, 200), phase = TouchPhase.Moved });
+            TestWorld.Frames(3);
+            Assert.Equal(start, me.transform.position);
+            Input.SetTouches(new Touch { fingerId = 2, position = new Vector2(240, 210), phase = TouchPhase.Began });
+            TestWorld.Frames(1);
+            Input.SetTouches(new Touch { fingerId = 2, position = new Vector2(300, 210), phase = TouchPhase.Moved });
+            TestWorld.Frames(3);
+            Near(new Vector3(60, 0, 0), thumb.transform.localPosition);
+            Assert.True((me.transform.position - start).magnitude > 0.4f);
+            Input.SetTouches(new Touch { fingerId = 2, position = new Vector2(300, 210), phase = TouchPhase.Ended });
+            TestWorld.Frames(2);
+            Assert.False(NGUIJoystick.IsPressed || MeMoveControl.isCanMove);
+            LuaHelper.GetNetManager().Disconnect();
+        }
+    }
+
+    [Fact]
     public void F7_ShootRotateControl_turns_with_a_moving_touch_within_its_limits()
     {
         TestWorld.Reset();
@@ -399,6 +435,18 @@ public class MovementTests
         Assert.Equal(new Vector3(2, 0, 2), walker.transform.position);
     }
 
+    [Fact]
+    public void F8_MoveByPath_ends_on_its_last_point_turned_by_the_unset_rotation_to_identity()
+    {
+        TestWorld.Reset();
+        Map("....", "....", "....");
+        Ground("Ground", new Vector3(2, -0.5f, 1.5f), new Vector3(4, 1, 3));
+        MoveControl walker = Mover<MoveControl>("Walker", new Vector3(0.5f, 0, 0.5f));
+        walker.MoveByPath(new List<Vector2> { new Vector2(1, 0.5f), new Vector2(1.5f, 1) });
+        Assert.True(TestWorld.Run(() => !walker.isMove(), 100));
+        Assert.Equal((new Vector3(1.5f, 0, 1), Quaternion.identity), (walker.transform.position, walker.transform.rotation));
+    }
+
     static bool Wait(Func<bool> done)
     {
         Stopwatch time = Stopwatch.StartNew();
@@ -421,31 +469,41 @@ public class MovementTests
         return moves;
     }
 
+    /// <summary>
+    /// The player at (5, 0, 5) on an open map of 10 by 10 tiles (no ground), reporting its moves to the stand-in game server.
+    /// </summary>
+    static MeMoveControl Me(LuaManager lua, GameServer.Server server)
+    {
+        lua.DoString("LoginCtrl = { OnConnectServer = function() R('connected') end } " +
+            "Network = { InitConnect = function() end, StartConnectServer = function() end, ConnectStateChanged = function() end } " +
+            "MeView = { GetIsSprint = function() return false end }");
+        server.Start();
+        LuaHelper.GetNetManager().InitSocket("127.0.0.1", server.GatePort, "7");
+        Assert.True(Wait(() => LuaRecorder.Rec(lua) == "connected"));
+        Map("..........", "..........", "..........", "..........", "..........",
+            "..........", "..........", "..........", "..........", "..........");
+        ActionMgr.Clear();
+        ActionMgr.AddClipState("run", ActionState.RUN);
+        GameObject go = new GameObject("Me");
+        go.transform.position = new Vector3(5, 0, 5);
+        go.AddComponent<Animation>().clip = new AnimationClip { name = "run" };
+        ActionMgr act = go.AddComponent<ActionMgr>();
+        MeMoveControl me = go.AddComponent<MeMoveControl>();
+        me.target = go.transform;
+        me.actMgr = act;
+        return me;
+    }
+
     [Fact]
     public void F9_MeMoveControl_moves_by_the_joystick_turned_by_the_camera_and_reports_to_the_server()
     {
         LuaManager lua = LuaRecorder.Boot();
-        lua.DoString("LoginCtrl = { OnConnectServer = function() R('connected') end } " +
-            "Network = { InitConnect = function() end, StartConnectServer = function() end, ConnectStateChanged = function() end } " +
-            "MeView = { GetIsSprint = function() return false end }");
         using (GameServer.Server server = new GameServer.Server(0, null))
         {
-            server.Start();
-            LuaHelper.GetNetManager().InitSocket("127.0.0.1", server.GatePort, "7");
-            Assert.True(Wait(() => LuaRecorder.Rec(lua) == "connected"));
-            Map("..........", "..........", "..........", "..........", "..........",
-                "..........", "..........", "..........", "..........", "..........");
+            MeMoveControl me = Me(lua, server);
+            GameObject go = me.gameObject;
             Ground("Ground", new Vector3(5, -0.5f, 5), new Vector3(10, 1, 10));
             CameraMgr.Instance.transform.rotation = Quaternion.Euler(0, 90, 0);
-            ActionMgr.Clear();
-            ActionMgr.AddClipState("run", ActionState.RUN);
-            GameObject go = new GameObject("Me");
-            go.transform.position = new Vector3(5, 0, 5);
-            go.AddComponent<Animation>().clip = new AnimationClip { name = "run" };
-            ActionMgr act = go.AddComponent<ActionMgr>();
-            MeMoveControl me = go.AddComponent<MeMoveControl>();
-            me.target = go.transform;
-            me.actMgr = act;
             try
             {
                 NGUIJoystick.IsPressed = true;

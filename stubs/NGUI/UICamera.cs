@@ -1,4 +1,4 @@
-// NGUI replacement: UICamera's state that scripts read (isOverUI, the hovered object, the UI cameras) and its delegate types; the host or tests send the input messages.
+// NGUI replacement: UICamera's state that scripts read (isOverUI and the hovered object, found by ray casts, the UI cameras) and its delegate types; the host or tests send the input messages.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -24,11 +24,25 @@ public class UICamera : MonoBehaviour
 
     public static readonly List<UICamera> list = new List<UICamera>();
 
-    // Whether the pointer is over a UI element; the host or tests set it.
-    public static bool isOverUI { get; set; }
+    // Whether the pointer is over a UI element.
+    public static bool isOverUI { get { return hoveredObject != null; } }
 
-    // The object under the pointer (where a dragged item is dropped); the host or tests set it.
-    public static GameObject hoveredObject;
+    // The object under the pointer (the first touch, else the mouse): the first collider a UI camera's ray hits on the
+    // camera's layers.
+    public static GameObject hoveredObject
+    {
+        get
+        {
+            Vector3 pointer = Input.touchCount > 0 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition;
+            foreach (UICamera c in list)
+            {
+                Camera cam = c.GetComponent<Camera>();
+                RaycastHit hit;
+                if (Physics.Raycast(cam.ScreenPointToRay(pointer), out hit, cam.farClipPlane - cam.nearClipPlane, cam.cullingMask)) return hit.collider.gameObject;
+            }
+            return null;
+        }
+    }
 
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }

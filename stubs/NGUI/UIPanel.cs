@@ -1,4 +1,4 @@
-// NGUI replacement: panels (clipping region, alpha), the UIRoot's virtual screen height, and UIDrawCall's types (nothing is drawn).
+// NGUI replacement: panels (clipping region, alpha), the UIRoot's virtual screen height and scale, and UIDrawCall's types (nothing is drawn).
 using UnityEngine;
 
 public class UIPanel : UIRect
@@ -56,5 +56,12 @@ public class UIRoot : MonoBehaviour
                 return Mathf.RoundToInt(manualWidth / aspect);
             return manualHeight;
         }
+    }
+
+    // Scales itself so that activeHeight virtual pixels span the UI camera's view, 2 high (orthographicSize 1).
+    void Update()
+    {
+        float s = 2f / activeHeight;
+        transform.localScale = new Vector3(s, s, s);
     }
 }

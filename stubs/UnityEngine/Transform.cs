@@ -115,7 +115,8 @@ namespace UnityEngine
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 
-        public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
+        // Kept a unit quaternion, as in the engine (a zero one becomes identity).
+        public Quaternion localRotation { get { return localRot; } set { localRot = Quaternion.Normalize(value); } }
 
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 
@@ -136,7 +137,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return parentField != null ? parentField.rotation * localRot : localRot; }
-            set { localRot = parentField != null ? Quaternion.Inverse(parentField.rotation) * value : value; }
+            set { localRotation = parentField != null ? Quaternion.Inverse(parentField.rotation) * Quaternion.Normalize(value) : value; }
         }
 
         public Vector3 eulerAngles
