@@ -16,7 +16,7 @@ public class BattleRadialBlurEffect : PostEffectsBase {
     [Range(0f, 1f)]
     public float centerY = 0.5f;
     //默认动画帧总数
-    [Range(1, 8)]
+    [Range(1, 300)]
     public int totalFrame = 60;
     //渐入渐出帧数
     public int fade = 10;

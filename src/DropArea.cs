@@ -91,6 +91,19 @@ public class Drop : MonoBehaviour
 		render.material.SetFloat("_RangeR", rangeR);
 	}
 
+	// The mesh OnEnable built goes when the volume is pooled or destroyed; the next enable builds a new one.
+	void OnDisable()
+	{
+		Object.Destroy(GetComponent<MeshFilter>().sharedMesh);
+	}
+
+	// render.material is this volume's own copy, so it goes with it.
+	void OnDestroy()
+	{
+		if (render != null)
+			Object.Destroy(render.material);
+	}
+
 
 	void Start()
 	{

@@ -17,6 +17,7 @@ public class Grass2 : Grass
 
     protected override IEnumerator Play()
     {
+        isPlay = true;
         LuaFramework.Util.CallMethod("EventHandle", "Call", new EventArgs("ON_BUTTON_GRASSWLAK_AUDIO", string.Empty, gameObject));
         // Works on the current vertices, so the bend accumulates every frame.
         Vector3[] curVertices = deformingMesh.vertices;
@@ -64,6 +65,7 @@ public class Grass2 : Grass
         }
 
         yield return null;
+        isPlay = false;
     }
 
 

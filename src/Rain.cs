@@ -87,10 +87,11 @@ public class Rain : MonoBehaviour {
         // 100 are found.
         Ray r = new Ray(new Vector3(pos.x, 100, pos.z), Vector3.down);
         RaycastHit[] hits = Physics.RaycastAll(r, 200.0f);
+        // RaycastAll does not sort its results; sorted by distance, hits[0] is the topmost surface.
+        Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
         if (hits.Length > 0)
         {
             Vector3 new_pos = pos;
-            // RaycastAll does not sort its results, so hits[0] is not always the nearest surface.
             // The +0.1 lift keeps the splash from clipping into it.
             new_pos.y = hits[0].point.y + 0.1f;
 

@@ -49,6 +49,13 @@ public class RainSplash : MonoBehaviour {
         StartCoroutine(Play());
     }
 
+    // The material copy is this splash's own, so it goes with it.
+    void OnDestroy()
+    {
+        if (mat != null)
+            UnityEngine.Object.Destroy(mat);
+    }
+
     IEnumerator Play()
     {
         yield return new WaitForSeconds(delayTime);

@@ -28,6 +28,7 @@ public class SameCamera : MonoBehaviour {
             tr_camera.rotation = tr_camera_main.rotation;
             camera.orthographic = camera_main.orthographic;
             camera.fieldOfView = camera_main.fieldOfView;
+            camera.orthographicSize = camera_main.orthographicSize;
             camera.nearClipPlane = camera_main.nearClipPlane;
             camera.farClipPlane = camera_main.farClipPlane;
             yield return new WaitForEndOfFrame();

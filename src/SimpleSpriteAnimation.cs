@@ -67,6 +67,13 @@ public class SimpleSpriteAnimation : MonoBehaviour
         stop = false;
     }
 
+    // Only the copy made when not sharing is this object's own.
+    void OnDestroy()
+    {
+        if (!isShareMat && mat != null)
+            Destroy(mat);
+    }
+
     void Update()
     {
         if (stop)

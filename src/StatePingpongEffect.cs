@@ -45,7 +45,7 @@ public class StatePingpongEffect : MonoBehaviour
             float factor = dir ? curve.Evaluate(t) : curve.Evaluate(1f - t);
             transform.localPosition = Vector3.Lerp(originP, originP + targetPos, factor);
             // Rotation keeps adding up in one direction and never swings back.
-            transform.localRotation *= Quaternion.Euler(rotationSpd * Time.fixedDeltaTime);
+            transform.localRotation *= Quaternion.Euler(rotationSpd * Time.deltaTime);
             transform.localScale = Vector3.Lerp(originS, originS + targetScale, factor);
 
             if (t >= 1)

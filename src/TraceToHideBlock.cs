@@ -100,6 +100,9 @@ public class TraceToHideBlock : MonoBehaviour
 
     public void OnDestroy()
     {
+        // Walls still faded get their original shaders back.
+        foreach (KeyValuePair<Renderer, Shader> kv in originRendersDict)
+            if (kv.Key != null) kv.Key.material.shader = kv.Value;
         curCastedWall.Clear();
         originRenders.Clear();
         originRendersDict.Clear();

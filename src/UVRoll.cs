@@ -25,8 +25,8 @@ public class UVRoll : MonoBehaviour
     {
         if (mat)
         {
-            offset.x += Time.fixedDeltaTime * xSpeed;
-            offset.y += Time.fixedDeltaTime * ySpeed;
+            offset.x += Time.deltaTime * xSpeed;
+            offset.y += Time.deltaTime * ySpeed;
             mat.mainTextureOffset = offset;
         }
     }

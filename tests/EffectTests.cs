@@ -286,8 +286,8 @@ public class EffectTests
         Assert.Equal(2f, heights[48], 3);
         for (int i = 1; i < 15; i++) Assert.True(heights[i] >= heights[i - 1]);
         for (int i = 17; i < 31; i++) Assert.True(heights[i] <= heights[i - 1]);
-        // The turn adds rotationSpd times the fixed step each frame, whatever the frame's length.
-        Near(new Vector3(0, 60 * 90 * 0.02f % 360, 0), go.transform.localEulerAngles, 0.05f);
+        // The turn adds rotationSpd times each frame's length: 90 degrees a second for 2 s.
+        Near(new Vector3(0, 180, 0), go.transform.localEulerAngles, 0.05f);
     }
 
     static void Near(Vector4 expected, Vector4 actual)
@@ -328,6 +328,10 @@ public class EffectTests
         GameObject ground = new GameObject("Ground");
         ground.transform.position = new Vector3(0, -0.5f, 0);
         ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
+        // A roof made after the ground, its top at y 2, over x 1 to 5: splashes there land on it.
+        GameObject roof = new GameObject("Roof");
+        roof.transform.position = new Vector3(3, 1.5f, 5);
+        roof.AddComponent<BoxCollider>().size = new Vector3(4, 1, 100);
         GameObject rainGo = new GameObject("Rain");
         rainGo.transform.position = new Vector3(5, 3, 5);
         rainGo.SetActive(false);
@@ -354,7 +358,7 @@ public class EffectTests
                 Transform s = splashes.GetChild(i);
                 Assert.InRange(s.position.x, 3f, 7f);
                 Assert.InRange(s.position.z, 3f, 7f);
-                Assert.Equal(0.1f, s.position.y, 4);
+                Assert.Equal(s.position.x < 5 ? 2.1f : 0.1f, s.position.y, 4);
                 Assert.Equal(20f, s.GetComponent<RainSplash>().speed, 3);
                 if (!s.gameObject.activeSelf) finishedOnes.Add(s.gameObject);
                 else if (finishedOnes.Contains(s.gameObject)) reused = true;
@@ -371,6 +375,14 @@ public class EffectTests
         badRain.rate = 0;
         bad.SetActive(true);
         Assert.True(TestWorld.Logged("RainSplash组件参数不对"));
+
+        // Auto-destroyed, a splash takes its material copy with it.
+        splash.finishCallback = null;
+        splash.isAuToDestory = true;
+        splashGo.SetActive(true);
+        Assert.True(TestWorld.Run(() => splashGo == null, 30));
+        TestWorld.Frames(1);
+        Assert.True(own == null);
     }
 
     [Fact]
@@ -515,7 +527,7 @@ public class EffectTests
         TestWorld.Frames(10);
         Material rolled = river.sharedMaterials[1];
         Assert.NotSame(water, rolled);
-        Near(new Vector2(0.2f, 0.4f), rolled.mainTextureOffset);
+        Near(new Vector2(1f / 3, 2f / 3), rolled.mainTextureOffset);
         Object.Destroy(river.gameObject);
         TestWorld.Frames(2);
         Assert.True(rolled == null);
@@ -715,15 +727,25 @@ public class EffectTests
         Assert.Equal(2, volumes.childCount);
         Assert.True(volumes.GetChild(0).gameObject.activeSelf);
         Near(new Vector3(5.5f, 0, 0), volumes.GetChild(1).position);
+        Mesh built = volumes.GetChild(0).GetComponent<MeshFilter>().sharedMesh;
         areaGo.transform.position = new Vector3(30, 0, 0);
         TestWorld.Frames(1);
         Assert.Equal(2, volumes.childCount);
         Assert.True(volumes.GetChild(0).gameObject.activeSelf);
+        // Pooled and reused, the volume builds a new mesh and its old one is destroyed.
+        Assert.True(built == null);
+        Assert.Equal(20, volumes.GetChild(0).GetComponent<MeshFilter>().sharedMesh.vertexCount);
         Near(new Vector3(30, 0, 0), volumes.GetChild(0).position);
         Assert.False(volumes.GetChild(1).gameObject.activeSelf);
+        Renderer kept = volumes.GetChild(0).GetComponent<Renderer>();
+        Mesh last = kept.GetComponent<MeshFilter>().sharedMesh;
+        Material copy = kept.sharedMaterial;
         Object.Destroy(areaGo);
         TestWorld.Frames(2);
         Assert.Null(GameObject.Find("DropRoot"));
+        // Destroyed with the area, a volume takes its mesh and its material copy with it.
+        TestWorld.Frames(1);
+        Assert.True(last == null && copy == null);
     }
 
     class TagProbe : BaseTagDeal

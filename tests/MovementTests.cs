@@ -354,8 +354,12 @@ public class MovementTests
         Assert.NotEqual(new Vector3(0, 0, 1), bent[1]);
         Assert.Equal(1f, bent[1].magnitude, 4);
         Assert.Equal("ON_BUTTON_GRASSWLAK_AUDIO ", LuaRecorder.Rec(lua));
+        // Walking away while it falls starts no second fall.
+        me.transform.position = new Vector3(60, 0, 45);
         TestWorld.Frames(30);
-        Assert.Contains("state Grass2 1", LuaRecorder.Rec(lua));
+        string rec = LuaRecorder.Rec(lua);
+        Assert.Contains("state Grass2 1", rec);
+        Assert.DoesNotContain("AUDIO", rec);
         Material mat = mf2.GetComponent<MeshRenderer>().material;
         Assert.Equal("Transparent/Diffuse ZWrite", mat.shader.name);
         Assert.InRange(mat.color.a, 0.7f, 0.99f);
