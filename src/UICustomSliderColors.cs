@@ -40,7 +40,8 @@ public class UICustomSliderColors : MonoBehaviour {
 		else if(index == range.Length)
 		{
 			percent = (mBar.value - range[index - 1]) / (1 - range[index - 1]);
-			sprite.color = Color.Lerp(colors[index - 1], colors[index], percent);
+			// Goes on from colors[index], where the range before ended; held when no color follows.
+			sprite.color = Color.Lerp(colors[index], colors[Mathf.Min(index + 1, colors.Length - 1)], percent);
 		}
 	}
 	//获得value处于当前range集合中的哪一个区间，即当前value最接近的下标节点

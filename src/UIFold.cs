@@ -151,7 +151,8 @@ public class UIFold : MonoBehaviour
     }
     void Refresh(bool _ignore_callBack = false)
     {
-        if (datas.Count <= 0)
+        // With no widgets there is nothing to move, but a running fold still ends below.
+        if (datas.Count <= 0 && !isPlay)
         {
             return;
         }

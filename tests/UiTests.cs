@@ -119,6 +119,13 @@ public class UiTests
         Assert.Same(bag, lua.CallFunction("PanelTest.get")[1]);
         Assert.True(bag.activeSelf);
         Assert.Equal(1, container.childCount);
+
+        // A view bundle without its prefab shows nothing and throws nothing.
+        Bundle("view/bag/emptypanel", """{"assets":[]}""");
+        panels.CreatePanel("bag/EmptyPanel", Layout.UI, (LuaFunction)fns[0], (LuaFunction)fns[1]);
+        TestWorld.Frames(5);
+        Assert.False(TestWorld.Logged("NullReferenceException"));
+        Assert.Equal(40, ((string)lua.CallFunction("PanelTest.get")[0]).Length);
     }
 
     [Fact]
@@ -308,6 +315,10 @@ public class UiTests
         TestWorld.Frames(1);
         Assert.Equal(new Color(0, 0.5f, 0.5f, 1), colors.sprite.color);
         Assert.Equal("mid", sprites.sprite.spriteName);
+        // Past the last boundary the color stays where the range before ended.
+        bar.value = 0.875f;
+        TestWorld.Frames(1);
+        Assert.Equal(Color.blue, colors.sprite.color);
         colors.sprite.color = Color.white;
         TestWorld.Frames(1);
         Assert.Equal(Color.white, colors.sprite.color);

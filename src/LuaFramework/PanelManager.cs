@@ -91,6 +91,8 @@ namespace LuaFramework {
             // A hidden panel already under the container is reactivated and passed to init and
             // func again instead of being instantiated. Its existing index entry is left as it is.
             if (trans != null && !trans.gameObject.activeInHierarchy || asset == null) {
+                // With no prefab loaded and no panel there to reuse, nothing is shown.
+                if (trans == null) return;
                 trans.gameObject.SetActive(true);
                 if (init != null) {
                     init.Call(trans.gameObject);
