@@ -312,7 +312,9 @@ public class ClientUpdate:MonoBehaviour
         {
             FileStream localVer = new FileStream(file, FileMode.Open);
             StreamReader reader = new StreamReader(localVer);
-            localver = reader.ReadLine().Split(',');
+            // An empty file gives null, as a missing one does.
+            string line = reader.ReadLine();
+            if (line != null) localver = line.Split(',');
             reader.Close();
             localVer.Close();
         }

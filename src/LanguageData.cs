@@ -63,20 +63,18 @@ public class LanguageData : MonoBehaviour
         {
             TextAsset ta = data.asset as TextAsset;
             string str = ta.ToString();
-            // Rows are split only on CRLF; a file with LF-only line ends loads as one row.
-            string[] words = str.Split(new string[] {"\r\n"},System.StringSplitOptions.None);
+            // Rows end in CRLF or in LF alone.
+            string[] words = str.Split(new string[] {"\r\n", "\n"},System.StringSplitOptions.None);
             for(int i = 0;i < words.Length;i++)
             {
                 if (words[i].Contains(","))
                 {
-                    // Only the first two fields are used, so text that contains a comma is cut
-                    // short.
-                    string[] rows = words[i].Split(',');
+                    // The key ends at the first comma; the text is the rest, commas included.
+                    string[] rows = words[i].Split(new char[] {','}, 2);
                     if(rows.Length >= 2)
                     {
-                        // Add throws on a duplicate key, and calling this load twice would also
-                        // throw.
-                        mLanguageData.Add(rows[0], rows[1]);
+                        // A repeated key, or a second load, keeps the last text read.
+                        mLanguageData[rows[0]] = rows[1];
                     }
                 }
             }

@@ -7,7 +7,7 @@ public class LoadTexItem  {
     public List<LoadTex> list;
     public bool isLoaded;
     /// <summary>
-    /// Starts at int.MaxValue so the first Sort replaces it. Sort only ever lowers it.
+    /// Set by each Sort to the distance of the item's nearest LoadTex from the given position.
     /// </summary>
     public float minDistance = int.MaxValue;
     private Texture2D tex;

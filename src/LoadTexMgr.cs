@@ -5,7 +5,8 @@ public class LoadTexMgr : MonoBehaviour {
     public List<LoadTexItem> list;
 	/// <summary>
 	/// Finds or creates the mapdata root, deletes any loadTexMgr child, and finds or creates the
-	/// child given by name. It always hands back an empty list, dropping existing items.
+	/// child given by name. It always hands back an empty list; the textures of existing items are
+	/// released.
 	/// </summary>
 	public static LoadTexMgr GetLoadTexMgrCompoent(string name)
     {
@@ -28,6 +29,7 @@ public class LoadTexMgr : MonoBehaviour {
             tran2.parent = go.transform;
         }
        LoadTexMgr script=NGUITools.AddMissingComponent<LoadTexMgr>(tran2.gameObject);
+       for (int i = 0; script.list != null && i < script.list.Count; i++) script.list[i].ReleaseTex();
        script.list = new List<LoadTexItem>();
        return script;
     }
@@ -50,13 +52,13 @@ public class LoadTexMgr : MonoBehaviour {
     {
         for (int i = 0; i < this.list.Count;i++)
         {
+            list[i].minDistance = int.MaxValue;
             for (int j=0;j<this.list[i].list.Count;j++)
             {
                 // The square root of sqrMagnitude is the plain distance. It is kept on each
                 // LoadTex as well.
                 this.list[i].list[j].distance = Mathf.Sqrt((this.list[i].list[j].pos - pos).sqrMagnitude);
-                // minDistance never grows, so the order reflects the closest approach so far, not
-                // the current position.
+                // minDistance is the item's nearest LoadTex from this position.
                 if(list[i].minDistance>this.list[i].list[j].distance)
                 {
                     list[i].minDistance       = this.list[i].list[j].distance;

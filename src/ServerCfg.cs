@@ -14,7 +14,7 @@ public class ServerCfg {
     {
         StartGameView.Instance.SetLoading("獲取服務器配置...", 1.0f);
         if (DebugConsts.isUseStaServer==false)
-            yield return null;
+            yield break;
         HTTPRequest request = new HTTPRequest(new Uri(DebugConsts.StaServerUrl+@"/config.json"), HTTPMethods.Get, (req,resp)=>{
         });
         request.Send();

@@ -55,6 +55,7 @@ public class StartAniView {
         tweenAlphaBg = go.transform.Find("black").GetComponent<TweenAlpha>();
         LoadTexture();
         Engine.instance.StartCoroutine(UpdateTexture());
+        isOpen = true;
     }
 
     //加载贴图
@@ -107,8 +108,22 @@ public class StartAniView {
         return this.isOpen;
     }
 
+    /// <summary>
+    /// Unload(true) also destroys the prefab loaded from the bundle. The lists are emptied, so a
+    /// second call releases nothing twice.
+    /// </summary>
     public void Unload()
     {
         GameObject.Destroy(go);
+        for (int i = 0; i < assets.Count; i++)
+        {
+            (assets[i] as AssetBundle).Unload(true);
+        }
+        for (int i = 0; i < textures.Count; i++)
+        {
+            Resources.UnloadAsset(textures[i]);
+        }
+        assets.Clear();
+        textures.Clear();
     }
 }

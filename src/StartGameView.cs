@@ -149,9 +149,8 @@ public class StartGameView  {
         serverList = selUrlPanel.FindChild("popdown").GetComponent<UIPopupList>();
         tipLabel = verifyPanel.FindChild("txt_tip").GetComponent<UILabel>();
         yield return LoadLocalCfg();
-        // cfgData is never set to null, so after a failed config read this does not stop the code
-        // below, and the lookup of serverurlList can throw.
-        if (cfgData == null) yield break;
+        // A failed config read leaves cfgData empty: there is no server list to show.
+        if (cfgData.Count == 0) yield break;
         Dictionary<string, string> dataList = cfgData["serverurlList"] as Dictionary<string, string>;
         serverList.items.Clear();
         foreach(KeyValuePair<string,string> kv in dataList){
@@ -169,9 +168,8 @@ public class StartGameView  {
     {
         string path = GameConsts.StreamingAssetsUrl + "config.txt";
         WWW www = new WWW(path);
-        // Waits only one frame, so if the read has not finished by then jsonTxt stays empty and
-        // the config is treated as failed.
-        yield return null;
+        // Waits until the read has finished, however many frames it takes.
+        yield return www;
         string jsonTxt = string.Empty;
         if (www.isDone) jsonTxt = www.text;
         if (string.IsNullOrEmpty(jsonTxt))

@@ -121,6 +121,8 @@ public class BootTests
         }));
         Assert.Equal(77, frames.Count);
         Assert.True(TestWorld.Run(() => GameObject.Find("StartAni") == null));
+        Assert.True(StartAniView.Instance.prefab == null);
+        Assert.All(frames, frame => Assert.Contains(frame, Resources.unloadedAssets));
         Assert.NotNull(StartScreen());
     }
 
@@ -204,6 +206,13 @@ public class BootTests
         TestWorld.Frames(60);
         Assert.Equal("網絡錯誤", Text("ui_pbBar/ui_text"));
         Assert.Null(Engine.instance.GetComponent<ConfigUpdate>());
+
+        Boot();
+        TestWorld.Replace(Path.Combine(TestWorld.Data, "StreamingAssets/config.txt"), TestWorld.ServerUrl, "http://127.0.0.1:1");
+        DebugConsts.isUseStaServer = false;
+        bool skipped = TestWorld.Run(() => StartScreen() != null && Engine.instance.GetComponent<ConfigUpdate>() != null, 600);
+        DebugConsts.isUseStaServer = true;
+        Assert.True(skipped);
     }
 
     [Fact]

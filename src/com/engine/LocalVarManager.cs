@@ -19,7 +19,7 @@ namespace com.engine
 
         public static void SetInt(string key, int value)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 cache[key] = value.ToString();
@@ -33,7 +33,7 @@ namespace com.engine
 
         public static int GetInt(string key,int defaultValue = 0)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 return int.Parse(cache[key]);
@@ -47,7 +47,7 @@ namespace com.engine
 
         public static void SetBool(string key, bool value)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 cache[key] =  value?"1":"0";
@@ -61,7 +61,7 @@ namespace com.engine
 
         public static bool GetBool(string key)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 // Any nonzero stored integer reads as true.
@@ -74,7 +74,7 @@ namespace com.engine
 
         public static void SetString(string key,string value)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 cache[key] = value ;
@@ -88,7 +88,7 @@ namespace com.engine
 
         public static string GetString(string key, string defaultValue)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 return cache[key];
@@ -100,7 +100,7 @@ namespace com.engine
 
         public static void SetFloat(string key, float value)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 cache[key] = value.ToString();
@@ -114,7 +114,7 @@ namespace com.engine
 
         public static float GetFloat(string key, float defaultValue = 0f)
         {
-            checkUseUserId (key);
+            checkUseUserId (ref key);
             if (cache.ContainsKey(key))
             {
                 return float.Parse(cache[key]);
@@ -125,7 +125,7 @@ namespace com.engine
         }
 	
 
-		private static void checkUseUserId(string key)
+		private static void checkUseUserId(ref string key)
 		{
 			if(!string.IsNullOrEmpty (userId) && useUserIdKey) {
 				key = userId + key;

@@ -131,6 +131,8 @@ namespace com.engine.massload
 			itemDic.Remove (loader.item.GetFile ());
 			foreach(LoaderItem item in itemList)
 			{
+				// Each further request is one more user of the cached item, as a cache hit is.
+				if (loader.item.cache && item != loader.item) ResourcePool.Instance.GetCache (loader.item.file);
 				if(item.OnLoadedComplete != null)
 				{
 					item.OnLoadedComplete(loader.item);

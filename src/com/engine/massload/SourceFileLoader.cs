@@ -19,7 +19,7 @@ namespace com.engine.massload
         {
             var sourthPath = "Assets/" + fileName;
             // For example, "Assets/ui/icon" gives folder "/ui", then dataPath + "/ui".
-            var folderPath = sourthPath.Substring(0, sourthPath.LastIndexOf('/')).Replace("Assets", string.Empty);
+            var folderPath = sourthPath.Substring("Assets".Length, sourthPath.LastIndexOf('/') - "Assets".Length);
             folderPath = Application.dataPath + folderPath;
             var fileList = new List<string>();
             // Only that folder is scanned, not its subfolders.
