@@ -114,8 +114,9 @@ public class ActionMgr : MonoBehaviour
 
         if (animation != null)
         {
-            // The Animation must have a default clip, since its name is read without a check.
-            _curClipName = animation.clip.name;
+            // A clip named by PlayAnimation before Awake is kept; otherwise the Animation's default
+            // clip, whose name is read without a check.
+            if (_curClipName == null) _curClipName = animation.clip.name;
             isStart = true;
             // A SetState made before Awake is replayed here. State 0 also means "nothing pending",
             // so a pending 0 is never replayed.
@@ -181,10 +182,11 @@ public class ActionMgr : MonoBehaviour
 
     public void PlayAnimation(string clipName)
     {
-        // Before Awake or InitAnimation the name is only remembered, to be played once ready.
+        // Before Awake or InitAnimation the name is only remembered, to be played once ready. A clip
+        // the Animation lacks is ignored here and below, so the current one plays on.
         if (!isStart || aRole == null || aRole.Astates == null)
         {
-            _curClipName = clipName;
+            if (animation == null || animation.GetClip(clipName) != null) _curClipName = clipName;
             return;
         }
 
@@ -206,6 +208,7 @@ public class ActionMgr : MonoBehaviour
             }
         }
 
+        if (animation.GetClip(clipName) == null) return;
         animation.Stop();
         Play(animation, clipName);
         _curClipName = clipName;
@@ -243,7 +246,7 @@ public class ActionMgr : MonoBehaviour
         aVo.eqType = (EqualsType)System.Enum.Parse(typeof(EqualsType), strs[0]);
         aVo.value = int.Parse(strs[1]);
         aVo.actionId = strs[2];
-        if (EqualsState(aVo) || EqualsCurState(aVo))
+        if ((EqualsState(aVo) || EqualsCurState(aVo)) && animation.GetClip(aVo.actionId) != null)
         {
             animation.Stop();
             Play(animation, aVo.actionId);

@@ -141,6 +141,8 @@ public class ActionTests
         mgr.PlayAnimation("hurt");
         Assert.True(anim.IsPlaying("hurt"));
         Assert.Equal(ActionState.HURT, mgr.CurClip);
+        // A clip the Animation lacks leaves the current one playing.
+        mgr.PlayAnimation("die");
         TestWorld.Frames(3);
         Assert.Equal(0.1f, mgr.CurrAnimationTime(), 3);
         Assert.Equal(0.5f, mgr.CurrAnimationLength());
@@ -160,6 +162,16 @@ public class ActionTests
         go.SetActive(false);
         Assert.False(mgr.SetState(ActionState.ATTACK1));
         Assert.True(mgr.SetState(ActionState.IDLE));
+
+        // On an inactive object a clip asked for before Awake plays once the object wakes.
+        GameObject later = new GameObject("later");
+        later.SetActive(false);
+        Animation anim2 = later.AddComponent<Animation>();
+        anim2.clip = Clip("idel", 2f);
+        anim2.AddClip(Clip("run", 1f), "run");
+        later.AddComponent<ActionMgr>().PlayAnimation("run");
+        later.SetActive(true);
+        Assert.True(later.GetComponent<ActionMgr>().InitAnimation("hero") && anim2.IsPlaying("run"));
     }
 
     [Fact]
