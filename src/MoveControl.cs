@@ -72,7 +72,11 @@ public class MoveControl : MonoBehaviour
 
         path.Clear();
         SendMoveDir(true);
-
+        // A find-path move ends here too: its callback is dropped, and called once if callEndBack.
+        isFindPathToMove = false;
+        LuaFunction callback = findPathCallback;
+        findPathCallback = null;
+        if (callEndBack && callback != null) callback.Call();
     }
 
     public bool isMove()
@@ -276,16 +280,18 @@ public class MoveControl : MonoBehaviour
         }
         else
         {
-            // The find-path callback runs only once, when the path runs out.
-            if (findPathCallback != null)
-            {
-                findPathCallback.Call();
-                findPathCallback = null;
-            }
             _TargetPos = Vector3.zero;
             _Direction = Vector3.zero;
             _IsHasTarget = false;
             _IsCanMove = false;
+            // The find-path callback runs only once, when the path runs out, and last, so a move it
+            // starts is kept.
+            if (findPathCallback != null)
+            {
+                LuaFunction callback = findPathCallback;
+                findPathCallback = null;
+                callback.Call();
+            }
         }
         MoveToTarget();
     }
@@ -325,6 +331,7 @@ public class MoveControl : MonoBehaviour
                     if (localZ > 0)
                     {
                         _TargetPos.y = checkGround(3f);
+                        if (_TargetPos.y == int.MaxValue) _TargetPos.y = target.position.y;
                         target.transform.position = _TargetPos;
                     }
                     isFindPathToMove = false;  //firstOnly
@@ -445,7 +452,7 @@ public class MoveControl : MonoBehaviour
     {
         groundY = checkGround(3f);
         Vector3 p = target.position;
-        p.y = groundY;
+        if (groundY != int.MaxValue) p.y = groundY;
         target.position = p;
     }
 
@@ -507,8 +514,10 @@ public class MoveControl : MonoBehaviour
             jumpTime += Time.deltaTime;
             if (jumpTime >= jumpTotalTime)
             {
-                // On the last frame the height snaps to the ground instead of following the arc.
+                // On the last frame the height snaps to the ground, if any is found, instead of
+                // following the arc.
                 jumpY = checkGround(3f);
+                if (jumpY == int.MaxValue) jumpY = target.position.y;
             }
             else
             {

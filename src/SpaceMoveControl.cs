@@ -85,9 +85,11 @@ public class SpaceMoveControl : MonoBehaviour
         move = false;
         if (onFinishedCallBack != null)
         {
-            onFinishedCallBack.Call();
-            // Cleared before another move can start, so one finish fires one callback.
+            // Cleared before the call, so one finish fires one callback and a move the callback
+            // starts keeps its own.
+            LuaFunction callBack = onFinishedCallBack;
             onFinishedCallBack = null;
+            callBack.Call();
         }
     }
 

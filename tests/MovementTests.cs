@@ -55,6 +55,14 @@ public class MovementTests
         return go;
     }
 
+    /// <summary>
+    /// A Lua callback that records 'first' and then starts the next move.
+    /// </summary>
+    static LuaFunction Then(LuaManager lua, Action next)
+    {
+        return (LuaFunction)LuaFrameworkTests.Eval(lua, "(function(next) return function() R('first') next() end end)(...)", next)[0];
+    }
+
     static T Mover<T>(string name, Vector3 position) where T : MoveControl
     {
         GameObject go = new GameObject(name);
@@ -235,6 +243,11 @@ public class MovementTests
         float z = arrow.transform.position.z;
         Assert.True(z >= 1 - 1e-4f && z <= 1.2f + 1e-4f, "z " + z);
         Assert.Equal("gone", LuaRecorder.Rec(lua));
+        // A callback that starts the next move: that move calls back too.
+        arrow.MoveToward(Vector3.zero, new Vector3(0, 0, 2), 5, 1,
+            Then(lua, () => arrow.MoveToward(Vector3.zero, new Vector3(0, 0, 2), 5, 1, (LuaFunction)callbacks[1])));
+        TestWorld.Frames(30);
+        Assert.Equal("first;gone", LuaRecorder.Rec(lua));
 
         // MoveTo a target that is destroyed on the way ends there, calling back.
         arrow.MoveTo(Vector3.zero, target, 1, (LuaFunction)callbacks[0]);
@@ -414,10 +427,23 @@ public class MovementTests
         TestWorld.Frames(5);
         Assert.Equal("found", LuaRecorder.Rec(lua));
 
+        // A callback that starts another find-path move: it goes on to its end and its own callback.
+        runner.FindPathAndMove(new Vector3(10.5f, 0, 6.5f), Then(lua, () => runner.FindPathAndMove(new Vector3(10.5f, 0, 8.5f), found)));
+        Assert.True(TestWorld.Run(() => !runner.isMove(), 300));
+        Assert.Equal("first;found", LuaRecorder.Rec(lua));
+
+        // A find-path move stopped without its callback: the next move neither calls it nor skips its turn.
+        runner.FindPathAndMove(new Vector3(5.5f, 0, 8.5f), found);
+        TestWorld.Frames(2);
+        runner.Stop(false);
         runner.MoveByTarget(new Vector3(7.5f, 0, 8.5f), Quaternion.Euler(0, 180, 0));
         Assert.True(TestWorld.Run(() => !runner.isMove(), 300));
         Assert.True((runner.transform.position - new Vector3(7.5f, 1, 8.5f)).magnitude < 0.35f);
         Near(new Vector3(0, 180, 0), runner.transform.eulerAngles);
+        Assert.Equal("", LuaRecorder.Rec(lua));
+        runner.FindPathAndMove(new Vector3(9.5f, 0, 8.5f), found);
+        runner.Stop();
+        Assert.Equal("found", LuaRecorder.Rec(lua));
         runner.MoveByPath(new List<Vector2> { new Vector2(3, 8) });
         TestWorld.Frames(2);
         Assert.True(runner.IsAutoRun());
@@ -433,6 +459,11 @@ public class MovementTests
         walker.transform.position = new Vector3(2, 2, 2);
         walker.CloseToGround();
         Assert.Equal(new Vector3(2, 0, 2), walker.transform.position);
+        // With no ground ever found beneath, it keeps its height, also on arriving.
+        MoveControl lost = Mover<MoveControl>("Lost", new Vector3(20, 2, 20));
+        lost.CloseToGround();
+        lost.MoveByTarget(new Vector3(20.2f, 0, 20.2f), Quaternion.identity);
+        Assert.Equal(new Vector3(20.2f, 2, 20.2f), lost.transform.position);
     }
 
     [Fact]
