@@ -226,7 +226,6 @@ public class ActionMgr : MonoBehaviour
     {
         if (anim == null || string.IsNullOrEmpty(clipName)) return;
 
-        AnimationClip animationClip = anim.GetClip(clipName);
         if (anim.GetClip(clipName) == null)
         {
             return;
@@ -349,8 +348,7 @@ public class ActionMgr : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(ClipName))
         {
-            AnimationState state = null;
-            state = this.animation[ClipName];
+            AnimationState state = this.animation[ClipName];
             if (state != null)
             {
                 return state.length;

@@ -132,7 +132,7 @@ public class Grass : MonoBehaviour
                 continue;
             }
 
-            float sign = (float)Mathf.Sign(target - progress);
+            float sign = Mathf.Sign(target - progress);
 
             // Snaps to the target when one step would overshoot it.
             if (Mathf.Abs(target - progress) <= changeValue)

@@ -72,7 +72,7 @@ public class Grass2 : Grass
     IEnumerator FadeOut()
     {
         float targetTime = Time.time + 1.0f;
-        MeshRenderer meshRender = mesh_filter.transform.transform.transform.GetComponent<MeshRenderer>();
+        MeshRenderer meshRender = mesh_filter.transform.GetComponent<MeshRenderer>();
         meshRender.material.shader = Shader.Find("Transparent/Diffuse ZWrite");
         Color old = meshRender.material.color;
         while (Time.time < targetTime)

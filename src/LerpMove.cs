@@ -22,8 +22,8 @@ public class LerpMove : MonoBehaviour
         {
             // Lerps from startPosition each frame with a small factor, so the result stays near
             // the start rather than reaching the target; targetRota must be set.
-            transform.transform.position = Vector3.Lerp(startPosition.position, target.position, moveSpeed * Time.deltaTime);
-            transform.rotation = Quaternion.Slerp(transform.transform.rotation, targetRota.rotation, moveSpeed * Time.deltaTime);//插值
+            transform.position = Vector3.Lerp(startPosition.position, target.position, moveSpeed * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(transform.rotation, targetRota.rotation, moveSpeed * Time.deltaTime);//插值
         }
     }
 }

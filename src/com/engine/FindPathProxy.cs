@@ -49,7 +49,6 @@ namespace com.engine
 			}
 			var startPos = new GridPos ((int)vct2.x, (int)vct2.y);
 			var endGrid = new GridPos ((int)endPosTile.x, (int)endPosTile.y);
-			var t1 = Time.realtimeSinceStartup;
 			List<GridPos> path = jps.FindPath (startPos, endGrid);
 
 			List<Vector2> vct2List = new List<Vector2> ();
@@ -57,8 +56,7 @@ namespace com.engine
 				vct2List.Add (grid.ToV2());
 			}
 
-			List<Vector3> result = PathTileToWorld (vct2List);
-			return result;
+			return PathTileToWorld (vct2List);
 
 		}
 
@@ -169,8 +167,7 @@ namespace com.engine
 		public long CheckCeilValue (Vector2 pos, int val)
 		{
 			long value = 0;
-			Vector2 vec2 = new Vector2 (pos.x, pos.y);
-			Vector2 vct2 = World2Tile (vec2);
+			Vector2 vct2 = World2Tile (pos);
 			if (isInMapBounds (vct2.y, vct2.x)) {
 				value = dataVO.tiles [(int)vct2.x, (int)vct2.y];
 			} else {

@@ -41,8 +41,7 @@ namespace com.engine
 		{
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ();
 			MemoryStream stream = new MemoryStream (bytes);
-			MapDataVo ret = formatter.Deserialize (stream) as MapDataVo;
-			return ret;
+			return formatter.Deserialize (stream) as MapDataVo;
 		}
 
 		#endregion

@@ -31,8 +31,6 @@ namespace com.game
                 RaycastHit hit;
                 if (Physics.Raycast(ray, out hit))
                 {
-                    GameObject clickedGo = hit.transform.gameObject;
-
                     // The whole RaycastHit is passed, and Lua reads the hit object from it.
                     Util.CallMethod("InputEvent", "LeftMouseDownNotUI", hit);
                 }
