@@ -53,7 +53,7 @@ public class ActionMgr : MonoBehaviour
 
             foreach (AnimationState animationState in animation)
             {
-                if (animationState.name == "hurt")
+                if (animationState.name == ActionState.CLIP_HURT)
                 {
                     animationState.speed = value;
                 }
@@ -271,7 +271,7 @@ public class ActionMgr : MonoBehaviour
         }
 
         // An inactive object only takes states 0 and 1.
-        if((cachedObject == null) || (!cachedObject.activeSelf && (state_ != 1 && state_ != 0)))
+        if((cachedObject == null) || (!cachedObject.activeSelf && (state_ != ActionState.RUN && state_ != ActionState.IDLE)))
         {
             return false;
         }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using LuaInterface;
+using com.game.scene;
 
 /// <summary>
 /// Moves the target transform by direction or by a path of points, snapping it to "WalkAble" ground
@@ -463,38 +464,38 @@ public class MoveControl : MonoBehaviour
         startJumpPos = target.position;
         // Flag bits select the jump: 0x04 toward +z, 0x08 toward -z, 0x10 toward -x, 0x20 toward
         // +x. The first set bit wins.
-        if ((v & 0x04) != 0)
+        if ((v & GridNodeVo.JumpTop) != 0)
         {
             Vector3 endPos = com.engine.FindPathProxy.Instance.FindTopWakablePos(target.position);
             isJump = true;
-            jumpType = 4;
+            jumpType = GridNodeVo.JumpTop;
             // Time is horizontal distance over 3 units per second. The vertical speed is set so
             // the arc ends at endPos.y under g=30.
             jumpTotalTime = Mathf.Abs(startJumpPos.z - endPos.z) / jumpXSpeed;
             // E.g. a 3 unit gap with no drop gives T=1 and vy=15; this peaks 3.75 units up at T/2.
             jumpYSpeed = jumpTotalTime * 0.5f * g - (startJumpPos.y - endPos.y) / jumpTotalTime;
         }
-        else if ((v & 0x08) != 0)
+        else if ((v & GridNodeVo.JumpBottom) != 0)
         {
             Vector3 endPos = com.engine.FindPathProxy.Instance.FindBottomWakablePos(target.position);
             isJump = true;
-            jumpType = 8;
+            jumpType = GridNodeVo.JumpBottom;
             jumpTotalTime = Mathf.Abs(startJumpPos.z - endPos.z) / jumpXSpeed;
             jumpYSpeed = jumpTotalTime * 0.5f * g - (startJumpPos.y - endPos.y) / jumpTotalTime;
         }
-        else if ((v & 0x10) != 0)
+        else if ((v & GridNodeVo.JumpLeft) != 0)
         {
             Vector3 endPos = com.engine.FindPathProxy.Instance.FindLeftWakablePos(target.position);
             isJump = true;
-            jumpType = 16;
+            jumpType = GridNodeVo.JumpLeft;
             jumpTotalTime = Mathf.Abs(startJumpPos.x - endPos.x) / jumpXSpeed;
             jumpYSpeed = jumpTotalTime * 0.5f * g - (startJumpPos.y - endPos.y) / jumpTotalTime;
         }
-        else if ((v & 0x20) != 0)
+        else if ((v & GridNodeVo.JumpRight) != 0)
         {
             Vector3 endPos = com.engine.FindPathProxy.Instance.FindRightWakablePos(target.position);
             isJump = true;
-            jumpType = 32;
+            jumpType = GridNodeVo.JumpRight;
             jumpTotalTime = Mathf.Abs(startJumpPos.x - endPos.x) / jumpXSpeed;
             jumpYSpeed = jumpTotalTime * 0.5f * g - (startJumpPos.y - endPos.y) / jumpTotalTime;
         }
@@ -523,28 +524,28 @@ public class MoveControl : MonoBehaviour
             {
                 jumpY = startJumpPos.y + jumpYSpeed * jumpTime - g * jumpTime * jumpTime / 2;
             }
-            if (jumpType == 4)
+            if (jumpType == GridNodeVo.JumpTop)
             {
                 target.position = new Vector3(
                 target.position.x,
                 jumpY,
                 target.position.z + jumpXSpeed * Time.deltaTime);
             }
-            else if (jumpType == 8)
+            else if (jumpType == GridNodeVo.JumpBottom)
             {
                 target.position = new Vector3(
                 target.position.x,
                 jumpY,
                 target.position.z - jumpXSpeed * Time.deltaTime);
             }
-            else if (jumpType == 16)
+            else if (jumpType == GridNodeVo.JumpLeft)
             {
                 target.position = new Vector3(
                 target.position.x - jumpXSpeed * Time.deltaTime,
                 jumpY,
                 target.position.z);
             }
-            else if (jumpType == 32)
+            else if (jumpType == GridNodeVo.JumpRight)
             {
                 target.position = new Vector3(
                 target.position.x + jumpXSpeed * Time.deltaTime,

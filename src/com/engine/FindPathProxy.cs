@@ -5,6 +5,7 @@ using System;
 using LuaInterface;
 using com.engine.massload;
 using EpPathFinding;
+using com.game.scene;
 
 namespace com.engine
 {
@@ -181,19 +182,19 @@ namespace com.engine
 		public int IsInFishArea (Vector3 pos)
 		{
 			int value = GetCeilValue (pos);
-			if ((value & 65536) != 0)
+			if ((value & GridNodeVo.FishAreaTop) != 0)
 				return 1;
 			
-			if ((value & 131072) != 0)
+			if ((value & GridNodeVo.FishAreaBottom) != 0)
 				return 2;
 			
-			if ((value & 262144) != 0)
+			if ((value & GridNodeVo.FishAreaLeft) != 0)
 				return 3;
 			
-			if ((value & 524288) != 0)
+			if ((value & GridNodeVo.FishAreaRight) != 0)
 				return 4;
 			
-			if ((value & 1048576) != 0)
+			if ((value & GridNodeVo.FishAreaCenter) != 0)
 				return 5;
 			
 			return 0;
@@ -202,18 +203,18 @@ namespace com.engine
 		public bool InWaterArea (Vector3 pos)
 		{
 			
-			return ((GetCeilValue (pos) & 2) != 0);
+			return ((GetCeilValue (pos) & GridNodeVo.Water) != 0);
 			
 		}
 
 		public bool InPuddlesArea (Vector3 pos)
 		{
-			return ((GetCeilValue (pos) & 67108864) != 0);
+			return ((GetCeilValue (pos) & GridNodeVo.Puddles) != 0);
 		}
 		
 		public bool InMuddyArea (Vector3 pos)
 		{
-			return ((GetCeilValue (pos) & 134217728) != 0);
+			return ((GetCeilValue (pos) & GridNodeVo.Muddy) != 0);
 		}
 
 		
@@ -239,7 +240,7 @@ namespace com.engine
 					break;
 				}
 				//柱形区域内的值
-				if ((dataVO.tiles [colIndex, i] & 1) != 0) {
+				if ((dataVO.tiles [colIndex, i] & GridNodeVo.Ground) != 0) {
 					// 进入可行走区域時
 					var temp = Tile2World (new Vector2 (colIndex, i));
 					pos = new Vector3 (temp.x, pos.y, temp.y);
@@ -265,7 +266,7 @@ namespace com.engine
 					break;
 				}
 				//柱形区域内的值
-				if ((dataVO.tiles [colIndex, i] & 1) != 0) {
+				if ((dataVO.tiles [colIndex, i] & GridNodeVo.Ground) != 0) {
 					// 进入可行走区域時
 					var temp = Tile2World (new Vector2 (colIndex, i));
 					pos = new Vector3 (temp.x, pos.y, temp.y);
@@ -288,7 +289,7 @@ namespace com.engine
 				if (i >= dataVO.tileCol) {
 					break;
 				}
-				if ((dataVO.tiles [i, rowIndex] & 1) != 0) {
+				if ((dataVO.tiles [i, rowIndex] & GridNodeVo.Ground) != 0) {
 					var temp = Tile2World (new Vector2 (i, rowIndex));
 					pos = new Vector3 (temp.x, pos.y, temp.y);
 					break;
@@ -312,7 +313,7 @@ namespace com.engine
 					break;
 				}
 				//柱形区域内的值
-				if ((dataVO.tiles [i, rowIndex] & 1) != 0) {
+				if ((dataVO.tiles [i, rowIndex] & GridNodeVo.Ground) != 0) {
 					// 进入可行走区域時
 					var temp = Tile2World (new Vector2 (i, rowIndex));
 					pos = new Vector3 (temp.x, pos.y, temp.y);

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using com.game.scene;
 namespace com.engine.astar
 {
 	public class Grid
@@ -22,7 +23,7 @@ namespace com.engine.astar
 			this.applicationCheck = new bool[tileCol, tileRow];
 			for (int i = 0; i < vo.tileCol; i++)
 				for (int j = 0; j < vo.tileRow; j++)
-					if ((vo.tiles [i, j] & 1) == 1) {
+					if ((vo.tiles [i, j] & GridNodeVo.Ground) == GridNodeVo.Ground) {
 						this.nodes [i, j] = new Node (i, j);
 					}
 		}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using EpPathFinding;
+using com.game.scene;
 namespace com.engine.astar
 {
 	public class JPS
@@ -21,7 +22,7 @@ namespace com.engine.astar
 			for (int i = 0; i < vo.tileCol; i++) {
 				walkMap [i] = new bool[vo.tileRow];
 				for (int j = 0; j < vo.tileRow; j++) {
-					if ((vo.tiles [i, j] & 1) == 1) {
+					if ((vo.tiles [i, j] & GridNodeVo.Ground) == GridNodeVo.Ground) {
 						walkMap [i] [j] = true;
 					}
 				}
