@@ -68,11 +68,11 @@ public class ActionMgr : MonoBehaviour
     /// <param name="value"> 速度 </param>
     public void SetActionSpeed(string name, float value)
     {
-        foreach (AnimationState as_ in animation)
+        foreach (AnimationState animationState in animation)
         {
-            if (as_.name == name)
+            if (animationState.name == name)
             {
-                as_.speed = value;
+                animationState.speed = value;
                 break;
             }
         }
@@ -255,15 +255,15 @@ public class ActionMgr : MonoBehaviour
     }
 
 
-    public bool SetState(int state_)
+    public bool SetState(int state)
     {
         // Before Awake the value is parked and reported as accepted.
         if(!isStart)
         {
-            _notStartState = state_;
+            _notStartState = state;
             return true;
         }
-        if (CurClip == state_)  //当前状态的值与参数传入的状态值相同
+        if (CurClip == state)  //当前状态的值与参数传入的状态值相同
             return false;
 
         if (aRole == null || aRole.Astates == null){
@@ -271,13 +271,13 @@ public class ActionMgr : MonoBehaviour
         }
 
         // An inactive object only takes states 0 and 1.
-        if((cachedObject == null) || (!cachedObject.activeSelf && (state_ != ActionState.RUN && state_ != ActionState.IDLE)))
+        if((cachedObject == null) || (!cachedObject.activeSelf && (state != ActionState.RUN && state != ActionState.IDLE)))
         {
             return false;
         }
 
         // EqualsState reads _tempState, so it must be set before the rules are checked.
-        _tempState = state_;  
+        _tempState = state;  
               
         if (aRole.Astates.ContainsKey(_curClipName))                    //检测动作是否要被替换
         {

@@ -15,20 +15,20 @@ public class LoadTexMgr : MonoBehaviour {
         {
             go = new GameObject("mapdata");
         }
-        Transform tran1 = go.transform.Find("loadTexMgr");
-        if (tran1 != null)
+        Transform oldMgr = go.transform.Find("loadTexMgr");
+        if (oldMgr != null)
         {
             // DestroyImmediate removes the child within this call, so a name of loadTexMgr gets a
             // fresh object.
-            GameObject.DestroyImmediate(tran1.gameObject);
+            GameObject.DestroyImmediate(oldMgr.gameObject);
         }
-        Transform tran2 = go.transform.Find(name);
-        if (tran2 == null)
+        Transform mgrTrans = go.transform.Find(name);
+        if (mgrTrans == null)
         {
-            tran2 = new GameObject(name).transform;
-            tran2.parent = go.transform;
+            mgrTrans = new GameObject(name).transform;
+            mgrTrans.parent = go.transform;
         }
-       LoadTexMgr script=NGUITools.AddMissingComponent<LoadTexMgr>(tran2.gameObject);
+       LoadTexMgr script=NGUITools.AddMissingComponent<LoadTexMgr>(mgrTrans.gameObject);
        for (int i = 0; script.list != null && i < script.list.Count; i++) script.list[i].ReleaseTex();
        script.list = new List<LoadTexItem>();
        return script;

@@ -85,25 +85,25 @@ public class MeMoveControl : MoveControl
             if (force || Time.time - curTime > 0.25)
             {
                 curTime = Time.time;
-                Vector3 curdestPos = target.position + _Velocity;
+                Vector3 curDestPos = target.position + _Velocity;
                 // Reported position is 0.32 units ahead of the next step along the facing; if that
                 // point is blocked, nothing is sent.
-                Vector3 nexdestPOs = curdestPos + target.forward * 0.32f;
+                Vector3 nextDestPos = curDestPos + target.forward * 0.32f;
                 com.engine.FindPathProxy.Instance.CurAvatarPos = target.position;
 
-                if (!com.engine.FindPathProxy.Instance.isCanMoveByWorld(com.engine.Tools.To2D(nexdestPOs)))
+                if (!com.engine.FindPathProxy.Instance.isCanMoveByWorld(com.engine.Tools.To2D(nextDestPos)))
                 {
                     return;
                 }
 
                 if (_IsCanMove) //解决摇杆反复推时候 修正位置把当前点改正确 通知到其他玩家人物回弹问题
                 {
-                    curdestPos = nexdestPOs;
+                    curDestPos = nextDestPos;
                 }
 
                 SimpleJson.JsonObject args = new SimpleJson.JsonObject();
                 args["moveType"] = (int)GameConsts.MoveType.Free;
-                args["srcPos"] = com.game.JsonHelp.ToJson(curdestPos);
+                args["srcPos"] = com.game.JsonHelp.ToJson(curDestPos);
                 args["dir"] = com.game.JsonHelp.ToJson(target.transform.eulerAngles);
                 // Sprint state is read from Lua; the first return value is converted to bool.
                 args["isSprint"] = System.Convert.ToBoolean(LuaFramework.Util.CallMethod("MeView", "GetIsSprint")[0]);

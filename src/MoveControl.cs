@@ -116,7 +116,7 @@ public class MoveControl : MonoBehaviour
                 // Velocity is per frame: at speed 6.5 and 60 fps a step is about 0.108 units.
                 _Velocity = _Direction * speed * Time.deltaTime;
 
-                RotaionDir(_Direction);
+                RotateDir(_Direction);
                 // Tile collision is only checked for free movement; path points are trusted as
                 // given.
                 if (path.Count == 0)
@@ -260,10 +260,10 @@ public class MoveControl : MonoBehaviour
     }
 
 
-    public void MoveByTarget(Vector3 targePos, Quaternion rotation)
+    public void MoveByTarget(Vector3 targetPos, Quaternion rotation)
     {
         this.rotation = rotation;
-        MoveByPath(new List<Vector3>() { targePos });
+        MoveByPath(new List<Vector3>() { targetPos });
     }
 
     public void MoveByDir(Vector3 dir)
@@ -344,7 +344,7 @@ public class MoveControl : MonoBehaviour
         }
     }
 
-    private void RotaionDir(Vector3 dir)
+    private void RotateDir(Vector3 dir)
     {
         // Eases the turn at a rate of 13 per second instead of turning at once.
         target.transform.rotation = Quaternion.Lerp(target.transform.rotation, Quaternion.LookRotation(dir), Time.deltaTime * 13.0f);

@@ -156,8 +156,8 @@ namespace com.engine
 			if (dataVO == null) {
 				return 0;
 			}
-			Vector2 vec3 = new Vector2 (pos.x, pos.z);
-			Vector2 vct2 = World2Tile (vec3);
+			Vector2 pos2D = new Vector2 (pos.x, pos.z);
+			Vector2 vct2 = World2Tile (pos2D);
 			if (isInMapBounds (vct2.y, vct2.x)) {
 				return dataVO.tiles [(int)vct2.x, (int)vct2.y];
 			}
@@ -354,37 +354,37 @@ namespace com.engine
 
 			MeshFilter mf = null;
 			SkinnedMeshRenderer smr = null;
-			Mesh rendereMesh = null;
+			Mesh mesh = null;
 			Transform targetTransform = null;
 			mf = parent.GetComponentInChildren<MeshFilter> ();
 			if (mf != null) {
-				rendereMesh = mf.sharedMesh;
+				mesh = mf.sharedMesh;
 				targetTransform = mf.transform;
 			} else {
 				smr = parent.GetComponentInChildren<SkinnedMeshRenderer> ();
 				targetTransform = smr.transform;
-				rendereMesh = smr.sharedMesh;
+				mesh = smr.sharedMesh;
 			}
 			
 			
-			var ver2s = rendereMesh.vertices;
+			var vertices = mesh.vertices;
 			float left = float.MaxValue;
 			float bottom = float.MaxValue;
 			float right = float.MinValue;
 			float head = float.MinValue;
-			for (int i = 0; i < ver2s.Length; ++i) {
-				ver2s [i] = targetTransform.TransformPoint (ver2s [i]);
-				if (ver2s [i].x < left) {
-					left = ver2s [i].x;
+			for (int i = 0; i < vertices.Length; ++i) {
+				vertices [i] = targetTransform.TransformPoint (vertices [i]);
+				if (vertices [i].x < left) {
+					left = vertices [i].x;
 				}
-				if (ver2s [i].z < bottom) {
-					bottom = ver2s [i].z;
+				if (vertices [i].z < bottom) {
+					bottom = vertices [i].z;
 				}
-				if (ver2s [i].x > right) {
-					right = ver2s [i].x;
+				if (vertices [i].x > right) {
+					right = vertices [i].x;
 				}
-				if (ver2s [i].z > head) {
-					head = ver2s [i].z;
+				if (vertices [i].z > head) {
+					head = vertices [i].z;
 				}
 			}
 			int startColIndex = Mathf.FloorToInt (World2Tile (new Vector2 (left, parent.transform.position.z)).x + 0.5f);

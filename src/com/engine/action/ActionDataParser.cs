@@ -13,43 +13,43 @@ namespace com.engine.action
         public static Dictionary<string, ARole> parseActData(byte[] data)
         {
             var aRoleList = new Dictionary<string, ARole>();
-            MemoryStream ao = new MemoryStream();
-            ao.Write(data, 0, data.Length);
+            MemoryStream stream = new MemoryStream();
+            stream.Write(data, 0, data.Length);
             // Write leaves the position at the end of the stream, so without rewinding every read
             // would start past the data.
-            ao.Position = 0;
+            stream.Position = 0;
             ActionDataVo aVo = new ActionDataVo();
             aVo.functionList = new List<string>();
             aVo.roleList = new Dictionary<string, ARoleVo>();
 
             // Event records refer to these names by index, so the table must be read first and
             // kept in file order.
-            ushort funCount = proto_util.readUShort(ao);
+            ushort funCount = proto_util.readUShort(stream);
             for (int i = 0; i < funCount; i++)
             {
-                string funName = proto_util.readString(ao);
+                string funName = proto_util.readString(stream);
                 aVo.functionList.Add(funName);
             }
 
-            ushort roleCount = proto_util.readUShort(ao); //角色个数
+            ushort roleCount = proto_util.readUShort(stream); //角色个数
 
             for (int i = 0; i < roleCount; i++)
             {
                 ARoleVo aRoleVo = new ARoleVo();
                 aRoleVo.Astates = new Dictionary<string, AStateVo>();
-                aRoleVo.assetName = proto_util.readString(ao);
+                aRoleVo.assetName = proto_util.readString(stream);
                 aVo.roleList.Add(aRoleVo.assetName, aRoleVo);
 
-                ushort stateCount = proto_util.readUShort(ao);
+                ushort stateCount = proto_util.readUShort(stream);
                 for (int j = 0; j < stateCount; j++)
                 {
                     AStateVo aStateVo = new AStateVo();
                     aStateVo.AEvents = new List<AEventVo>();
                     aStateVo.AEventChanges = new List<AEventStateCheckVo>();
-                    aStateVo.name = proto_util.readString(ao);
+                    aStateVo.name = proto_util.readString(stream);
                     aRoleVo.Astates.Add(aStateVo.name, aStateVo);
 
-                    ushort eventCount = proto_util.readUShort(ao);
+                    ushort eventCount = proto_util.readUShort(stream);
                     for (int k = 0; k < eventCount; k++)
                     {
                         AEventVo aEventVo = new AEventVo();
@@ -57,34 +57,34 @@ namespace com.engine.action
                         // The stored value is scaled by 0.001 and the byte cast keeps only the
                         // whole part. For example, 50000 becomes 50, a percentage of the clip
                         // length.
-                        aEventVo.time = (byte)(proto_util.readInt(ao)*0.001f);
-                        aEventVo.functionIndex = proto_util.readInt(ao);
-                        aEventVo.intParameter = proto_util.readInt(ao);
-                        aEventVo.stringParameter = proto_util.readString(ao);
+                        aEventVo.time = (byte)(proto_util.readInt(stream)*0.001f);
+                        aEventVo.functionIndex = proto_util.readInt(stream);
+                        aEventVo.intParameter = proto_util.readInt(stream);
+                        aEventVo.stringParameter = proto_util.readString(stream);
                         if (string.IsNullOrEmpty(aEventVo.stringParameter))
                             aEventVo.stringParameter = null;
                         // This flag alone decides whether the three check fields follow. Reading
                         // them without it would misalign every later record.
-                        bool hasEvent = proto_util.readBool(ao);
+                        bool hasEvent = proto_util.readBool(stream);
                         if (hasEvent)
                         {
                             aEventVo.aEventChange = new AEventStateCheckVo();
-                            aEventVo.aEventChange.eqType = (EqualsType)proto_util.readUByte(ao);
-                            aEventVo.aEventChange.value = proto_util.readInt(ao);
-                            aEventVo.aEventChange.actionId = proto_util.readString(ao);
+                            aEventVo.aEventChange.eqType = (EqualsType)proto_util.readUByte(stream);
+                            aEventVo.aEventChange.value = proto_util.readInt(stream);
+                            aEventVo.aEventChange.actionId = proto_util.readString(stream);
                         }
 
                     }
                     // This is the state's second list: replacement rules checked when the state is
                     // played or the character's state value changes.
-                    eventCount = proto_util.readUShort(ao);
+                    eventCount = proto_util.readUShort(stream);
                     for (int k = 0; k < eventCount; k++)
                     {
                         AEventStateCheckVo aVo2 = new AEventStateCheckVo();
                         aStateVo.AEventChanges.Add(aVo2);
-                        aVo2.eqType = (EqualsType) proto_util.readUByte(ao);
-                        aVo2.value = proto_util.readInt(ao);
-                        aVo2.actionId = proto_util.readString(ao);
+                        aVo2.eqType = (EqualsType) proto_util.readUByte(stream);
+                        aVo2.value = proto_util.readInt(stream);
+                        aVo2.actionId = proto_util.readString(stream);
                     }
 
 

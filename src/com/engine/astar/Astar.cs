@@ -447,8 +447,8 @@ namespace com.engine.astar {
 			for (int i = 1; i <= 3; i++) {
 				var outline = getOutLine(p, i);
 				if (outline.Count > 0) {
-					int ii = UnityEngine.Random.Range(0, outline.Count);
-					return outline[ii];
+					int index = UnityEngine.Random.Range(0, outline.Count);
+					return outline[index];
 				}
 			}
 			return null;

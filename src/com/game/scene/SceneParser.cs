@@ -75,7 +75,7 @@ namespace com.game.scene
             {
                 // isAsync is always false here, so the smoothed progress loop is skipped and the
                 // loading callback only receives the final 1.
-                CoroutineManager.StartCoroutine(loadSence(e.asset as AssetBundle, _curType, _lastType, false), true);
+                CoroutineManager.StartCoroutine(loadScene(e.asset as AssetBundle, _curType, _lastType, false), true);
             
             }, false, false, null, false, 300);
         }
@@ -86,7 +86,7 @@ namespace com.game.scene
         /// <param name="ab">场景资源的AssetBundle</param>
         /// <param name="type">地图类型，对应scene.xml中的type</param>
         /// <returns></returns>
-        IEnumerator loadSence(AssetBundle ab, int type, int lastType, bool isAsync = false)
+        IEnumerator loadScene(AssetBundle ab, int type, int lastType, bool isAsync = false)
         {
             // A scene already tracked under AssetsId is not loaded again, but the finishing steps
             // below still run.
