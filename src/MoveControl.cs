@@ -466,7 +466,7 @@ public class MoveControl : MonoBehaviour
         // +x. The first set bit wins.
         if ((v & GridNodeVo.JumpTop) != 0)
         {
-            Vector3 endPos = com.engine.FindPathProxy.Instance.FindTopWakablePos(target.position);
+            Vector3 endPos = com.engine.FindPathProxy.Instance.FindTopWalkablePos(target.position);
             isJump = true;
             jumpType = GridNodeVo.JumpTop;
             // Time is horizontal distance over 3 units per second. The vertical speed is set so
@@ -477,7 +477,7 @@ public class MoveControl : MonoBehaviour
         }
         else if ((v & GridNodeVo.JumpBottom) != 0)
         {
-            Vector3 endPos = com.engine.FindPathProxy.Instance.FindBottomWakablePos(target.position);
+            Vector3 endPos = com.engine.FindPathProxy.Instance.FindBottomWalkablePos(target.position);
             isJump = true;
             jumpType = GridNodeVo.JumpBottom;
             jumpTotalTime = Mathf.Abs(startJumpPos.z - endPos.z) / jumpXSpeed;
@@ -485,7 +485,7 @@ public class MoveControl : MonoBehaviour
         }
         else if ((v & GridNodeVo.JumpLeft) != 0)
         {
-            Vector3 endPos = com.engine.FindPathProxy.Instance.FindLeftWakablePos(target.position);
+            Vector3 endPos = com.engine.FindPathProxy.Instance.FindLeftWalkablePos(target.position);
             isJump = true;
             jumpType = GridNodeVo.JumpLeft;
             jumpTotalTime = Mathf.Abs(startJumpPos.x - endPos.x) / jumpXSpeed;
@@ -493,7 +493,7 @@ public class MoveControl : MonoBehaviour
         }
         else if ((v & GridNodeVo.JumpRight) != 0)
         {
-            Vector3 endPos = com.engine.FindPathProxy.Instance.FindRightWakablePos(target.position);
+            Vector3 endPos = com.engine.FindPathProxy.Instance.FindRightWalkablePos(target.position);
             isJump = true;
             jumpType = GridNodeVo.JumpRight;
             jumpTotalTime = Mathf.Abs(startJumpPos.x - endPos.x) / jumpXSpeed;

@@ -115,12 +115,12 @@ public class MapTests
         List<Vector3> diagonal = proxy.FindPathByWorldPos(W(3, 3), W(5, 0));
         AssertWalkable(vo, diagonal);
         Assert.Equal(W(5, 0), diagonal[diagonal.Count - 1]);
-        Assert.Equal(W(0, 0), proxy.FindPathFristPos(W(0, 0), W(5, 0)));
+        Assert.Equal(W(0, 0), proxy.FindPathFirstPos(W(0, 0), W(5, 0)));
 
         vo.tiles[2, 3] = 0;
         proxy.SetMapData(vo);
         Assert.Empty(proxy.FindPathByWorldPos(W(0, 0), W(5, 0)));
-        Assert.Equal(Vector3.zero, proxy.FindPathFristPos(W(1, 1), W(5, 0)));
+        Assert.Equal(Vector3.zero, proxy.FindPathFirstPos(W(1, 1), W(5, 0)));
         Assert.Empty(proxy.FindPathByWorldPos(W(0, 0), W(9, 0)));
         Assert.Equal(new List<Vector3> { W(1, 0), W(2, 0) }, proxy.FindPathByWorldPos(W(1, 0), W(2, 0)));
     }
@@ -200,25 +200,25 @@ public class MapTests
             "#######");
         FindPathProxy proxy = Proxy(vo);
         Vector3 at = new Vector3(3, 7, 3);
-        Assert.Equal(new Vector3(3, 7, 4), proxy.FindTopWakablePos(at, 3));
-        Assert.Equal(new Vector3(3, 7, 2), proxy.FindBottomWakablePos(at, 3));
-        Assert.Equal(new Vector3(0, 7, 3), proxy.FindLeftWakablePos(at, 4));
-        Assert.Equal(at, proxy.FindLeftWakablePos(at, 3));
-        Assert.Equal(at, proxy.FindRightWakablePos(at, 9));
+        Assert.Equal(new Vector3(3, 7, 4), proxy.FindTopWalkablePos(at, 3));
+        Assert.Equal(new Vector3(3, 7, 2), proxy.FindBottomWalkablePos(at, 3));
+        Assert.Equal(new Vector3(0, 7, 3), proxy.FindLeftWalkablePos(at, 4));
+        Assert.Equal(at, proxy.FindLeftWalkablePos(at, 3));
+        Assert.Equal(at, proxy.FindRightWalkablePos(at, 9));
 
         Vector3 edge = new Vector3(0, 1, 1);
-        Assert.Equal(new Vector3(0, 1, 3), proxy.FindTopWakablePos(edge, 3));
-        Assert.Equal(edge, proxy.FindTopWakablePos(edge, 2));
-        Assert.Equal(new Vector3(4, 1, 0), proxy.FindRightWakablePos(new Vector3(3, 1, 0), 4));
-        Assert.Equal(new Vector3(2, 1, 0), proxy.FindLeftWakablePos(new Vector3(3, 1, 0), 4));
-        Assert.Equal(new Vector3(1, 1, 0), proxy.FindBottomWakablePos(new Vector3(1, 1, 2), 3));
-        Assert.Equal(new Vector3(0, 1, 3), proxy.FindLeftWakablePos(new Vector3(2, 1, 3), 3));
-        Assert.Equal(new Vector3(9, 1, 9), proxy.FindTopWakablePos(new Vector3(9, 1, 9), 3));
+        Assert.Equal(new Vector3(0, 1, 3), proxy.FindTopWalkablePos(edge, 3));
+        Assert.Equal(edge, proxy.FindTopWalkablePos(edge, 2));
+        Assert.Equal(new Vector3(4, 1, 0), proxy.FindRightWalkablePos(new Vector3(3, 1, 0), 4));
+        Assert.Equal(new Vector3(2, 1, 0), proxy.FindLeftWalkablePos(new Vector3(3, 1, 0), 4));
+        Assert.Equal(new Vector3(1, 1, 0), proxy.FindBottomWalkablePos(new Vector3(1, 1, 2), 3));
+        Assert.Equal(new Vector3(0, 1, 3), proxy.FindLeftWalkablePos(new Vector3(2, 1, 3), 3));
+        Assert.Equal(new Vector3(9, 1, 9), proxy.FindTopWalkablePos(new Vector3(9, 1, 9), 3));
 
-        Assert.Equal(new Vector3(3, 1, 4), proxy.FindWakableAround(new Vector3(3, 1, 4), 3));
-        Assert.Equal(new Vector3(3, 1, 5), proxy.FindWakableAround(new Vector3(3, 1, 6), 3));
-        Assert.Equal(new Vector3(0, 1, 3), proxy.FindWakableAround(new Vector3(1, 1, 3), 3));
-        Assert.Equal(new Vector3(3, 1, 4), proxy.FindWakableAround(new Vector3(2, 1, 4), 3));
+        Assert.Equal(new Vector3(3, 1, 4), proxy.FindWalkableAround(new Vector3(3, 1, 4), 3));
+        Assert.Equal(new Vector3(3, 1, 5), proxy.FindWalkableAround(new Vector3(3, 1, 6), 3));
+        Assert.Equal(new Vector3(0, 1, 3), proxy.FindWalkableAround(new Vector3(1, 1, 3), 3));
+        Assert.Equal(new Vector3(3, 1, 4), proxy.FindWalkableAround(new Vector3(2, 1, 4), 3));
     }
 
     [Fact]

@@ -61,7 +61,7 @@ namespace com.engine
 
 		}
 
-		public Vector3 FindPathFristPos (Vector3 pos, Vector3 endPos)
+		public Vector3 FindPathFirstPos (Vector3 pos, Vector3 endPos)
 		{
 			var result = FindPathByWorldPos (pos, endPos);
 			if (result.Count > 0) {
@@ -225,7 +225,7 @@ namespace com.engine
 		}
 
 
-		public Vector3 FindTopWakablePos (Vector3 pos, int around = 6)	// default 6: tiles 1-5 ahead, 3.2 units at TileUnit 0.64, a jump gap of 3 units (MoveControl)
+		public Vector3 FindTopWalkablePos (Vector3 pos, int around = 6)	// default 6: tiles 1-5 ahead, 3.2 units at TileUnit 0.64, a jump gap of 3 units (MoveControl)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			var colIndex = (int)vct2.x;
@@ -251,7 +251,7 @@ namespace com.engine
 			
 		}
 
-		public Vector3 FindBottomWakablePos (Vector3 pos, int around = 6)
+		public Vector3 FindBottomWalkablePos (Vector3 pos, int around = 6)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			var colIndex = (int)vct2.x;
@@ -276,7 +276,7 @@ namespace com.engine
 			return pos;
 		}
 
-		public Vector3 FindLeftWakablePos (Vector3 pos, int around = 6)
+		public Vector3 FindLeftWalkablePos (Vector3 pos, int around = 6)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			int colIndex = (int)vct2.x;
@@ -298,7 +298,7 @@ namespace com.engine
 			return pos;
 		}
 
-		public Vector3 FindRightWakablePos (Vector3 pos, int around = 6)
+		public Vector3 FindRightWalkablePos (Vector3 pos, int around = 6)
 		{
 			Vector2 vct2 = World2Tile (new Vector2 (pos.x, pos.z));
 			var colIndex = (int)vct2.x;
@@ -323,24 +323,24 @@ namespace com.engine
 			return pos;
 		}
 
-		public Vector3 FindWakableAround (Vector3 pos, int around)
+		public Vector3 FindWalkableAround (Vector3 pos, int around)
 		{
 			Vector3 vct3 = Vector3.zero;
 			if (isCanMoveByWorld (new Vector2 (pos.x, pos.z))) {
 				return pos;
 			}
 			
-			vct3 = FindTopWakablePos (pos, around);
+			vct3 = FindTopWalkablePos (pos, around);
 			if (vct3 == pos) {
-				vct3 = FindBottomWakablePos (pos, around);
+				vct3 = FindBottomWalkablePos (pos, around);
 			}
 
 			if (vct3 == pos) {
-				vct3 = FindLeftWakablePos (pos, around);
+				vct3 = FindLeftWalkablePos (pos, around);
 			}
 
 			if (vct3 == pos) {
-				vct3 = FindRightWakablePos (pos, around);
+				vct3 = FindRightWalkablePos (pos, around);
 			}
 			
 			
