@@ -162,8 +162,7 @@ public class ActionMgr : MonoBehaviour
                 // Events are added to the clip asset itself, so a clip that already carries events
                 // is left alone. Otherwise re-initialising, or another character using the same
                 // clip, would add them twice.
-                int l = animationState.clip.events.Length;
-                if (l > 0) continue;
+                if (animationState.clip.events.Length > 0) continue;
                 foreach (AEvent aEvent in aState.AEvents)
                 {
                     AnimationEvent aAnimationEvent = new AnimationEvent();

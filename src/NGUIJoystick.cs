@@ -261,8 +261,7 @@ public class NGUIJoystick : MonoBehaviour
         float bili_w = screenWidth / _uiWidth;
         float bili_h = screenHeight / _uiHeight;
 
-        Rect inWorldBox;
-        inWorldBox = new Rect();
+        Rect inWorldBox = new Rect();
         // Widens the short axis to match the screen aspect, so the box covers the whole screen in
         // design units.
         if (bili_w < bili_h)
