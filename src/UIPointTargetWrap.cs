@@ -39,9 +39,9 @@ public class UIPointTargetWrap
 			// Casting to UnityEngine.Object picks its overloaded ==, under which a destroyed
 			// object compares equal to null. A non-Object operand throws, and the catch turns that
 			// into a Lua error.
-			UnityEngine.Object obj = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
-			UnityEngine.Object lhs = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
-			bool b = lhs == obj;
+			UnityEngine.Object lhs = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
+			UnityEngine.Object rhs = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
+			bool b = lhs == rhs;
 			LuaInterface.LuaDLL.lua_pushboolean(L, b);
 			result = 1;
 		}
@@ -62,8 +62,8 @@ public class UIPointTargetWrap
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
-			UIPointTarget gameObjectNamed = (UIPointTarget)obj;
-			UnityEngine.Transform target = gameObjectNamed.target;
+			UIPointTarget uIPointTarget = (UIPointTarget)obj;
+			UnityEngine.Transform target = uIPointTarget.target;
 			LuaInterface.ToLua.Push(L, (UnityEngine.Object)target);
 			result = 1;
 		}
@@ -82,8 +82,8 @@ public class UIPointTargetWrap
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
-			UIPointTarget gameObjectNamed = (UIPointTarget)obj;
-			UnityEngine.Camera gameCamera = gameObjectNamed.gameCamera;
+			UIPointTarget uIPointTarget = (UIPointTarget)obj;
+			UnityEngine.Camera gameCamera = uIPointTarget.gameCamera;
 			// Camera is sealed, so PushSealed can push it by its declared type.
 			LuaInterface.ToLua.PushSealed(L, gameCamera);
 			result = 1;
@@ -103,8 +103,8 @@ public class UIPointTargetWrap
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
-			UIPointTarget gameObjectNamed = (UIPointTarget)obj;
-			UnityEngine.Camera uiCamera = gameObjectNamed.uiCamera;
+			UIPointTarget uIPointTarget = (UIPointTarget)obj;
+			UnityEngine.Camera uiCamera = uIPointTarget.uiCamera;
 			LuaInterface.ToLua.PushSealed(L, uiCamera);
 			result = 1;
 		}
@@ -123,8 +123,8 @@ public class UIPointTargetWrap
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
-			UIPointTarget gameObjectNamed = (UIPointTarget)obj;
-			bool disableIfInvisible = gameObjectNamed.disableIfInvisible;
+			UIPointTarget uIPointTarget = (UIPointTarget)obj;
+			bool disableIfInvisible = uIPointTarget.disableIfInvisible;
 			LuaInterface.LuaDLL.lua_pushboolean(L, disableIfInvisible);
 			result = 1;
 		}
@@ -143,8 +143,8 @@ public class UIPointTargetWrap
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
-			UIPointTarget gameObjectNamed = (UIPointTarget)obj;
-			bool destroyWithTarget = gameObjectNamed.destroyWithTarget;
+			UIPointTarget uIPointTarget = (UIPointTarget)obj;
+			bool destroyWithTarget = uIPointTarget.destroyWithTarget;
 			LuaInterface.LuaDLL.lua_pushboolean(L, destroyWithTarget);
 			result = 1;
 		}
@@ -163,8 +163,8 @@ public class UIPointTargetWrap
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
-			UIPointTarget gameObjectNamed = (UIPointTarget)obj;
-			UnityEngine.Vector3 offset = gameObjectNamed.offset;
+			UIPointTarget uIPointTarget = (UIPointTarget)obj;
+			UnityEngine.Vector3 offset = uIPointTarget.offset;
 			// Vector3 is a struct, so Lua receives a copy. Changing its fields in Lua does not
 			// move the marker until offset is assigned back.
 			LuaInterface.ToLua.Push(L, offset);
@@ -185,8 +185,8 @@ public class UIPointTargetWrap
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
-			UIPointTarget gameObjectNamed = (UIPointTarget)obj;
-			bool isVisible = gameObjectNamed.isVisible;
+			UIPointTarget uIPointTarget = (UIPointTarget)obj;
+			bool isVisible = uIPointTarget.isVisible;
 			LuaInterface.LuaDLL.lua_pushboolean(L, isVisible);
 			result = 1;
 		}
