@@ -47,11 +47,11 @@ public class UIButtonScaleWrap
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
 			// Both operands are cast to UnityEngine.Object. A non-Unity userdata on either side
 			// throws InvalidCastException, which is reported as a Lua error.
-			UnityEngine.Object obj = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
-			UnityEngine.Object o1 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
 			// This uses Unity's overloaded == on Object, which also treats a destroyed object as
 			// null. Plain reference equality would give a different result.
-			bool o = obj == o1;
+			bool o = arg0 == arg1;
 			LuaInterface.LuaDLL.lua_pushboolean(L, o);
 			return 1;
 		}

@@ -370,9 +370,9 @@ public class UIFollowTargetWrap
 			// function alone. Any other count requires a table in slot 2, which is passed to
 			// Create with the function, and slots past 2 are ignored. With zero arguments,
 			// CheckLuaFunction fails first.
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
 			LuaInterface.LuaFunction func = LuaInterface.ToLua.CheckLuaFunction(L, 1);
-			if (num == 1)
+			if (count == 1)
 			{
 				Delegate obj = LuaInterface.DelegateTraits<UIFollowTarget.OnVisibilityChange>.Create(func);
 				LuaInterface.ToLua.Push(L, obj);
@@ -382,8 +382,8 @@ public class UIFollowTargetWrap
 				// CheckLuaTable rejects nil here, so passing func plus nil is an error, not the
 				// one-argument form.
 				LuaInterface.LuaTable luaTable = LuaInterface.ToLua.CheckLuaTable(L, 2);
-				Delegate obj2 = LuaInterface.DelegateTraits<UIFollowTarget.OnVisibilityChange>.Create(func, luaTable);
-				LuaInterface.ToLua.Push(L, obj2);
+				Delegate obj = LuaInterface.DelegateTraits<UIFollowTarget.OnVisibilityChange>.Create(func, luaTable);
+				LuaInterface.ToLua.Push(L, obj);
 			}
 			result = 1;
 		}

@@ -116,21 +116,21 @@ public class UIPopupListWrap
 		{
 			// The overload is picked by stack size: 2 means self plus text, 3 means self plus text
 			// plus attached data. Any other count raises the error below.
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				UIPopupList uIPopupList = (UIPopupList)LuaInterface.ToLua.CheckObject<UIPopupList>(L, 1);
 				string item = LuaInterface.ToLua.CheckString(L, 2);
 				uIPopupList.AddItem(item);
 				result = 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
-				UIPopupList uIPopupList2 = (UIPopupList)LuaInterface.ToLua.CheckObject<UIPopupList>(L, 1);
-				string item2 = LuaInterface.ToLua.CheckString(L, 2);
+				UIPopupList uIPopupList = (UIPopupList)LuaInterface.ToLua.CheckObject<UIPopupList>(L, 1);
+				string item = LuaInterface.ToLua.CheckString(L, 2);
 				// ToVarObject accepts any Lua value, including nil, as the attached data.
 				object itemData = LuaInterface.ToLua.ToVarObject(L, 3);
-				uIPopupList2.AddItem(item2, itemData);
+				uIPopupList.AddItem(item, itemData);
 				result = 0;
 			}
 			else
