@@ -129,8 +129,8 @@ public class UIDragDropItemWrap
 			// The catch reports both to Lua.
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			string s = uIDragDropItem.arg;
-			LuaDLL.lua_pushstring(L, s);
+			string arg = uIDragDropItem.arg;
+			LuaDLL.lua_pushstring(L, arg);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -149,8 +149,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			string s = uIDragDropItem.DragEndEvtKey;
-			LuaDLL.lua_pushstring(L, s);
+			string dragEndEvtKey = uIDragDropItem.DragEndEvtKey;
+			LuaDLL.lua_pushstring(L, dragEndEvtKey);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -169,8 +169,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			string s = uIDragDropItem.DragReleaseEvtKey;
-			LuaDLL.lua_pushstring(L, s);
+			string dragReleaseEvtKey = uIDragDropItem.DragReleaseEvtKey;
+			LuaDLL.lua_pushstring(L, dragReleaseEvtKey);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -189,8 +189,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			string s = uIDragDropItem.DragStartEvtKey;
-			LuaDLL.lua_pushstring(L, s);
+			string dragStartEvtKey = uIDragDropItem.DragStartEvtKey;
+			LuaDLL.lua_pushstring(L, dragStartEvtKey);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -209,8 +209,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			string s = uIDragDropItem.DragCloneStartOriginalEvtKey;
-			LuaDLL.lua_pushstring(L, s);
+			string dragCloneStartOriginalEvtKey = uIDragDropItem.DragCloneStartOriginalEvtKey;
+			LuaDLL.lua_pushstring(L, dragCloneStartOriginalEvtKey);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -229,8 +229,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			string s = uIDragDropItem.DraggingEvtKey;
-			LuaDLL.lua_pushstring(L, s);
+			string draggingEvtKey = uIDragDropItem.DraggingEvtKey;
+			LuaDLL.lua_pushstring(L, draggingEvtKey);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -249,8 +249,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			UnityEngine.Transform o2 = uIDragDropItem.root;
-			ToLua.Push(L, o2);
+			UnityEngine.Transform root = uIDragDropItem.root;
+			ToLua.Push(L, root);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -291,8 +291,8 @@ public class UIDragDropItemWrap
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
 			// Vector3 is a value type, so Lua gets the value and not a link to the field. Edits
 			// made in Lua reach the item only when they are assigned back through scaleVec.
-			UnityEngine.Vector3 o2 = uIDragDropItem.scaleVec;
-			ToLua.Push(L, o2);
+			UnityEngine.Vector3 scaleVec = uIDragDropItem.scaleVec;
+			ToLua.Push(L, scaleVec);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -331,8 +331,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			int num = uIDragDropItem.fromIndex;
-			LuaDLL.lua_pushinteger(L, num);
+			int fromIndex = uIDragDropItem.fromIndex;
+			LuaDLL.lua_pushinteger(L, fromIndex);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -351,8 +351,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			int num = uIDragDropItem.toIndex;
-			LuaDLL.lua_pushinteger(L, num);
+			int toIndex = uIDragDropItem.toIndex;
+			LuaDLL.lua_pushinteger(L, toIndex);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -371,8 +371,8 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			float num = uIDragDropItem.pressAndHoldDelay;
-			LuaDLL.lua_pushnumber(L, (double)num);
+			float pressAndHoldDelay = uIDragDropItem.pressAndHoldDelay;
+			LuaDLL.lua_pushnumber(L, (double)pressAndHoldDelay);
 			result = 1;
 		}
 		catch (Exception exception)
