@@ -372,7 +372,7 @@ public class UIDragDropItemWrap
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
 			float pressAndHoldDelay = uIDragDropItem.pressAndHoldDelay;
-			LuaDLL.lua_pushnumber(L, (double)pressAndHoldDelay);
+			LuaDLL.lua_pushnumber(L, pressAndHoldDelay);
 			result = 1;
 		}
 		catch (Exception exception)
@@ -736,9 +736,7 @@ public class UIDragDropItemWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			UIDragDropItem uIDragDropItem = (UIDragDropItem)o;
-			// CheckObject returns the enum boxed, and it is unboxed through int before the cast
-			// back. If Restriction's underlying type changed from int, this unboxing would throw.
-			UIDragDropItem.Restriction restriction = (UIDragDropItem.Restriction)((int)ToLua.CheckObject(L, 2, typeof(UIDragDropItem.Restriction)));
+			UIDragDropItem.Restriction restriction = (UIDragDropItem.Restriction)ToLua.CheckObject(L, 2, typeof(UIDragDropItem.Restriction));
 			uIDragDropItem.restriction = restriction;
 			result = 0;
 		}

@@ -157,7 +157,7 @@ public class UIFoldWrap
 			UIFold uIFold = (UIFold)o;
 			float speed = uIFold.speed;
 			// Widening float to double loses nothing, so scripts see exactly the stored value.
-			LuaInterface.LuaDLL.lua_pushnumber(L, (double)speed);
+			LuaInterface.LuaDLL.lua_pushnumber(L, speed);
 			result = 1;
 		}
 		catch (Exception e)
@@ -177,7 +177,7 @@ public class UIFoldWrap
 			o = LuaInterface.ToLua.ToObject(L, 1);
 			UIFold uIFold = (UIFold)o;
 			float delayTime = uIFold.delayTime;
-			LuaInterface.LuaDLL.lua_pushnumber(L, (double)delayTime);
+			LuaInterface.LuaDLL.lua_pushnumber(L, delayTime);
 			result = 1;
 		}
 		catch (Exception e)

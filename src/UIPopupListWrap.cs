@@ -1363,9 +1363,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			// CheckObject returns the boxed enum, which is unboxed through int before the enum
-			// cast. position, alignment and openOn follow the same pattern.
-			UnityEngine.FontStyle fontStyle = (UnityEngine.FontStyle)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(UnityEngine.FontStyle)));
+			UnityEngine.FontStyle fontStyle = (UnityEngine.FontStyle)LuaInterface.ToLua.CheckObject(L, 2, typeof(UnityEngine.FontStyle));
 			uIPopupList.fontStyle = fontStyle;
 			result = 0;
 		}
@@ -1445,7 +1443,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			UIPopupList.Position position = (UIPopupList.Position)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.Position)));
+			UIPopupList.Position position = (UIPopupList.Position)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.Position));
 			uIPopupList.position = position;
 			result = 0;
 		}
@@ -1465,7 +1463,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			NGUIText.Alignment alignment = (NGUIText.Alignment)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(NGUIText.Alignment)));
+			NGUIText.Alignment alignment = (NGUIText.Alignment)LuaInterface.ToLua.CheckObject(L, 2, typeof(NGUIText.Alignment));
 			uIPopupList.alignment = alignment;
 			result = 0;
 		}
@@ -1689,7 +1687,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			UIPopupList.OpenOn openOn = (UIPopupList.OpenOn)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.OpenOn)));
+			UIPopupList.OpenOn openOn = (UIPopupList.OpenOn)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.OpenOn));
 			uIPopupList.openOn = openOn;
 			result = 0;
 		}

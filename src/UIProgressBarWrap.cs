@@ -701,9 +701,7 @@ public class UIProgressBarWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIProgressBar self = (UIProgressBar)obj;
-			// The enum arrives as a boxed value from CheckObject and is unboxed to int before the
-			// enum cast. Casting the object straight to FillDirection would fail at runtime.
-			UIProgressBar.FillDirection arg = (UIProgressBar.FillDirection)(int)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIProgressBar.FillDirection));
+			UIProgressBar.FillDirection arg = (UIProgressBar.FillDirection)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIProgressBar.FillDirection));
 			self.fillDirection = arg;
 			result = 0;
 		}
