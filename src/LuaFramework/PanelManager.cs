@@ -114,11 +114,10 @@ namespace LuaFramework {
             go.transform.localPosition = Vector3.zero;
 
 
-            string vn = viewName == null ? assetPath : viewName;
             // The index is built before init, so script called from init can already find widgets
             // by name. Add throws if the key is still registered, so a view name must be closed
             // before it is created again.
-            AddTrans(vn, go.transform);
+            AddTrans(viewName, go.transform);
 
             // init runs before func on both the new and the reused path.
             if (init != null) {

@@ -98,7 +98,6 @@ namespace QualeNex
             is_playing = true;
             float lastFrameTime = Time.realtimeSinceStartup;
             float _waitTime = 0;
-            _waitTime = 0;
             while (true)
 		    {
                 if(is_ignore_timeScale)
