@@ -41,7 +41,7 @@ public class UIFold : MonoBehaviour
     }
     void OnDisable()
     {
-        FordFinish();
+        FoldFinish();
     }
     void Update()
     {
@@ -141,7 +141,7 @@ public class UIFold : MonoBehaviour
         stayTime = delayTime;
         frameTime = Time.realtimeSinceStartup;
     }
-    void FordFinish()
+    void FoldFinish()
     {
         // Disabling snaps the widgets to their normal anchors. Refresh then sees 0 and fires any
         // pending callback.
