@@ -116,21 +116,21 @@ public class UIPopupListWrap
 		{
 			// The overload is picked by stack size: 2 means self plus text, 3 means self plus text
 			// plus attached data. Any other count raises the error below.
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				UIPopupList uIPopupList = (UIPopupList)LuaInterface.ToLua.CheckObject<UIPopupList>(L, 1);
 				string item = LuaInterface.ToLua.CheckString(L, 2);
 				uIPopupList.AddItem(item);
 				result = 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
-				UIPopupList uIPopupList2 = (UIPopupList)LuaInterface.ToLua.CheckObject<UIPopupList>(L, 1);
-				string item2 = LuaInterface.ToLua.CheckString(L, 2);
+				UIPopupList uIPopupList = (UIPopupList)LuaInterface.ToLua.CheckObject<UIPopupList>(L, 1);
+				string item = LuaInterface.ToLua.CheckString(L, 2);
 				// ToVarObject accepts any Lua value, including nil, as the attached data.
 				object itemData = LuaInterface.ToLua.ToVarObject(L, 3);
-				uIPopupList2.AddItem(item2, itemData);
+				uIPopupList.AddItem(item, itemData);
 				result = 0;
 			}
 			else
@@ -1363,9 +1363,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			// CheckObject returns the boxed enum, which is unboxed through int before the enum
-			// cast. position, alignment and openOn follow the same pattern.
-			UnityEngine.FontStyle fontStyle = (UnityEngine.FontStyle)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(UnityEngine.FontStyle)));
+			UnityEngine.FontStyle fontStyle = (UnityEngine.FontStyle)LuaInterface.ToLua.CheckObject(L, 2, typeof(UnityEngine.FontStyle));
 			uIPopupList.fontStyle = fontStyle;
 			result = 0;
 		}
@@ -1445,7 +1443,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			UIPopupList.Position position = (UIPopupList.Position)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.Position)));
+			UIPopupList.Position position = (UIPopupList.Position)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.Position));
 			uIPopupList.position = position;
 			result = 0;
 		}
@@ -1465,7 +1463,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			NGUIText.Alignment alignment = (NGUIText.Alignment)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(NGUIText.Alignment)));
+			NGUIText.Alignment alignment = (NGUIText.Alignment)LuaInterface.ToLua.CheckObject(L, 2, typeof(NGUIText.Alignment));
 			uIPopupList.alignment = alignment;
 			result = 0;
 		}
@@ -1689,7 +1687,7 @@ public class UIPopupListWrap
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			UIPopupList uIPopupList = (UIPopupList)obj;
-			UIPopupList.OpenOn openOn = (UIPopupList.OpenOn)((int)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.OpenOn)));
+			UIPopupList.OpenOn openOn = (UIPopupList.OpenOn)LuaInterface.ToLua.CheckObject(L, 2, typeof(UIPopupList.OpenOn));
 			uIPopupList.openOn = openOn;
 			result = 0;
 		}
