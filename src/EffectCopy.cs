@@ -91,13 +91,8 @@ public class EffectCopy : MonoBehaviour
         // duration 0 or less only the first batch spawns.
         while ((curCopyNum < totalCopyTimes * perCopyNum || isLoop) && duration > 0 && copyMode == CopyMode.RULE)
         {
-            for (; ; )
-            {
-                if (Time.time < curTime + duration)
-                    yield return 0;
-                else
-                    break;
-            }
+            while (Time.time < curTime + duration)
+                yield return 0;
             GetObj();
 
             curTime = Time.time;
@@ -122,13 +117,8 @@ public class EffectCopy : MonoBehaviour
         float curTime = Time.time;
         while (curCopyNum < totalCopyTimes * perCopyNum)
         {
-            for (; ; )
-            {
-                if (Time.time < curTime + timeList[0])
-                    yield return 0;
-                else
-                    break;
-            }
+            while (Time.time < curTime + timeList[0])
+                yield return 0;
             GetObj();
             timeList.RemoveAt(0);
         }
@@ -161,13 +151,8 @@ public class EffectCopy : MonoBehaviour
     IEnumerator AutoDestroy(GameObject obj)
     {
         float curTime = Time.time;
-        for (; ; )
-        {
-            if (Time.time < curTime + perDestoryTime)
-                yield return 0;
-            else
-                break;
-        }
+        while (Time.time < curTime + perDestoryTime)
+            yield return 0;
 
         // Copies are deactivated and pooled rather than destroyed.
         PutObj(obj);
