@@ -262,8 +262,8 @@ public class SceneDayAndNight : MonoBehaviour {
         }
         if (staticBatch_objs.Count == 0 || staticBatch_objs[0] == null)
             return;
-        GameObject tinter = new GameObject("static_batch");
-        FollowTarget followTar = tinter.AddComponent<FollowTarget>();
+        GameObject batchRoot = new GameObject("static_batch");
+        FollowTarget followTar = batchRoot.AddComponent<FollowTarget>();
         Transform tran = staticBatch_objs[0].transform;
         while (true) {
             if (tran.parent != null) {
@@ -274,9 +274,9 @@ public class SceneDayAndNight : MonoBehaviour {
         }
         followTar.Target = tran;
         for (int i = 0; i < staticBatch_objs.Count; i++) {
-            staticBatch_objs[i].transform.SetParent(tinter.transform);
+            staticBatch_objs[i].transform.SetParent(batchRoot.transform);
         }
-        StaticBatchingUtility.Combine(tinter);
+        StaticBatchingUtility.Combine(batchRoot);
     }
 
     public List<string> GetLightMapPathList(DayAndNightType _type) {
