@@ -22,7 +22,7 @@ public class BattleRadialBlurEffect : PostEffectsBase {
     public int fade = 10;
     //单帧时间
     [HideInInspector]
-    public float CfgFrameTime=0.033333335f;
+    public float CfgFrameTime = 1.0f / 30f;
 
     //渐入渐出持续时间
     private float fadeTime = 0.5f;
