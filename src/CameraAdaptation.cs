@@ -33,8 +33,7 @@ public class CameraAdaptation : MonoBehaviour {
         screenHeight = Screen.height;
         screenWidth = Screen.width;
 
-        Rect tmpRect;
-        tmpRect = new Rect();
+        Rect tmpRect = new Rect();
 
         // 0.5625 is 9/16. Taller screens get bars at the top and bottom.
         if (screenHeight / screenWidth > 0.5625f)
