@@ -110,8 +110,8 @@ public class ClientUpdate:MonoBehaviour
         }else if (downloadVer[1].Trim() != localVer[1].Trim())
         {
             //开始下载files.txt
-            HTTPRequest req2 = new HTTPRequest(new Uri(DebugConsts.UpdateUrl + "/files.txt"), HTTPMethods.Get, OnRequestFilesFinished);
-            req2.Send();
+            HTTPRequest filesRequest = new HTTPRequest(new Uri(DebugConsts.UpdateUrl + "/files.txt"), HTTPMethods.Get, OnRequestFilesFinished);
+            filesRequest.Send();
         }
         else
         {
@@ -310,36 +310,36 @@ public class ClientUpdate:MonoBehaviour
         string[] localver = null;
         if (File.Exists(file))
         {
-            FileStream localVer = new FileStream(file, FileMode.Open);
-            StreamReader reader = new StreamReader(localVer);
+            FileStream fileStream = new FileStream(file, FileMode.Open);
+            StreamReader reader = new StreamReader(fileStream);
             // An empty file gives null, as a missing one does.
             string line = reader.ReadLine();
             if (line != null) localver = line.Split(',');
             reader.Close();
-            localVer.Close();
+            fileStream.Close();
         }
         return localver;
     }
 
     bool SaveVersion()
     {
-        FileStream localVer = new FileStream(outVerFile, FileMode.Create);
-        StreamWriter vstream = new StreamWriter(localVer);
+        FileStream fileStream = new FileStream(outVerFile, FileMode.Create);
+        StreamWriter vstream = new StreamWriter(fileStream);
         vstream.WriteLine(downloadVer[0] + "," + downloadVer[1]);
         vstream.Flush();
         vstream.Close(); 
-        localVer.Close();
+        fileStream.Close();
         return true;
     }
 
     bool SaveFile()
     {
-        FileStream localFiles = new FileStream(outFile, FileMode.Create);
-        StreamWriter sFileWriter = new StreamWriter(localFiles);
+        FileStream fileStream = new FileStream(outFile, FileMode.Create);
+        StreamWriter sFileWriter = new StreamWriter(fileStream);
         sFileWriter.WriteLine(fileText);
         sFileWriter.Flush();
         sFileWriter.Close();
-        localFiles.Close();
+        fileStream.Close();
         return true;
     }
 
