@@ -51,8 +51,7 @@ public class ClientUpdate:MonoBehaviour
     {
         if (File.Exists(outFile))
         {
-            string[] perVer = null;
-            perVer = GetVersion(outVerFile);
+            string[] perVer = GetVersion(outVerFile);
             yield return StartCoroutine(ReadFileFromStreamingAssets(GameConsts.StreamingAssetsUrl + "version.txt"));
 
             LogUtils.Log("strVer"+streamingLocalVer,"");
