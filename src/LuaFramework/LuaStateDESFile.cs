@@ -1,5 +1,5 @@
 // The project's extension of tolua's LuaState: DoDESFile, called by LuaManager.DoDESFile for the
-// DES-encrypted config tables. By the owner's word they are not decoded: the file is skipped and logged.
+// DES-encrypted config tables. They are not decoded: the file is skipped and logged.
 namespace LuaInterface
 {
     public partial class LuaState
