@@ -59,37 +59,37 @@ public class LuaFramework_NetworkManagerWrap
 			// The argument count includes the manager itself at slot 1. Missing trailing arguments
 			// take defaults: (mgr, "h") becomes InitSocket("h", 3014, "1"). More than four
 			// arguments raises an error.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
 				networkManager.InitSocket("127.0.0.1", 3014, "1");
 				result = 0;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
-				LuaFramework.NetworkManager networkManager2 = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
-				string netWorkPath = ToLua.CheckString(L, 2);
-				networkManager2.InitSocket(netWorkPath, 3014, "1");
+				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
+				string host = ToLua.CheckString(L, 2);
+				networkManager.InitSocket(host, 3014, "1");
 				result = 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
-				LuaFramework.NetworkManager networkManager3 = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
-				string netWorkPath2 = ToLua.CheckString(L, 2);
+				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
+				string host = ToLua.CheckString(L, 2);
 				// luaL_checknumber returns a double and the cast truncates, so 3014.9 becomes port
 				// 3014.
 				int port = (int)LuaDLL.luaL_checknumber(L, 3);
-				networkManager3.InitSocket(netWorkPath2, port, "1");
+				networkManager.InitSocket(host, port, "1");
 				result = 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
-				LuaFramework.NetworkManager networkManager4 = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
-				string netWorkPath3 = ToLua.CheckString(L, 2);
-				int port2 = (int)LuaDLL.luaL_checknumber(L, 3);
-				string path = ToLua.CheckString(L, 4);
-				networkManager4.InitSocket(netWorkPath3, port2, path);
+				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
+				string host = ToLua.CheckString(L, 2);
+				int port = (int)LuaDLL.luaL_checknumber(L, 3);
+				string uid = ToLua.CheckString(L, 4);
+				networkManager.InitSocket(host, port, uid);
 				result = 0;
 			}
 			else
@@ -115,8 +115,8 @@ public class LuaFramework_NetworkManagerWrap
 			ToLua.CheckArgsCount(L, 3);
 			LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
 			string remoteSvrAddr = ToLua.CheckString(L, 2);
-			int num = (int)LuaDLL.luaL_checknumber(L, 3);
-			networkManager.EnterConectServer(remoteSvrAddr, num);
+			int port = (int)LuaDLL.luaL_checknumber(L, 3);
+			networkManager.EnterConectServer(remoteSvrAddr, port);
 			result = 0;
 		}
 		catch (Exception e)
@@ -152,8 +152,8 @@ public class LuaFramework_NetworkManagerWrap
 		{
 			ToLua.CheckArgsCount(L, 2);
 			LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
-			string msgAdd = ToLua.CheckString(L, 2);
-			networkManager.testSendMgs(msgAdd);
+			string message = ToLua.CheckString(L, 2);
+			networkManager.testSendMgs(message);
 			result = 0;
 		}
 		catch (Exception e)
@@ -169,11 +169,11 @@ public class LuaFramework_NetworkManagerWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The two three-argument forms are told apart by the third value's type, and the
 			// JsonObject test runs first. A third value matching neither falls through to the
 			// error branch.
-			if (num == 3 && TypeChecker.CheckTypes<JsonObject>(L, 3))
+			if (count == 3 && TypeChecker.CheckTypes<JsonObject>(L, 3))
 			{
 				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
 				string route = ToLua.CheckString(L, 2);
@@ -181,23 +181,23 @@ public class LuaFramework_NetworkManagerWrap
 				networkManager.request(route, msg);
 				result = 0;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<Action<JsonObject>>(L, 3))
+			else if (count == 3 && TypeChecker.CheckTypes<Action<JsonObject>>(L, 3))
 			{
-				LuaFramework.NetworkManager networkManager2 = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
-				string route2 = ToLua.CheckString(L, 2);
+				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
+				string route = ToLua.CheckString(L, 2);
 				Action<JsonObject> function = (Action<JsonObject>)ToLua.ToObject(L, 3);
-				networkManager2.request(route2, function);
+				networkManager.request(route, function);
 				result = 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
-				LuaFramework.NetworkManager networkManager3 = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
-				string route3 = ToLua.CheckString(L, 2);
+				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
+				string route = ToLua.CheckString(L, 2);
 				// The four-argument form skips the type tests and relies on the Check calls, which
 				// raise a Lua error on a wrong type.
-				JsonObject msg2 = (JsonObject)ToLua.CheckObject<JsonObject>(L, 3);
+				JsonObject msg = (JsonObject)ToLua.CheckObject<JsonObject>(L, 3);
 				Action<JsonObject> arg = (Action<JsonObject>)(object)ToLua.CheckDelegate<Action<JsonObject>>(L, 4);
-				networkManager3.request(route3, msg2, arg);
+				networkManager.request(route, msg, arg);
 				result = 0;
 			}
 			else
