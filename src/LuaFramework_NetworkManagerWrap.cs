@@ -196,7 +196,7 @@ public class LuaFramework_NetworkManagerWrap
 				// The four-argument form skips the type tests and relies on the Check calls, which
 				// raise a Lua error on a wrong type.
 				JsonObject msg = (JsonObject)ToLua.CheckObject<JsonObject>(L, 3);
-				Action<JsonObject> arg = (Action<JsonObject>)(object)ToLua.CheckDelegate<Action<JsonObject>>(L, 4);
+				Action<JsonObject> arg = ToLua.CheckDelegate<Action<JsonObject>>(L, 4);
 				networkManager.request(route, msg, arg);
 				result = 0;
 			}
@@ -243,7 +243,7 @@ public class LuaFramework_NetworkManagerWrap
 			string eventName = ToLua.CheckString(L, 2);
 			// CheckDelegate wraps the Lua function as an Action<JsonObject>, so the manager holds
 			// a C# delegate it can invoke later.
-			Action<JsonObject> arg = (Action<JsonObject>)(object)ToLua.CheckDelegate<Action<JsonObject>>(L, 3);
+			Action<JsonObject> arg = ToLua.CheckDelegate<Action<JsonObject>>(L, 3);
 			networkManager.on(eventName, arg);
 			result = 0;
 		}

@@ -90,7 +90,7 @@ public class StartGameView  {
         // If StartGame already exists, the hidden entrance, version label and download panel are
         // not set up, and isOpen stays false.
         if (go != null) return;
-        go = (GameObject)GameObject.Instantiate(prefab);
+        go = GameObject.Instantiate(prefab);
         go.name = "StartGame";
         go.transform.parent = GameObject.Find("UIRoot/Container_Main").transform;
         go.transform.localScale = Vector3.one;

@@ -69,7 +69,7 @@ namespace com.engine.massload
 				string[] lstAssetNames = assetBundle.GetAllAssetNames();				
 				// When the bundle lists no asset names, the bundle itself becomes the result.
 				if(lstAssetNames.Length <= 0){
-					item.asset = assetBundle as Object;
+					item.asset = assetBundle;
 					loadAssetsComplete(assetBundle);	
 				}else{
 					if(item.loadAssetSync){
