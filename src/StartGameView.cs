@@ -335,10 +335,10 @@ public class StartGameView  {
         downloadObj.SetActive(true);
         downloadTxt = go.transform.FindChild("download/ui_tipsContent").GetComponent<UILabel>();
         downloadTxt.text = content;
-        UIEventListener cim = go.transform.FindChild("download/ok").GetComponent<UIEventListener>();
-        cim.onClick = okCB;
-        UIEventListener cci = go.transform.FindChild("download/cancal").GetComponent<UIEventListener>();
-        cci.onClick = cancalCB;  
+        UIEventListener okListener = go.transform.FindChild("download/ok").GetComponent<UIEventListener>();
+        okListener.onClick = okCB;
+        UIEventListener cancelListener = go.transform.FindChild("download/cancal").GetComponent<UIEventListener>();
+        cancelListener.onClick = cancalCB;  
     }
 
     public static void OnOk(GameObject go)

@@ -186,8 +186,8 @@ public class System_ComponentModel_ComponentWrap
 			}
 			else if (eventObject.op == LuaInterface.EventOp.Sub)
 			{
-				System.EventHandler value2 = (System.EventHandler)eventObject.func;
-				component.Disposed -= value2;
+				System.EventHandler value = (System.EventHandler)eventObject.func;
+				component.Disposed -= value;
 			}
 			result = 0;
 		}
