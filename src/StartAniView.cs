@@ -76,7 +76,7 @@ public class StartAniView {
                 {
                     isLoadComplete = true;
                 }
-            }, failure: null, cache: false, unloadAB: true, data: null, storeLocal: false, level: 200);
+            }, failure: null, cache: false, unloadAB: true, data: null, storeLocal: false, level: LoadLevel.LEVEL_200);
 
             loaderItem.loadAssetSync = true;
             loaderItem.loadSync = true;
