@@ -63,14 +63,14 @@ public class LuaFramework_NetworkManagerWrap
 			if (count == 1)
 			{
 				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
-				networkManager.InitSocket("127.0.0.1", 3014, "1");
+				networkManager.InitSocket();
 				result = 0;
 			}
 			else if (count == 2)
 			{
 				LuaFramework.NetworkManager networkManager = (LuaFramework.NetworkManager)ToLua.CheckObject<LuaFramework.NetworkManager>(L, 1);
 				string host = ToLua.CheckString(L, 2);
-				networkManager.InitSocket(host, 3014, "1");
+				networkManager.InitSocket(host);
 				result = 0;
 			}
 			else if (count == 3)
@@ -80,7 +80,7 @@ public class LuaFramework_NetworkManagerWrap
 				// luaL_checknumber returns a double and the cast truncates, so 3014.9 becomes port
 				// 3014.
 				int port = (int)LuaDLL.luaL_checknumber(L, 3);
-				networkManager.InitSocket(host, port, "1");
+				networkManager.InitSocket(host, port);
 				result = 0;
 			}
 			else if (count == 4)
