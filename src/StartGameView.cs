@@ -90,7 +90,7 @@ public class StartGameView  {
         // If StartGame already exists, the hidden entrance, version label and download panel are
         // not set up, and isOpen stays false.
         if (go != null) return;
-        go = (GameObject)GameObject.Instantiate(prefab);
+        go = GameObject.Instantiate(prefab);
         go.name = "StartGame";
         go.transform.parent = GameObject.Find("UIRoot/Container_Main").transform;
         go.transform.localScale = Vector3.one;
@@ -335,10 +335,10 @@ public class StartGameView  {
         downloadObj.SetActive(true);
         downloadTxt = go.transform.FindChild("download/ui_tipsContent").GetComponent<UILabel>();
         downloadTxt.text = content;
-        UIEventListener cim = go.transform.FindChild("download/ok").GetComponent<UIEventListener>();
-        cim.onClick = okCB;
-        UIEventListener cci = go.transform.FindChild("download/cancal").GetComponent<UIEventListener>();
-        cci.onClick = cancalCB;  
+        UIEventListener okListener = go.transform.FindChild("download/ok").GetComponent<UIEventListener>();
+        okListener.onClick = okCB;
+        UIEventListener cancelListener = go.transform.FindChild("download/cancal").GetComponent<UIEventListener>();
+        cancelListener.onClick = cancalCB;  
     }
 
     public static void OnOk(GameObject go)
